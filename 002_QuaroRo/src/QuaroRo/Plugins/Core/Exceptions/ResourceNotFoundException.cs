@@ -1,0 +1,8 @@
+namespace QuaroRo.Plugins.Core.Exceptions
+{
+    public class ResourceNotFoundException : QuaroRoException
+    {
+        public ResourceNotFoundException(string message)
+        : base(message) { }
+    }
+}

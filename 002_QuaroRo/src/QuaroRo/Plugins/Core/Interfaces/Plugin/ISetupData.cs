@@ -1,0 +1,13 @@
+namespace QuaroRo.Plugins.Core.Interfaces.Plugin
+{
+    /// <summary>
+    /// Inserts and removes seed data.
+    /// </summary>
+    public interface ISetupData
+    {
+        void Insert();
+
+        void Remove();
+    }
+
+}

@@ -1,0 +1,13 @@
+namespace QuaroRo.Plugins.Core.Licensing.Models
+{
+    public class LicensedInformation
+    {
+        public LicensedInformation()
+        {
+
+        }
+
+        public string Domain { get; set; }
+        public LicenseType LicenseType { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace QuaroRo.Plugins.Core.Models
+{
+    public class CachedSettings
+    {
+    }
+}

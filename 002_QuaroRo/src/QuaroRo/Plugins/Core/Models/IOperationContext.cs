@@ -1,0 +1,16 @@
+namespace QuaroRo.Plugins.Core.Models
+{
+    /// <summary>
+    /// Operation id and add-on identity, with the current user and domain.
+    /// </summary>
+    public interface IOperationContext
+    {
+        int OperationId { get; }
+
+        string PluginName { get; }
+
+        string PluginTwoLetterCode { get; }
+
+        ICurrentContext CurrentContext { get; }
+    }
+}

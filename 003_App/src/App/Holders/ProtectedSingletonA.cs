@@ -1,0 +1,9 @@
+namespace App.Holders {
+    internal sealed class ProtectedSingletonA
+{
+      /// <summary>
+      /// Never assigned here, so the field stays null unless set elsewhere.
+      /// </summary>
+      protected internal static readonly ProtectedSingletonA ProtectedInstance;
+    }
+}

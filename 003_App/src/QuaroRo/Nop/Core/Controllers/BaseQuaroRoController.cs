@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using App.Holders;
+using QuaroRo.Nop.Core.Interfaces;
+using QuaroRo.Nop.Core.ViewModels;
+using QuaroRo.Plugins.Core;
+using QuaroRo.Plugins.Core.Base;
+using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Plugins.Core.Models;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.CSharp.RuntimeBinder;
+using Nop.Services.Configuration;
+using Nop.Web.Framework.Controllers;
+
+namespace QuaroRo.Nop.Core.Controllers {
+    /// <summary>
+    /// Base for add-on controllers: licence notice, settings redirect, access-denied results and
+    /// per-language locale models.
+    /// </summary>
+    public class BaseQuaroRoController : BasePluginController
+{
+      private ILogger _logger;
+      private ILanguageService _languageService;
+      private ISettingService _settingService;
+      private readonly ICoreServiceFactory _serviceFactory;
+      private readonly IIdentityConvertor<int> _identityConvertor;
+
+      /// <summary>
+      /// Keeps the factory and identity converter for subclasses; the setting service goes through
+      /// a separate call.
+      /// </summary>
+      protected BaseQuaroRoController(ISettingService settingService, ICoreServiceFactory serviceFactory, IIdentityConvertor<int> identityConvertor)
+{
+        BinNickel.Call(this, settingService);
+        _serviceFactory = serviceFactory;
+        _identityConvertor = identityConvertor;
+      }
+
+      protected ISettingService SettingService
+{
+        get
+{
+          return _settingService;
+        }
+        private set
+{
+          _settingService = value;
+        }
+      }
+
+      /// <summary>
+      /// When unlicensed, sets a notice with the product link; otherwise only records the status.
+      /// </summary>
+      protected void CheckLicense()
+{
+        // The status is read once and reused for both the dynamic call and the notice branch.
+        bool isLicensed = GoldenBoard.Invoke(LicenseStatusReader.Invoke(SilverRegistry.Call(this)));
+        // Dynamic call sites are built once and cached statically, then shared across all
+        // controller instances.
+        if (CallSiteCache.LicenseCheckCallSite == null)
+{
+          int binderFlags = EmbeddedResourceReader.ReadInt32(404);
+          string memberName = StringPool.ReadString(1498);
+          Type context = TypeFromHandleConverter.Call(ControllerTypeHandleProvider.GetBaseControllerHandle());
+          CSharpArgumentInfo[] arguments = BinderArgumentArrayFactory.CreateBinderArgumentInfoArray(EmbeddedResourceReader.ReadInt32(408));
+          arguments[EmbeddedResourceReader.ReadInt32(412)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(416), SlotPepper.Text);
+          arguments[EmbeddedResourceReader.ReadInt32(420)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(424), SlotPepper.Text);
+          CallSiteCache.LicenseCheckCallSite = MistyCatalog.Call(IvoryRoster.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
+        }
+        // Passes the licence flag dynamically, so the member is resolved at runtime, not compile
+        // time.
+        VaultBirch.Invoke(CallSiteCache.LicenseCheckCallSite.Target, CallSiteCache.LicenseCheckCallSite, PoolGarnet.Call(this), isLicensed);
+        // The notice and its URL call site are built only when the licence check fails.
+        if (!isLicensed)
+{
+          string message = RapidRegistry.Invoke(LocalizationServiceResolver.Invoke(SilverRegistry.Call(this)), CoreStringResources.ProductIsNotLicensedVisitUs);
+          // Defaults to empty unless a subclass overrides GetProductUrl, so the link target may be
+          // blank.
+          string productUrl = BrightArchive.Invoke(this);
+          message = GoldenBin.Call(message, MessageFormatter.Call(StringPool.ReadString(1519), productUrl, StringPool.ReadString(1540)));
+          // Cached like the licence call site; the first unlicensed request creates it.
+          if (CallSiteCache.UrlCallSite == null)
+{
+            int binderFlags = EmbeddedResourceReader.ReadInt32(428);
+            string memberName = StringPool.ReadString(1607);
+            Type context = TypeFromHandleConverter.Call(ControllerTypeHandleProvider.GetBaseControllerHandle());
+            CSharpArgumentInfo[] arguments = BinderArgumentArrayFactory.CreateBinderArgumentInfoArray(EmbeddedResourceReader.ReadInt32(432));
+            arguments[EmbeddedResourceReader.ReadInt32(436)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(440), SlotPepper.Text);
+            arguments[EmbeddedResourceReader.ReadInt32(444)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(448), SlotPepper.Text);
+            CallSiteCache.UrlCallSite = BinKestrel.Call(IvoryRoster.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
+          }
+          SilverTable.Invoke(CallSiteCache.UrlCallSite.Target, CallSiteCache.UrlCallSite, PoolGarnet.Call(this), message);
+        }
+      }
+
+      protected ICoreServiceFactory ServiceFactory
+{
+        get
+{
+          return _serviceFactory;
+        }
+      }
+
+      protected IIdentityConvertor<int> IdentityConvertor
+{
+        get
+{
+          return _identityConvertor;
+        }
+      }
+
+      /// <summary>
+      /// Created lazily on first access and kept for the lifetime of this controller instance.
+      /// </summary>
+      protected ILogger Logger
+{
+        get
+{
+          if (_logger == null)
+{
+            _logger = BinUlster.Invoke(SilverRegistry.Call(this));
+          }
+          return _logger;
+        }
+      }
+
+      /// <summary>
+      /// Lazily resolved and cached per instance, like Logger.
+      /// </summary>
+      protected ILanguageService LanguageService
+{
+        get
+{
+          if (_languageService == null)
+{
+            _languageService = ZestySheet.Invoke(SilverRegistry.Call(this));
+          }
+          return _languageService;
+        }
+      }
+
+      /// <summary>
+      /// Override to give the product page linked from the licence notice; the default is empty.
+      /// </summary>
+      protected virtual string GetProductUrl()
+{
+        return string.Empty;
+      }
+
+      /// <summary>
+      /// Builds a route from fixed strings plus the shared payload and returns it as the result.
+      /// </summary>
+      public ActionResult Settings()
+{
+        ConfigureRoute route = AncientSheet.Call();
+        RouteControllerSetter.Invoke(route, CachePepper.Invoke(VaultOnyx.Invoke(CacheAmber.Invoke(ControllerPluginResolver.Call(this)), StringPool.ReadString(1642))));
+        RouteTemplateSetter.Invoke(route, StringPool.ReadString(1663));
+        RouteValueDictionary routeValues = VividLedger.Call();
+        NobleBin.Invoke(routeValues, StringPool.ReadString(1682), ObjectPayloadHolder.Payload);
+        RouteValuesAssigner.Invoke(route, routeValues);
+        return YoungManifest.Invoke(this, route);
+      }
+
+      /// <summary>
+      /// Access-denied page that carries the current request path.
+      /// </summary>
+      protected ActionResult AccessDeniedView()
+{
+        return SlotQuill.Invoke(this, StringPool.ReadString(1691), StringPool.ReadString(1716), new PageReference<PathString>(PathStringResolver.Invoke(GoldenManifest.Call(this))));
+      }
+
+      /// <summary>
+      /// The caller supplies the message text, which is wrapped in an error report.
+      /// </summary>
+      protected JsonResult AccessDeniedJson(string errorMessage)
+{
+        return JsonResultFactory.Invoke(this, new ErrorReport<string>(errorMessage));
+      }
+
+      /// <summary>
+      /// Same as AccessDeniedJson, but with the localized insufficient-permissions text.
+      /// </summary>
+      protected JsonResult AccessDeniedNotSufficientPermissionsJson()
+{
+        ILocalizationService localizationService = LocalizationServiceResolver.Invoke(SilverRegistry.Call(this));
+        return JsonResultFactory.Invoke(this, new ErrorReport<string>(RapidRegistry.Invoke(localizationService, CoreStringResources.ExceptionNotSufficientPermissions)));
+      }
+
+      /// <summary>
+      /// Overload with no per-locale configuration step.
+      /// </summary>
+      protected void AddLocales<TLocalizedModelLocal>(IList<TLocalizedModelLocal> locales) where TLocalizedModelLocal : ILocalizedEntityViewModel
+{
+        AddLocales<TLocalizedModelLocal>(locales, null);
+      }
+
+      /// <summary>
+      /// Appends one new locale per language to the list and keeps any existing entries, so calling
+      /// twice duplicates them.
+      /// </summary>
+      protected void AddLocales<TLocalizedModelLocal>(IList<TLocalizedModelLocal> locales, Action<TLocalizedModelLocal, int> configure) where TLocalizedModelLocal : ILocalizedEntityViewModel
+{
+        List<Language>.Enumerator enumerator = BrightCatalog.Invoke(HollowSheet.Invoke(LanguageListProvider.Call(this)));
+        try
+{
+          while (EarlyIndex.Call(ref enumerator))
+{
+            Language language = EnumeratorCurrent.Call(ref enumerator);
+            // Needs a public parameterless constructor, or creation throws at runtime.
+            TLocalizedModelLocal locale = Activator.CreateInstance<TLocalizedModelLocal>();
+            int languageId = IdentityConversion.Invoke(VaultAmber.Call(this), LanguageIdExtractor.Invoke(language));
+            locale.LanguageId = languageId;
+            // The callback runs after LanguageId is set, so it can rely on that value.
+            if (configure != null)
+{
+              configure(locale, locale.LanguageId);
+            }
+            locales.Add(locale);
+          }
+        }
+        finally
+{
+          // Disposes the enumerator even if configure or Add throws.
+          enumerator.Dispose();
+        }
+      }
+
+      protected ActionResult ViewCoreLayout(object model)
+{
+        return YoungLog.Invoke(this, StringPool.ReadString(1733), model);
+      }
+
+      /// <summary>
+      /// Static call-site slots; they are checked for null rather than locked, so concurrent first
+      /// calls may each build a site.
+      /// </summary>
+      private static class CallSiteCache
+{
+        public static CallSite<Func<CallSite, object, bool, object>> LicenseCheckCallSite;
+        public static CallSite<Func<CallSite, object, string, object>> UrlCallSite;
+      }
+    }
+}

@@ -1,0 +1,49 @@
+using QuaroRo.Nop.Core.Domains;
+using Microsoft.AspNetCore.Routing;
+using Nop.Services.Cms;
+using System.Collections.Generic;
+
+namespace QuaroRo.Nop.Core.Infrastructure
+{
+    public abstract class QuaroRoNopWidgetPlugin : QuaroRoNopPlugin, IWidgetPlugin
+    {
+        protected QuaroRoNopWidgetPlugin(Interfaces.ICoreServiceFactory serviceFactory) : base(serviceFactory)
+        {
+        }
+
+
+        /// <summary>
+        /// False by default, so the widget stays listed.
+        /// </summary>
+        public virtual bool HideInWidgetList => false;
+
+        public void GetConfigurationRoute(out string actionName, out string controllerName, out RouteValueDictionary routeValues)
+        {
+            PageRoute configRoute = ServiceFactory.RouteProvider.GetWidgetConfigPageRoute();
+
+            actionName = configRoute.action;
+            controllerName = configRoute.controller;
+            routeValues = configRoute.values;
+        }
+
+        /// <summary>
+        /// widgetZone is ignored, so every zone gets the same route.
+        /// </summary>
+        public void GetDisplayWidgetRoute(string widgetZone, out string actionName, out string controllerName, out RouteValueDictionary routeValues)
+        {
+            PageRoute displayRoute = ServiceFactory.RouteProvider.GetDisplayWidgetRoute();
+
+            actionName = displayRoute.action;
+            controllerName = displayRoute.controller;
+            routeValues = displayRoute.values;
+        }
+
+        public virtual IList<string> GetWidgetZones()
+        {
+            // Empty by default, so the widget shows in no zone until a subclass overrides this.
+            return new List<string>();
+        }
+
+        public abstract string GetWidgetViewComponentName(string widgetZone);
+    }
+}

@@ -1,0 +1,53 @@
+using Nop.Core.Domain.Customers;
+using QuaroRo.Plugins.Core.Models;
+using System.Linq;
+using System.Collections.Generic;
+using LanguageSettings = Nop.Services.Localization.ILanguageService;
+
+namespace QuaroRo.Nop.Core.Services
+{
+    public class LanguageService : QuaroRoNopService, Plugins.Core.Interfaces.Platform.ILanguageService
+    {
+        private readonly LanguageSettings _languageService;
+
+        public LanguageService(Plugins.Core.Base.IIdentityConvertor<int> identityConvertor, LanguageSettings languageService)
+            : base(identityConvertor)
+        {
+            this._languageService = languageService;
+        }
+
+
+        public List<Language> GetAllLanguages()
+        {
+            // Hidden languages are included here, unlike GetActiveLanguages.
+            return _languageService
+                .GetAllLanguages(showHidden: true)
+                .Select(l =>
+                   {
+                       var item = new Language();
+                       // The language's SEO code becomes the id, while the name carries the
+                       // prefixed numeric id, e.g. code "en" with id 1.
+                       item.SetId(l.UniqueSeoCode);
+                       item.SetName(CreateUniqueId(nameof(LanguageService), l.Id));
+                       return item;
+                   })
+                .ToList();
+        }
+
+
+        public List<Language> GetActiveLanguages()
+        {
+            return _languageService
+                .GetAllLanguages()
+                .Where(l => l.Published)
+                .Select(l =>
+                {
+                    var item = new Language();
+                    item.SetId(l.UniqueSeoCode);
+                    item.SetName(CreateUniqueId(nameof(LanguageService), l.Id));
+                    return item;
+                })
+                .ToList();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using QuaroRo.Plugins.Core;
+using QuaroRo.Plugins.ZonableShipping.Models;
+namespace QuaroRo.Plugins.ZonableShipping.Interfaces.Services
+{
+    public interface IDelivery
+    {
+        /// <summary>
+        /// Results are wrapped so a failed lookup can be reported without throwing; the method name
+        /// is spelled as it stands.
+        /// </summary>
+        OperationContentResult<List<DeliveryResponse>> GetDeliveryOpetions(DeliveryRequest request);
+    }
+}

@@ -1,0 +1,142 @@
+using QuaroRo.Plugins.ZonableShipping.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace QuaroRo.Plugins.ZonableShipping.Services
+{
+    /// <summary>
+    /// 区域筛选服务
+    /// </summary>
+    public class RegionFilteringService : IRegionFilteringService
+    {
+        /// <summary>
+        /// 搜索出匹配的区域及其优先权的结果集
+        /// </summary>
+        /// <param name="source">源数据</param>
+        /// <param name="deliveryRequest">计算的订单信息</param>
+        /// <returns>匹配的区域及其优先权的结果集</returns>
+        public List<PrioritizedZoneRegion> SearchRegion(List<ZoneRegion> source, DeliveryRequest deliveryRequest)
+        {
+            var filter = new List<IRegionMatch>
+            {
+                new CountryMatch(),
+                new StateMatch()
+            };
+
+            var prioritizedZoneRegions = new List<PrioritizedZoneRegion>();
+
+            // Each zone adds at most one entry, and the result keeps the order of source. It is
+            // not sorted by priority, and an empty source gives an empty list.
+            foreach (var region in source)
+            {
+                // A zone with no city applies to any city and ranks below a zone naming the
+                // customer's city. Priorities are 336 and 332 for city zones, and 332 and 328 for
+                // zones without a city.
+                if (string.IsNullOrWhiteSpace(region.City))
+                {
+                    // When the order has no postal code, a zone with no postal rule is taken at
+                    // once at the higher priority. A zone with a rule still goes through
+                    // PostalCodeMatch below.
+                    if (string.IsNullOrWhiteSpace(deliveryRequest.PostalCode))
+                    {
+                        if (string.IsNullOrWhiteSpace(region.PostalCode))
+                        {
+                            prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 332 });
+                            continue;
+                        }
+                    }
+
+                    if (PostalCodeMatch(region.PostalCode, deliveryRequest.PostalCode))
+                    {
+                        prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 328 });
+                    }
+                }
+                else if (string.Equals(region.City, deliveryRequest.City))
+                {
+                    if (string.IsNullOrWhiteSpace(deliveryRequest.PostalCode))
+                    {
+                        if (string.IsNullOrWhiteSpace(region.PostalCode))
+                        {
+                            prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 336 });
+                            continue;
+                        }
+                    }
+
+                    if (PostalCodeMatch(region.PostalCode, deliveryRequest.PostalCode))
+                    {
+                        prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 332 });
+                    }
+                }
+            }
+
+            return prioritizedZoneRegions;
+        }
+
+        /// <summary>
+        /// 邮政编码比较
+        /// </summary>
+        /// <param name="regionPostalCode">运输区域定义中的邮编</param>
+        /// <param name="postalCode">需要计算的邮编</param>
+        /// <returns>匹配结果</returns>
+        private bool PostalCodeMatch(string regionPostalCode, string postalCode)
+        {
+            // An empty rule matches every postal code, including a missing one.
+            if (string.IsNullOrWhiteSpace(regionPostalCode))
+            {
+                return true;
+            }
+
+            // Only a null code is rejected here. A blank code reaches the clause checks.
+            if (postalCode == null)
+            {
+                return false;
+            }
+
+            // Rules are comma-separated clauses, and the first clause that matches returns true.
+            var clauses = regionPostalCode.Split(new char[] { ',' });
+            for (int i = 0; i < clauses.Length; i++)
+            {
+                var clause = clauses[i];
+                if (clause.Contains("-"))
+                {
+                    if (clause == postalCode)
+                    {
+                        return true;
+                    }
+                }
+                else if (clause.Contains("*") || clause.Contains("_"))
+                {
+                    var splitClause = clause.Split(new char[] { '-', '_' });
+                    var start = int.Parse(splitClause[0]);
+                    var end = int.Parse(splitClause[1]);
+                    if (int.TryParse(postalCode, out var code) && start <= code && code <= end)
+                    {
+                        return true;
+                    }
+                }
+                else if (clause.EndsWith("*"))
+                {
+                    var regionCode = clause.Substring(0, clause.Length - 1);
+                    if (postalCode.StartsWith(regionCode))
+                    {
+                        return true;
+                    }
+                }
+                else if (clause.StartsWith("*"))
+                {
+                    var start = clause.Length - 1;
+                    var length = 1;
+                    var regionCode = clause.Substring(start, length);
+                    if (postalCode.EndsWith(regionCode))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            // No clause matched, which includes clauses that have no recognised marker.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using QuaroRo.Nop.Core.Infrastructure;
+using QuaroRo.Nop.Plugins.Core.Infrastructure.Interfaces;
+using QuaroRo.Plugins.Core.Interfaces.Platform;
+using Microsoft.AspNetCore.Http;
+using Nop.Web.Framework.Infrastructure.Extensions;
+using Nop.Web.Framework.Menu;
+
+namespace QuaroRo.Nop.Plugins.Core
+{
+    public class CoreNopPlugin : QuaroRoNopPlugin
+    {
+        private readonly ILocalizationService _localizationServices;
+
+        public CoreNopPlugin(ICorePluginServiceFactory coreServiceFactory) : base(coreServiceFactory)
+        {
+            _localizationServices = coreServiceFactory.LocalizationService;
+        }
+
+        public override SiteMapNode GetPluginMenu() => null;
+    }
+}

@@ -1,0 +1,147 @@
+using QuaroRo.Plugins.Core;
+using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
+using QuaroRo.Plugins.ZonableShipping.Models;
+using QuaroRo.Nop.Core.Controllers;
+using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
+using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Nop.Core.Infrastructure;
+using Nop.Data;
+using Nop.Services.Plugins;
+using Nop.Services.Security;
+using Nop.Web.Framework.Mvc;
+using Nop.Web.Framework.Mvc.Filters;
+using System.Linq;
+
+
+namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
+{
+    public partial class ZonableShippingController : BaseQuaroRoController
+    {
+        #region Zones and Zone Regions 
+
+        [HttpGet]
+        public IActionResult GetZoneRegions(int zoneId)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                // Grid reads answer with grid-shaped JSON on denial so the grid shows an error
+                // instead of failing to parse a page.
+                return AccessDeniedKendoGridJson();
+            }
+            var result = new DataSourceResult();
+            var zoneRegionsOperation = zonableShippingService.GetZoneRegions(GetEndpointId(), zoneId);
+            if (zoneRegionsOperation.IsSuccessful)
+            {
+                var regionService = EngineContext.Current.Resolve<IRegionService>();
+                // Country and province lists are loaded only after a successful lookup, so a
+                // failed call reports its message without resolving the region service.
+                var countriesDictionary = regionService.GetCountries().ToDictionary(c => c.Identity);
+                var provincesDictionary = regionService.GetProvinces().ToDictionary(p => p.Identity);
+                // The dictionaries are keyed by Identity so each region's country and province
+                // names are looked up once per row instead of by searching the full lists.
+                // ToDictionary throws if two countries or two provinces share an Identity.
+                result.Data = zoneRegionsOperation.Content.Select(zoneRegion => new ReadableZoneRegionViewModel(zoneRegion, countriesDictionary, provincesDictionary)).OrderBy(r => r.Country).ToList();
+                // Total is the count of regions the service returned, not of rows after mapping;
+                // both counts are equal because Select yields one view model per region.
+                result.Total = zoneRegionsOperation.Content.Count;
+            }
+            else {
+                result.ErrorMessage = zoneRegionsOperation.Message;
+            }
+
+            return Json(result);
+        }
+
+        [HttpPost]
+        public IActionResult DeleteZoneRegion(ReadableZoneRegionViewModel zoneRegion)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedView();
+            }
+            // Only the Id of the posted region is used; the other fields of the model are ignored.
+            var operation = zonableShippingService.DeleteZoneRegion(GetEndpointId(), zoneRegion.Id);
+            if (operation.IsSuccessful)
+                return new NullJsonResult();
+            else
+                return Json(new { Errors = operation.Message });
+        }
+
+        public IActionResult GetZoneAvailableRegions(int zoneId)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedKendoGridJson();
+            }
+            var result = GetZoneCountriesAndProvincesViewModel(GetEndpointId(), zoneId);
+
+            return Json(result);
+        }
+        #endregion
+
+        #region Weight Rates
+        public JsonResult GetProviderWeights(int shippingProviderId)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedKendoGridJson();
+            }
+            var result = new DataSourceResult();
+            var weightsOperation = zonableShippingService.GetProviderWeights(GetEndpointId(), shippingProviderId);
+            if (weightsOperation.IsSuccessful)
+            {
+                // Rows are sorted by TransactionWeight before conversion, so the grid lists price
+                // brackets from lightest to heaviest whatever order the service returns.
+                result.Data = weightsOperation.Content.OrderBy(w => w.TransactionWeight).Select(ConvertWeight).ToList();
+                result.Total = weightsOperation.Content.Count;
+            }
+            else
+                result.ErrorMessage = weightsOperation.Message;
+
+            return Json(result);
+        }
+
+        [HttpPost]
+        public JsonResult AddProviderWeight([FromBody]WeightViewModel viewModel)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                // An unauthorized add gets the same generic failure message as a failed save, so
+                // the client cannot tell the two cases apart.
+                return Json(new SimpleJsonResult()
+                {
+                    Message = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                });
+            }
+            // Unlike the other actions, this call passes no endpoint id; the weight is built from
+            // the posted model alone.
+            var operation = zonableShippingService.AddWeight(ToWeight(viewModel));
+            if (!operation.IsSuccessful)
+            {
+                return Json(new SimpleJsonResult()
+                {
+                    Message = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                });
+            }
+            return Json(new SimpleJsonResult());
+        }
+
+        [HttpPost]
+        public JsonResult DeleteProviderWeight(WeightViewModel weight)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedKendoGridJson();
+            }
+            var operation = zonableShippingService.DeleteWeight(GetEndpointId(), weight.Id);
+            if (operation.IsSuccessful)
+                return Json(new { });
+            else
+                return Json(new { ErrorMessage = operation.Message });
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Mvc;
+using Nop.Services.Security;
+using Nop.Services.Directory;
+using Nop.Core.Domain.Directory;
+using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
+using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
+using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Plugins.Core.Models;
+using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels;
+using QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces;
+using Nop.Web.Framework.Mvc.Filters;
+using QuaroRo.Plugins.ZonableShipping.Models;
+using QuaroRo.Nop.Core.Controllers;
+namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
+{
+    public partial class ZonableShippingController : BaseQuaroRoController
+    {
+        #region Ajax
+
+        [HttpPost]
+        public JsonResult GetProviderPrices(int shippingProviderId)
+        {
+            // An unauthorised caller gets the DataTables-shaped access-denied response instead of
+            // grid data.
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+                return AccessDeniedDataTablesJson();
+
+            var model = new PriceGridViewModel();
+
+            // The grid always starts with two fixed columns, a blank one and "Validated". The zone
+            // columns follow in the order GetZones returns them.
+            var columns = model.Columns;
+            var header = new Column();
+            header.Header = "";
+            header.Value = "";
+            columns.Add(header);
+
+            columns = model.Columns;
+            header = new Column();
+            header.Header = "Validated";
+            header.Value = localizationService.GetResource("Validated");
+            columns.Add(header);
+
+            var zonesResult = zonableShippingService.GetZones(IdentityProvider.GetIdentity(shippingProviderId));
+            if (zonesResult.CorrectResultStatus)
+            {
+                foreach (var zone in zonesResult.Content)
+                {
+                    columns = model.Columns;
+                    header = new Column();
+                    header.Header = GetLocalizedText(zone.Identity);
+                    header.Value = zone.Name;
+                    columns.Add(header);
+                }
+            }
+
+            var weightsResult = zonableShippingService.GetWeighst(IdentityProvider.GetIdentity(shippingProviderId));
+
+            var stringWeightMeasure = measureService.GetWeightMeasureString();
+            if (weightsResult.CorrectResultStatus)
+            {
+                var result = zonableShippingService.GetZonesWeightsPrices(IdentityProvider.GetIdentity(shippingProviderId));
+                // Rows are sorted by ascending weight value, whatever order the service returns
+                // them in.
+                foreach (var weight in weightsResult.Content.OrderBy(i => i.Value))
+                {
+                    Row row = new Row();
+                    row.ClassValue = IdentityProvider.GetId(weight.Identity);
+                    // The label drops trailing zeros. For example, 2.50 with "kg" gives "2.5 kg",
+                    // and 2.00 gives "2 kg".
+                    row.Title = FormatPriceLabel(weight.Value, stringWeightMeasure);
+
+                    // Each cell is tagged with its zone header text in Value. The client can then
+                    // match a cell to its column by zone rather than by position.
+                    var data = result.Content.Where(r => r.Weight.Identity == weight.Identity);
+                    foreach (var o in data)
+                    {
+                        var cell = new Cell();
+                        cell.Value = GetLocalizedText(o.ZoneIdentity);
+                        var price = o.Price;
+                        cell.Text = price.ToString();
+                        row.Cells.Add(cell);
+                    }
+
+                    model.Rows.Add(row);
+                }
+            }
+
+            return Json(model);
+        }
+
+        [ValidateAntiForgeryToken]
+        [HttpPost]
+        public JsonResult EditProviderPrices(int shippingProviderId)
+        {
+            // The same permission guards saving as reading, so any user who can view the prices
+            // can also change them.
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+                return AccessDeniedDataTablesJson();
+
+            var requestIdentity = IdentityProvider.GetIdentity(Request.Form[""].ToString().ToInt());
+            var providerIdentity = IdentityProvider.GetIdentity(shippingProviderId);
+
+            var zones = zonableShippingService.GetZones(providerIdentity);
+            if (zones.CorrectResultStatus)
+            {
+                var zonePrices = new List<UpdateZonePrice>();
+                foreach (var zone in zones.Content)
+                {
+                    // Each zone's price is read from the form field named with the same format as
+                    // the grid's column header, so posted names line up with the columns built in
+                    // GetProviderPrices.
+                    var str = Request.Form[GetLocalizedText(zone.Identity)].ToString();
+                    var dec = decimal.MinusOne;
+                    // If parsing fails, TryParse sets dec to 0, so an unparsable or empty field is
+                    // stored as a zero price rather than -1.
+                    decimal.TryParse(str, out dec);
+                    // Any negative input is raised to -1, so -1 is the lowest price ever sent to
+                    // Edit. For example, "-5" becomes -1 and "-0.5" stays -0.5.
+                    dec = Math.Max(decimal.MinusOne, dec);
+                    zonePrices.Add(new UpdateZonePrice
+                    {
+                        Price = dec,
+                        ZoneIdentity = zone.Identity
+                    });
+                }
+                var result = zonableShippingService.Edit(providerIdentity, requestIdentity, zonePrices);
+            }
+            return Json(new object());
+        }
+
+        #endregion
+
+        #region Private methods
+
+        private string GetPrimaryCurrencySymbol()
+        {
+            return currencyService.GetCurrencyById(currencySettings.PrimaryStoreCurrencyId, true).CurrencyCode;
+        }
+
+        private object CreateStringValue(string arg)
+        {
+            return new { Errors = arg };
+        }
+
+        private string FormatPrice(decimal arg)
+        {
+            // This always gives two decimals. For example, 3 gives "3.00" and 1.005 gives "1.01"
+            // under the current culture's separator.
+            return arg.ToString("0.00");
+        }
+
+        private string FormatPriceLabel(decimal arg, string ds)
+        {
+            return string.Concat(arg.ToString("0.##"), " ", ds);
+        }
+
+        private string GetLocalizedText(int arg)
+        {
+            // The int is boxed as object so it binds to the single-argument Format overload and
+            // fills the header format with the number.
+            return string.Format(Columns.HeaderZoneFormat, (object)arg);
+        }
+
+        private string GetLocalizedText(Identity arg)
+        {
+            return string.Format(Columns.HeaderZoneFormat, arg);
+        }
+
+        private int ParseNumber(string key)
+        {
+            return key.Replace(MethodController.SeparatorString, string.Empty).ToInt();
+        }
+
+        private ReadableZoneRegionViewModel ToReadableZoneRegionViewModel(ZoneRegion region, Dictionary<Identity, Country> countriesIdentities, Dictionary<Identity, Province> provincesIdentities)
+        {
+            var data = new ReadableZoneRegionViewModel();
+            data.Id = IdentityProvider.GetId(region.Identity);
+            // The country must be present in the dictionary, or the indexer throws
+            // KeyNotFoundException.
+            data.CountryName = countriesIdentities[region.CountryIdentity].Name;
+            data.ZipPostalCode = region.ZipPostalCode;
+            // The province is looked up only when the region has one, and then it must be present
+            // in the dictionary too.
+            if (region.ProvinceIdentity != null)
+                data.ProvinceName = provincesIdentities[region.ProvinceIdentity].Name;
+            return data;
+        }
+
+        private DeliveryDatesViewModel ToDeliveryDatesViewModel2(DeliveryDates source)
+        {
+            var data = new DeliveryDatesViewModel();
+            data.Id = IdentityProvider.GetId(source.Identity);
+            data.NextDayDelivery = source.NextDayDelivery;
+            return data;
+        }
+
+        private ZoneViewModel ToZoneViewModel(Zone source)
+        {
+            var data = new ZoneViewModel();
+            data.Id = IdentityProvider.GetId(source.Identity);
+            data.Name = source.Name;
+            data.FreeShippingSubTotalAmount = source.FreeShippingSubTotalAmount;
+            data.BillingPriceGreaterPercent = source.BillingPriceGreaterPercent;
+            data.BillingPriceLessPercent = source.BillingPriceLessPercent;
+            return data;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,427 @@
+namespace DelegateBinding
+{
+    /// <summary>
+    /// Read-only pair carrying a zone id and a redirect flag. Both values are fixed at
+    /// construction.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerDisplayAttribute(
+    "\\{ zoneId = {zoneId}, isRedirect = {isRedirect} }",
+    Type = "<Anonymous Type>")
+    ]
+    internal sealed class ZoneRedirect<TZoneId, TIsRedirect>
+    {
+
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private readonly TZoneId _zoneId;
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private readonly TIsRedirect _isRedirect;
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public ZoneRedirect(TZoneId zoneId, TIsRedirect isRedirect)
+        {
+            _zoneId = zoneId;
+            _isRedirect = isRedirect;
+        }
+
+
+        public TZoneId zoneId
+        {
+            get { return _zoneId; }
+        }
+        public TIsRedirect isRedirect
+        {
+            get { return _isRedirect; }
+        }
+
+        /// <summary>
+        /// Combines a seed, a multiplier and each field's default-comparer hash in declaration
+        /// order. Swapping the fields changes the result.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public int GetHashCode()
+        => ( ( ( ( ( EmbeddedData.ReadInt32(168) ) * ( EmbeddedData.ReadInt32(172) ) ) + ( global::System.Collections.Generic.EqualityComparer<TZoneId>.Default.GetHashCode(_zoneId) ) ) * ( EmbeddedData.ReadInt32(176) ) ) + ( global::System.Collections.Generic.EqualityComparer<TIsRedirect>.Default.GetHashCode(_isRedirect) ) );
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public string ToString()
+        => global::System.String.Format(null, EmbeddedStrings.ReadString(466), new object[] { _zoneId, _isRedirect } );
+    }
+
+    /// <summary>
+    /// Read-only wrapper with a single Error value.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerDisplayAttribute(
+    "\\{ Error = {Error} }",
+    Type = "<Anonymous Type>")
+    ]
+    internal sealed class ErrorPayload<TError>
+    {
+
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private readonly TError _error;
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public ErrorPayload(TError error)
+        {
+            _error = error;
+        }
+
+
+        public TError Error
+        {
+            get { return _error; }
+        }
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public int GetHashCode()
+        => ( ( ( EmbeddedData.ReadInt32(196) ) * ( EmbeddedData.ReadInt32(200) ) ) + ( global::System.Collections.Generic.EqualityComparer<TError>.Default.GetHashCode(_error) ) );
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public string ToString()
+        => global::System.String.Format(null, EmbeddedStrings.ReadString(539), new object[] { _error } );
+    }
+
+    /// <summary>
+    /// Read-only wrapper with a single Errors value, which may be a collection.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerDisplayAttribute(
+    "\\{ Errors = {Errors} }",
+    Type = "<Anonymous Type>")
+    ]
+    internal sealed class ErrorsPayload<TErrors>
+    {
+
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private readonly TErrors _errors;
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public ErrorsPayload(TErrors errors)
+        {
+            _errors = errors;
+        }
+
+
+        public TErrors Errors
+        {
+            get { return _errors; }
+        }
+
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public int GetHashCode()
+        => ( ( ( EmbeddedData.ReadInt32(216) ) * ( EmbeddedData.ReadInt32(220) ) ) + ( global::System.Collections.Generic.EqualityComparer<TErrors>.Default.GetHashCode(_errors) ) );
+        [global::System.Diagnostics.DebuggerHiddenAttribute]
+        public string ToString()
+        => global::System.String.Format(null, EmbeddedStrings.ReadString(574), new object[] { _errors } );
+    }
+}
+
+namespace QuaroRo.Plugins.ZonableShipping.Instalation
+{
+    public class ZonableShippingCustomerActivityTypes : global::QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes
+    {
+        /// <summary>
+        ///     Default constructor
+        /// </summary>
+        public ZonableShippingCustomerActivityTypes()
+        {
+        }
+
+        /// <summary>
+        /// Builds a new list on each call with one activity type. Callers may change the list
+        /// without affecting other callers.
+        /// </summary>
+        public virtual global::System.Collections.Generic.List<global::QuaroRo.Plugins.Core.Models.CustomerActivityType> GetSupportedActivityTypes()
+        {
+            var r = DelegateBinding.SingletonHolder087.Invoke();
+            var customerActivityTypes = r;
+
+            var item1 = DelegateBinding.SharedHolder065.Invoke();
+            // Every field is set before the item is added, so the list never holds a partly filled
+            // entry.
+            DelegateBinding.SingletonHolder42.InvokeOn(item1, DelegateBinding.EmbeddedStrings.ReadString(611));
+            DelegateBinding.InstanceHolder0452.InvokeOn(item1, DelegateBinding.EmbeddedData.ReadInt32(232) != 0);
+            DelegateBinding.InstanceHolder1102.InvokeOn(item1, DelegateBinding.SingletonHolder055.Invoke());
+            DelegateBinding.InstanceHolder048.InvokeOn(customerActivityTypes, item1);
+            return r;
+        }
+
+        /// <summary>
+        /// The system name is read from the string resource on each access. Because the string is
+        /// interned, the same instance comes back every time.
+        /// </summary>
+        public static string SystemNameEdit => DelegateBinding.EmbeddedStrings.ReadString(674);
+    }
+}
+namespace DelegateBinding
+{
+    /// <summary>
+    /// Bytes load once per process from a manifest resource; every reader assumes the resource
+    /// exists and holds the expected layout, or the type initializer fails and all later access
+    /// throws.
+    /// </summary>
+    internal sealed class EmbeddedData
+    {
+        internal static readonly byte[] data;
+        internal readonly int version;
+
+        static EmbeddedData()
+        {
+            if (data == null)
+            {
+                global::System.String resourceName = "Q29tRXh0ZW4uTm9wLlBsdWdpbnMuWm9uYWJsZVNoaXBwaW5nJQ==";;byte[] resourceNameBytes = global::System.Convert.FromBase64String(resourceName);
+                resourceName = global::System.Text.Encoding.UTF8.GetString(resourceNameBytes, 0, resourceNameBytes.Length);
+                global::System.IO.Stream stream = global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
+                // The same key is used for EmbeddedStrings, so both resources must be prepared
+                // together.
+                data = ResourceDecryptor.DecryptResourceWithFallback(97L, stream);
+            }
+        }
+
+        /// <summary>
+        /// Offset is a byte position, and offset through offset+3 must lie inside data. Byte order
+        /// follows BitConverter on the running platform.
+        /// </summary>
+        internal static int ReadInt32(int offset)
+        => global::System.BitConverter.ToInt32(data, offset);
+
+        internal static long ReadInt64(int offset)
+        => global::System.BitConverter.ToInt64(data, offset);
+
+        internal static float ReadSingle(int offset)
+        => global::System.BitConverter.ToSingle(data, offset);
+
+        internal static double ReadDouble(int offset)
+        => global::System.BitConverter.ToDouble(data, offset);
+
+        /// <summary>
+        /// Reads a length prefix, then copies that many bytes into destination, which must hold at
+        /// least that many.
+        /// </summary>
+        internal static void CopyPrefixedBytes(global::System.Array destination, int offset) {
+            int length = 0;
+
+            // A high bit of 0 means a one-byte length of 0 to 127, for example 0x05 gives 5.
+            if ((data[offset] & 0x80) == 0) {
+                length = (int)(data[offset]);
+                offset++;
+            } else if ((data[offset] & 0x40) == 0) {
+                length = (int)(data[offset] & ~0x80) << 8;
+                length |= (int)data[offset + 1];
+                offset += 2;
+            } else {
+                length = (int)(data[offset] & ~0xC0) << 24;
+                length |= (int)data[offset + 1] << 16;
+                length |= (int)data[offset + 2] << 8;
+                length |= (int)data[offset + 3];
+                offset += 4;
+            }
+
+            // A zero length leaves destination untouched.
+            if (length < 1)
+                return;
+
+            global::System.Buffer.BlockCopy(data, offset, destination, 0, length);
+        }
+    }
+}
+
+namespace QuaroRo.Nop.Plugins.ZonableShipping
+{
+    /// <summary>
+    /// Mutable result with a single error text. A new instance has Error null.
+    /// </summary>
+    public class SimpleJsonResult
+    {
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private System.String _error;
+
+        public SimpleJsonResult()
+        {
+        }
+
+        public System.String Error
+        {
+            get => _error;
+            set => _error = value;
+        }
+    }
+
+    /// <summary>
+    /// Shipping method for delivery zones. Rate type comes from embedded data, there is no fixed
+    /// rate, and there is no tracker.
+    /// </summary>
+    public class ZonableShippingNopPlugin : global::QuaroRo.Nop.Core.Infrastructure.QuaroRoNopPlugin, global::Nop.Services.Shipping.IShippingRateComputationMethod, global::Nop.Services.Plugins.IPlugin
+    {
+        private readonly QuaroRo.Plugins.Core.Base.IIdentityConvertor<System.Int32> _identityConvertor;
+        private readonly global::Nop.Core.IWebHelper _webHelper;
+        private readonly global::Nop.Services.Stores.IStoreService _storeService;
+        private readonly global::Nop.Core.IWorkContext _workContext;
+        private readonly global::Nop.Core.IStoreContext _storeContext;
+        private readonly global::QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure.Interfaces.IZonableShippingServiceFactory _serviceFactory;
+        private readonly global::Nop.Services.Catalog.IPriceCalculationService _priceCalculationService;
+        private readonly global::Nop.Services.Shipping.IShippingService _shippingService;
+
+        /// <summary>
+        /// Every dependency is stored unchecked. The service factory also goes to the base class.
+        /// </summary>
+        public ZonableShippingNopPlugin(QuaroRo.Plugins.Core.Base.IIdentityConvertor<System.Int32> identityConvertor, global::Nop.Core.IWebHelper webHelper, global::Nop.Services.Stores.IStoreService storeService, global::Nop.Core.IWorkContext workContext, global::Nop.Core.IStoreContext storeContext, global::QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure.Interfaces.IZonableShippingServiceFactory serviceFactory, global::Nop.Services.Catalog.IPriceCalculationService priceCalculationService, global::Nop.Services.Shipping.IShippingService shippingService)
+        : base(serviceFactory)
+        {
+            _identityConvertor = identityConvertor;
+            _webHelper = webHelper;
+            _storeService = storeService;
+            _workContext = workContext;
+            _storeContext = storeContext;
+            _serviceFactory = serviceFactory;
+            _priceCalculationService = priceCalculationService;
+            _shippingService = shippingService;
+        }
+
+        /// <summary>
+        /// Builds a root node and attaches two children to it in order: the list page first, then
+        /// help. Only the root is returned.
+        /// </summary>
+        public override global::Nop.Web.Framework.Menu.SiteMapNode GetPluginMenu() {
+            // The localization service is resolved once and used for all three titles, so they
+            // share the current language.
+            var localizationService = DelegateBinding.InstanceHolder067.InvokeOn(DelegateBinding.InstanceHolder061.Invoke(this));
+
+            var item = DelegateBinding.InstanceHolder79.Invoke();
+            DelegateBinding.SingletonHolder87.InvokeOn(item, DelegateBinding.EmbeddedStrings.ReadString(789));
+            DelegateBinding.InstanceHolder007.InvokeOn(item, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(822)));
+            // Visibility comes from embedded data rather than a constant, so each of the three
+            // nodes can differ.
+            DelegateBinding.SingletonHolder88.InvokeOn(item, DelegateBinding.EmbeddedData.ReadInt32(236) != 0);
+            var routeValues = DelegateBinding.InstanceHolder025.Invoke();
+            // Both route dictionaries use the same key; only the values differ.
+            DelegateBinding.InstanceHolder0462.InvokeOn(routeValues, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.ObjectHolder121.Value);
+            DelegateBinding.InstanceHolder076.InvokeOn(item, routeValues);
+            DelegateBinding.InstanceHolder1112.InvokeOn(item, DelegateBinding.TextHolder.Text);
+
+            var item2 = DelegateBinding.InstanceHolder79.Invoke();
+            DelegateBinding.SingletonHolder87.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(914));
+            DelegateBinding.InstanceHolder007.InvokeOn(item2, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(967)));
+            DelegateBinding.SingletonHolder88.InvokeOn(item2, DelegateBinding.EmbeddedData.ReadInt32(240) != 0);
+            var routeValues2 = DelegateBinding.InstanceHolder025.Invoke();
+            DelegateBinding.InstanceHolder0462.InvokeOn(routeValues2, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.EmbeddedStrings.ReadString(1054));
+            DelegateBinding.InstanceHolder076.InvokeOn(item2, routeValues2);
+            DelegateBinding.InstanceHolder106.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1065));
+            DelegateBinding.InstanceHolder82.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1096));
+
+            // The help node gets a URL but no route values.
+            var item3 = DelegateBinding.InstanceHolder79.Invoke();
+            DelegateBinding.InstanceHolder1112.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1107));
+            DelegateBinding.SingletonHolder87.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1241));
+            DelegateBinding.InstanceHolder007.InvokeOn(item3, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, global::QuaroRo.Plugins.Core.CoreStringResources.LabelHelp));
+            DelegateBinding.SingletonHolder88.InvokeOn(item3, DelegateBinding.EmbeddedData.ReadInt32(244) != 0);
+
+            // Children are fetched from the root on each call; item2 must be added before item3 to
+            // keep menu order.
+            DelegateBinding.SingletonHolder1092.InvokeOn(DelegateBinding.InstanceHolder001.InvokeOn(item), item2);
+            DelegateBinding.SingletonHolder1092.InvokeOn(DelegateBinding.InstanceHolder001.InvokeOn(item), item3);
+            return item;
+        }
+
+        public global::Nop.Services.Shipping.ShippingRateComputationMethodType ShippingRateComputationMethodType
+        {
+            // The cast does not check the value, so any integer stored there becomes the method
+            // type unvalidated.
+            get { return (global::Nop.Services.Shipping.ShippingRateComputationMethodType)DelegateBinding.EmbeddedData.ReadInt32(248); }
+        }
+
+        /// <summary>
+        /// Gets a shipment tracker
+        /// </summary>
+        public global::Nop.Services.Shipping.Tracking.IShipmentTracker ShipmentTracker
+        {
+            // Every access throws, so hosts must not rely on a tracker from this method.
+            get { throw DelegateBinding.SharedHolder053.Invoke(); }
+        }
+
+        /// <summary>
+        /// Gets a fixed shipping rate (if shipping rate computation method allows it and the rate can be calculated before checkout).
+        /// </summary>
+        /// <param name="getShippingOptionRequest">A request for getting shipping options</param>
+        /// <returns>Fixed shipping rate; or null in case there's no fixed shipping rate</returns>
+        public decimal? GetFixedRate(global::Nop.Services.Shipping.GetShippingOptionRequest getShippingOptionRequest)
+        {
+            // The value goes through the reset helper before return; whatever it leaves is what
+            // the host treats as the fixed rate.
+            decimal? r = default(System.Nullable<decimal>);
+            DelegateBinding.NullableDecimalReset.Reset(ref r);
+            return r;
+        }
+
+        /// <summary>
+        /// Gets a configuration page URL
+        /// </summary>
+        public override string GetConfigurationPageUrl()
+        {
+            var webHelper = _webHelper;
+            // The reset helper decides the SSL choice handed to the web helper, which yields the
+            // store location that the settings path is joined to.
+            bool? useSsl = default(System.Nullable<bool>);
+            DelegateBinding.NullableBoolResetter.Reset(ref useSsl);
+            return DelegateBinding.InstanceHolder059.Invoke(DelegateBinding.SingletonHolder054.InvokeOn(webHelper, useSsl), DelegateBinding.EmbeddedStrings.ReadString(1387));
+        }
+
+        /// <summary>
+        /// Joins the same embedded prefix that RemovePrefix takes away, so the two stay paired.
+        /// </summary>
+        private static string AddPrefix(string value)
+        {
+            return DelegateBinding.InstanceHolder059.Invoke(DelegateBinding.EmbeddedStrings.ReadString(1442), value);
+        }
+
+        private static string RemovePrefix(string value)
+        {
+            return DelegateBinding.SingletonHolder019.InvokeOn(value, DelegateBinding.EmbeddedStrings.ReadString(1442), "");
+        }
+    }
+}
+namespace DelegateBinding
+{
+    internal sealed class EmbeddedStrings {
+        internal static readonly byte[] data;
+
+        static EmbeddedStrings()
+        {
+            if (data == null)
+            {
+                global::System.String resourceName = "Q29tRXh0ZW4uTm9wLlBsdWdpbnMuWm9uYWJsZVNoaXBwaW5nJA==";;byte[] resourceNameBytes = global::System.Convert.FromBase64String(resourceName);
+                resourceName = global::System.Text.Encoding.UTF8.GetString(resourceNameBytes, 0, resourceNameBytes.Length);
+                global::System.IO.Stream stream = global::System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
+                data = ResourceDecryptor.DecryptResourceWithFallback(97L, stream);
+            }
+        }
+
+        /// <summary>
+        /// Uses the same prefix scheme as CopyPrefixedBytes, but the length counts bytes of UTF-16
+        /// text, so 10 bytes give 5 characters.
+        /// </summary>
+        internal static global::System.String ReadString(int offset) {
+            int length = 0;
+
+            if ((data[offset] & 0x80) == 0) {
+                length = (int)(data[offset]);
+                offset++;
+            } else if ((data[offset] & 0x40) == 0) {
+                length = (int)(data[offset] & ~0x80) << 8;
+                length |= (int)data[offset + 1];
+                offset += 2;
+            } else {
+                length = (int)(data[offset] & ~0xC0) << 24;
+                length |= (int)data[offset + 1] << 16;
+                length |= (int)data[offset + 2] << 8;
+                length |= (int)data[offset + 3];
+                offset += 4;
+            }
+
+            // A zero length returns the empty string without decoding.
+            if (length < 1)
+                return string.Empty;
+
+            global::System.String result = global::System.Text.Encoding.Unicode.GetString(data, offset, length);
+            // Interning makes repeated reads of one offset return the same instance, so callers
+            // may read the same offset again and again.
+            return global::System.String.Intern(result);
+        }
+    }
+}

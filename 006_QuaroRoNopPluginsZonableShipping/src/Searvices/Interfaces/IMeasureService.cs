@@ -1,0 +1,10 @@
+namespace QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces
+{
+    public interface IMeasureService
+    {
+        /// <summary>
+        /// Returns the store's weight unit as text, for labelling or comparing shipment weights.
+        /// </summary>
+        string GetWeightMeasure();
+    }
+}

@@ -1,0 +1,70 @@
+namespace QuaroRo.Plugins.PropertyTranslator.Installation
+{
+    public sealed class PluginStringResources
+    {
+        public const string PropertyTranslatorPluginName = "QuaroRo.PropertyTranslator.Label.PluginName";
+        public const string LabelTranslateFrom = "QuaroRo.PropertyTranslator.Label.FirstLanguage";
+        public const string LabelTranslateTo = "QuaroRo.PropertyTranslator.Label.SecondLanguage";
+
+        public const string LabelFilterConditions = "QuaroRo.PropertyTranslator.PrimaryFilter.Label.FilterConditions";
+        /// <summary>
+        /// Label keys for the filter choices; the Label prefix in each key is preceded by
+        /// PrimaryFilter.
+        /// </summary>
+        public const string ShowSettingsFirstResourceNotTranslated = "QuaroRo.PropertyTranslator.PrimaryFilter.Label.FirstResourceNotTranslated";
+        public const string ShowSettingsSecondResourceNotTranslated = "QuaroRo.PropertyTranslator.PrimaryFilter.Label.SecondResourceNotTranslated";
+        public const string ShowSettingsAllResources = "QuaroRo.PropertyTranslator.PrimaryFilter.Label.AllResources";
+        public const string ShowSettingsSameResources = "QuaroRo.PropertyTranslator.PrimaryFilter.Label.SameResources";
+
+        public const string SectionLabelDownload = "QuaroRo.PropertyTranslator.Label.ExportSection";
+        public const string LabelCurrentPageOnly = "QuaroRo.PropertyTranslator.Label.CurrentPageOnly";
+        public const string LabelDelimiter = "QuaroRo.PropertyTranslator.Label.Delimiter";
+        /// <summary>
+        /// The key names say this default delimiter follows the current culture, so exported text
+        /// can use a comma or a semicolon depending on the locale.
+        /// </summary>
+        public const string LabelDelimiterOptionDefault = "QuaroRo.PropertyTranslator.Label.Delimiter.CurrentCulture";
+        public const string LabelDelimiterComma = "QuaroRo.PropertyTranslator.Label.Delimiter.Comma";
+        public const string LabelDelimiterSemicolon = "QuaroRo.PropertyTranslator.Label.Delimiter.Semicolon";
+        public const string ButtonDownload = "QuaroRo.PropertyTranslator.Label.Button";
+
+        /// <summary>
+        /// Message keys shown after an edit to a property text either succeeds or fails.
+        /// </summary>
+        public const string NotificationsUpdatedResourceSuccessful = "QuaroRo.PropertyTranslator.Notification.Successful";
+        public const string NotificationsUpdatedResourceFailed = "QuaroRo.PropertyTranslator.Notification.Failed";
+
+        /// <summary>
+        /// These four are static readonly fields, not constants, so other assemblies read their
+        /// values at run time rather than copying them in at compile time.
+        /// </summary>
+        public static readonly string CustomerActivityUpdateResourceName = "CustomerActivityUpdateResourceName";
+        public static readonly string CustomerActivityUpdateResourceMessageHasBeenChanged = "CustomerActivityUpdateResourceMessageHasBeenChanged";
+        public static readonly string CustomerActivityUpdateResourceMessageInserted = "CustomerActivityUpdateResourceMessageInserted";
+        public static readonly string CustomerActivityUpdateResourceMessageDeleted = "CustomerActivityUpdateResourceMessageDeleted";
+
+        /// <summary>
+        /// Error message keys; the names cover equal source and target languages, a filter that is
+        /// not supported, a language that cannot be found and an invalid query.
+        /// </summary>
+        public const string ErrorSameLanguages = "QuaroRo.PropertyTranslator.ErrorMessage.SameLanguages";
+        public const string ErrorNotSupportedFilter = "QuaroRo.PropertyTranslator.ErrorMessage.NotSupportedFilter";
+        public const string ErrorSourceLanguageNotFound = "QuaroRo.PropertyTranslator.ErrorMessage.SourceNotFound";
+        public const string ErrorDestinationLanguageNotFound = "QuaroRo.PropertyTranslator.ErrorMessage.DestinationNotFound";
+        public const string ErrorInvalidQuery = "QuaroRo.PropertyTranslator.ErrorMessage.InvalidQuery";
+
+        public const string UserNotification = "QuaroRo.PropertyTranslator.UserNotification.SwitchEditor";
+        public const string UserNotificationLinkText = "QuaroRo.PropertyTranslator.UserNotification.LinkText";
+        public const string ButtonUserNotification = "QuaroRo.PropertyTranslator.Label.Button.SwitchEditor";
+        public const string UserNotificationLostChanges = "QuaroRo.PropertyTranslator.UserNotification.LostChanges";
+
+        public const string LabelEntityId = "QuaroRo.PropertyTranslator.Label.EntityId";
+        public const string LabelObjectName = "QuaroRo.PropertyTranslator.Label.ObjectName";
+        public const string LabelPropertyName = "QuaroRo.PropertyTranslator.Label.PropertyName";
+        /// <summary>
+        /// This key sits under the QuaroRo.Core prefix, unlike every other key in this class, so
+        /// its text comes from outside this plugin's own resource set.
+        /// </summary>
+        public const string LabelEditor = "QuaroRo.Core.Label.Editor";
+    }
+}
