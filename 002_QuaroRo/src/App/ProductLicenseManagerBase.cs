@@ -64,7 +64,7 @@ namespace App
                 || productLicense.LicenseInformation == null
                 || productLicense.QuaroRoSignature == null)
             {
-                _logger.Error(_generalLoggerCodes.Invalid_License_File);
+                _generalLoggerCodes.ErrorCode(_generalLoggerCodes.Invalid_License_File);
                 return false;
             }
 
@@ -75,7 +75,7 @@ namespace App
             var isValid = string.Equals(productLicense.QuaroRoSignature.Signature, _hasher.ComputeHash(TextToBytes(dataToSignJoined)));
             if (!isValid)
             {
-                _logger.Error(_generalLoggerCodes.Invalid_License_File_Signature);
+                _generalLoggerCodes.ErrorCode(_generalLoggerCodes.Invalid_License_File_Signature);
                 return false;
             }
 

@@ -53,31 +53,31 @@ namespace QuaroRo.Plugins.Core
 
                 #region Cache check
 
-                // The cache key is built from the current domain and the descriptor's Group, so
-                // plugins in the same group on the same domain share one cache entry.
+                // The cache key is built from the current domain and the descriptor's ProductKey,
+                // so plugins with the same product key on the same domain share one cache entry.
                 var domainAndProduct = new CustomerDomainProduct();
                 domainAndProduct.SetCustomerDomainFromCurrentDomain(currentDomain);
-                domainAndProduct.SetProductFromProduct(pluginDescriptor.Group);
+                domainAndProduct.SetProductFromProduct(pluginDescriptor.ProductKey);
 
                 CustomerDomainProduct licenseKey = domainAndProduct;
-                LicensedCustomerDomainProduct cachedLicense = licenseCache.GetLicensedCustomerDomainProduct(licenseKey);
-                // Only a valid entry with a license type other than None short-circuits; any other
-                // cached entry falls through to a fresh validator call.
+                LicensedCustomerDomainProduct cachedLicense = licenseCache.GetCustomerDomainLicense(licenseKey);
+                // Only a valid entry with a license type ranked above None short-circuits; any
+                // other cached entry falls through to a fresh validator call.
                 if (cachedLicense != null
-                    && cachedLicense.LicenseValid
-                    && cachedLicense.LicenseType != LicenseType.None)
+                    && cachedLicense.IsLicensed
+                    && cachedLicense.LicenseType > LicenseType.None)
                 {
-                    return cachedLicense.LicenseValid;
+                    return cachedLicense.IsLicensed;
                 }
 
                 #endregion
 
                 _logger.Debug(currentDomain);
 
-                var licenseType = domainLicenseValidator.CheckLicenseWithDomain(currentDomain, pluginDescriptor);
+                var licenseType = domainLicenseValidator.GetLisenceValid(currentDomain, pluginDescriptor);
                 // The result is cached whatever its value, including None, before being turned
                 // into a boolean.
-                licenseCache.Add(licenseKey, licenseType);
+                licenseCache.SetCustomerDomainProduct(licenseKey, licenseType);
 
                 // Any license type ranked above None counts as active.
                 return licenseType > LicenseType.None;

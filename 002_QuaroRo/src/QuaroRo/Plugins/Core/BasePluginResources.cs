@@ -13,6 +13,7 @@ namespace QuaroRo.Plugins.Core
     {
         private readonly IResourceService _resourceService;
         private List<LocaleStringResource> _resources;
+        private Dictionary<string, string> _editedResources;
 
         protected abstract void SetupResources();
 
@@ -32,6 +33,7 @@ namespace QuaroRo.Plugins.Core
             // A new list is created on every call, so repeated calls never accumulate duplicates,
             // and AddResource or AddHint used outside GetResources hits a null list.
             _resources = new List<LocaleStringResource>();
+            _editedResources = new Dictionary<string, string>();
             SetupResources();
 
             return _resources;
@@ -46,7 +48,17 @@ namespace QuaroRo.Plugins.Core
         {
             // The key is the name mapped through the resource service's hint naming, not the name
             // as given.
-            _resources.Add(new LocaleStringResource(_resourceService.GetHintResourceName(name), value));
+            _resources.Add(new LocaleStringResource(_resourceService.CreateHintResourceName(name), value));
+        }
+
+        /// <summary>
+        /// Keeps an edited text of a resource in a dictionary by name, apart from the returned
+        /// list: the list gives each resource one text for every language, so an edit in another
+        /// language must not replace it.
+        /// </summary>
+        protected void ResourceEditedDictionary(string name, string value)
+        {
+            _editedResources[name] = value;
         }
     }
 }

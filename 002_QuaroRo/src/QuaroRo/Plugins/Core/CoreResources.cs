@@ -12,7 +12,7 @@ namespace QuaroRo.Plugins.Core
         {
             // Keys come from CoreStringResources; changing a key string there orphans any text
             // already stored under the old key.
-            AddResource(CoreStringResources.UninstallDependenPlugin, "Can uninstall, some dependent plugins need to be uninstalled first.");
+            AddResource(CoreStringResources.UninstallDependenPlugin, "Cannot uninstall, some dependent plugins need to be uninstalled first.");
             AddResource(CoreStringResources.InstallCoreMissing, "The core plugin is not installed.");
             AddResource(CoreStringResources.LabelMenuQuaroRoPlugins, "QuaroRo Plugins");
             AddResource(CoreStringResources.LabelHelp, "Help");

@@ -98,6 +98,14 @@ namespace QuaroRo.Plugins.Core
             _logger.Fatal($"Code_{FormatMessageCode(code)}{FormatException(exp)}");
         }
 
+        public int LicenseLoader => 2001;
+
+        public int Invalid_License_File => 2002;
+
+        public int Invalid_License_File_Signature => 2003;
+
+        public int LicenseExceptionValidation() => 2004;
+
         private string FormatMessageCode(int code) =>
             $"[{_operationContext.OperationId}] Code: {code.ToString(CultureInfo.InvariantCulture)}";
 

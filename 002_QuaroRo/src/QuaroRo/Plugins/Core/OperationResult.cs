@@ -22,6 +22,22 @@ namespace QuaroRo.Plugins.Core
 
         }
 
+        /// <summary>
+        /// A successful result with an empty error message.
+        /// </summary>
+        public OperationResult() : this(true)
+        {
+
+        }
+
+        /// <summary>
+        /// A failed result carrying the given error message.
+        /// </summary>
+        public OperationResult(string errorMessage) : this(false, errorMessage)
+        {
+
+        }
+
         public static OperationResult Successful()
         {
             return new OperationResult(true);

@@ -36,15 +36,15 @@ namespace QuaroRo.Plugins.Core.Default
 
         public LicenseType GetLisenceValid(string domain, IPluginDescriptor pluginDescriptor)
         {
-            var xmlDocument = _productLicenseLoader.Load();
+            var xmlDocument = _productLicenseLoader.LoadLicense();
             // A missing document stops before validation and returns LicenseType5.
             if (xmlDocument == null)
             {
-                _logger.Error(_loggerCodes.LicenseLoader, "Error loading license");
+                _loggerCodes.ErrorCode(_loggerCodes.LicenseLoader);
                 return LicenseType.LicenseType5;
             }
 
-            var xmlValidateResult = _xmlValidator.Validate(xmlDocument);
+            var xmlValidateResult = _xmlValidator.IsValid(xmlDocument);
             ProductLicense license;
             // Only a document that passed validation is deserialized; a failed validation returns
             // LicenseType0.
@@ -63,16 +63,16 @@ namespace QuaroRo.Plugins.Core.Default
                 }
                 catch
                 {
-                    _logger.Error(_loggerCodes.LicenseLoader, "Error deserialization license");
+                    _loggerCodes.ErrorCode(_loggerCodes.LicenseLoader);
                     return LicenseType.LicenseType4;
                 }
             }
             else
             {
-                _logger.Error(_loggerCodes.LicenseLoader, "Platform license not valid");
+                _loggerCodes.ErrorCode(_loggerCodes.LicenseLoader);
                 return LicenseType.LicenseType0;
             }
-            _logger.Information($"Platform license: {domain} is being validated");
+            _logger.Info($"Platform license: {domain} is being validated");
             
             // The registration check runs before the domain list is looked at, so an unregistered
             // licence returns LicenseType6 even with no domains.
@@ -81,23 +81,23 @@ namespace QuaroRo.Plugins.Core.Default
             if (!activeDomain)
                 return LicenseType.LicenseType6;
             
-            if (license.LicensedInformation.Domains.Count == 0)
+            if (license.LicenseInformation.Domains.Count == 0)
                 return LicenseType.LicenseType7;
             
             // A single licensed domain returns LicenseType8 here, so the comparison below runs
             // only with two or more domains.
-            if (license.LicensedInformation.Domains.Count == 1)
+            if (license.LicenseInformation.Domains.Count == 1)
                 return LicenseType.LicenseType8;
             
             // Ordinal, case-sensitive comparison against the first domain only; a null domain
             // throws here.
             var isDomainCheckResult =
-                domain.Equals(license.LicensedInformation.Domains[0]);
+                domain.Equals(license.LicenseInformation.Domains[0]);
             
             if (!isDomainCheckResult)
             { 
-                _logger.Error(_loggerCodes.LicenseLoader, "License domain check failed");
-                _logger.Information($"Platform license: {domain} is being validated");
+                _loggerCodes.ErrorCode(_loggerCodes.LicenseLoader);
+                _logger.Info($"Platform license: {domain} is being validated");
             }
             return !isDomainCheckResult ? LicenseType.LicenseType9 : LicenseType.LicenseType10;
         }

@@ -57,12 +57,12 @@ namespace QuaroRo.Plugins.Core.Default
             // required.
             if (nodeList.Count <= 0)
             {
-                this._logger.LogInfo("License has no valid signature node.");
+                this._logger.Info("License has no valid signature node.");
                 return false;
             }
             if (nodeList.Count >= 2)
             {
-                this._logger.LogInfo("License has more than one signature nodes.");
+                this._logger.Info("License has more than one signature nodes.");
                 return false;
             }
             
@@ -72,7 +72,7 @@ namespace QuaroRo.Plugins.Core.Default
             // rest of the document be changed and still pass.
             if (!ReferencesDocumentRoot(signedXml, Doc))
             {
-                this._logger.LogInfo("License signature does not cover the whole document.");
+                this._logger.Info("License signature does not cover the whole document.");
                 return false;
             }
 

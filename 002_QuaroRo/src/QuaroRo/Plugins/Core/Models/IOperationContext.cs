@@ -1,3 +1,5 @@
+using System;
+
 namespace QuaroRo.Plugins.Core.Models
 {
     /// <summary>
@@ -12,5 +14,9 @@ namespace QuaroRo.Plugins.Core.Models
         string PluginTwoLetterCode { get; }
 
         ICurrentContext CurrentContext { get; }
+
+        DateTime OccuredLogTime { get; }
+
+        UserMachine UserMachine { get; }
     }
 }

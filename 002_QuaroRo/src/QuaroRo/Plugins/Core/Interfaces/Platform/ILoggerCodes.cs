@@ -20,5 +20,13 @@ namespace QuaroRo.Plugins.Core.Interfaces.Platform
         void FatalCode(int code);
 
         void FatalCode(int code, Exception exp);
+
+        int LicenseLoader { get; }
+
+        int Invalid_License_File { get; }
+
+        int Invalid_License_File_Signature { get; }
+
+        int LicenseExceptionValidation();
     }
 }

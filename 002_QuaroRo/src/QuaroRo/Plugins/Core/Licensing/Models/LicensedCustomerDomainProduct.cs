@@ -6,17 +6,20 @@ namespace QuaroRo.Plugins.Core.Licensing.Models
     {
         private readonly CustomerDomainProduct _wrapped;
         private readonly bool _isLicensed;
+        private readonly LicenseType _licenseType;
 
         public LicensedCustomerDomainProduct(CustomerDomainProduct customerProductLicense)
         {
             _wrapped = customerProductLicense;
             _isLicensed = customerProductLicense.LicenseType != LicenseType.Unlicensed;
+            _licenseType = customerProductLicense.LicenseType;
         }
 
         public LicensedCustomerDomainProduct(CustomerDomainProduct customerProductLicense, LicenseType licenseType)
         {
             _wrapped = customerProductLicense;
             _isLicensed = licenseType != LicenseType.Unlicensed;
+            _licenseType = licenseType;
         }
 
         public override string ToString()
@@ -27,6 +30,8 @@ namespace QuaroRo.Plugins.Core.Licensing.Models
         public CustomerDomainProduct CustomerDomainProduct { get { return _wrapped; } }
 
         public bool IsLicensed { get { return _isLicensed; } }
+
+        public LicenseType LicenseType { get { return _licenseType; } }
 
     }
 }

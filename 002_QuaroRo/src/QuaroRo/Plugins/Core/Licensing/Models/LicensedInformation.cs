@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace QuaroRo.Plugins.Core.Licensing.Models
 {
     public class LicensedInformation
@@ -8,6 +10,7 @@ namespace QuaroRo.Plugins.Core.Licensing.Models
         }
 
         public string Domain { get; set; }
+        public List<string> Domains { get; set; }
         public LicenseType LicenseType { get; set; }
     }
 }

@@ -14,5 +14,6 @@ namespace QuaroRo.Plugins.Core.Licensing.Models
         public string ProductName { get; set; }
         public string PlatformName { get; set; }
         public string PlatformVersion { get; set; }
+        public string SystemName { get; set; }
     }
 }

@@ -1,0 +1,24 @@
+namespace QuaroRo.Plugins.Core.Models
+{
+    /// <summary>
+    /// A shop language, addressed by its Identity.
+    /// </summary>
+    public class Language
+    {
+        public Identity Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string UniqueSeoCode { get; set; }
+
+        public void SetId(string id)
+        {
+            Id = new Identity(id);
+        }
+
+        public void SetName(string name)
+        {
+            Name = name;
+        }
+    }
+}
