@@ -118,6 +118,90 @@ namespace QuaroRo.Plugins.ZonableShipping
         /// </summary>
         public const string TextAddZoneAndWeightFirstly = "QuaroRo.ZonableShipping.Text.ToDoAddZoneAndWeightFirstly";
 
+        public const string DeliveryDateNameHint = "QuaroRo.ZonableShipping.DeliveryDate.Name.Hint";
+
+        public const string DeliveryDateCutoffTimeLabel = "QuaroRo.ZonableShipping.DeliveryDate.CutoffTime.Label";
+
+        public const string DeliveryDateCutoffTimeHint = "QuaroRo.ZonableShipping.DeliveryDate.CutoffTime.Hint";
+
+        public const string DeliveryDateDisplayOrderLabel = "QuaroRo.ZonableShipping.DeliveryDate.DisplayOrder.Label";
+
+        public const string DeliveryDateDisplayOrderHint = "QuaroRo.ZonableShipping.DeliveryDate.DisplayOrder.Hint";
+
+        public const string ZoneNameLabel = "QuaroRo.ZonableShipping.Zone.Name.Label";
+
+        public const string ZoneNameHint = "QuaroRo.ZonableShipping.Zone.Name.Hint";
+
+        public const string ZoneDisplayOrderLabel = "QuaroRo.ZonableShipping.Zone.DisplayOrder.Label";
+
+        public const string ZoneDisplayOrderHint = "QuaroRo.ZonableShipping.Zone.DisplayOrder.Hint";
+
+        public const string WeightWeightFromLabel = "QuaroRo.ZonableShipping.Weight.From.Label";
+
+        public const string WeightWeightFromHint = "QuaroRo.ZonableShipping.Weight.From.Hint";
+
+        public const string WeightWeightFromRequired = "QuaroRo.ZonableShipping.Weight.From.Required";
+
+        public const string WeightWeightToHint = "QuaroRo.ZonableShipping.Weight.To.Hint";
+
+        public const string WeightWeightToRequired = "QuaroRo.ZonableShipping.Weight.To.Required";
+
+        public const string ZonePriceLabel = "QuaroRo.ZonableShipping.ZonePrice.Label";
+
+        public const string ZonePriceHint = "QuaroRo.ZonableShipping.ZonePrice.Hint";
+
+        public const string ZonePriceRequired = "QuaroRo.ZonableShipping.ZonePrice.Required";
+
+        public const string ZonePriceRange = "QuaroRo.ZonableShipping.ZonePrice.Range";
+
+        public const string ListsNoDataTitle = "QuaroRo.ZonableShipping.Lists.NoData.Title";
+
+        public const string ListsNoDataBody = "QuaroRo.ZonableShipping.Lists.NoData.Body";
+
+        public const string ButtonsSave = "QuaroRo.ZonableShipping.Buttons.Save";
+
+        public const string ButtonsCancel = "QuaroRo.ZonableShipping.Buttons.Cancel";
+
+        public const string ButtonsEdit = "QuaroRo.ZonableShipping.Buttons.Edit";
+
+        public const string ButtonsDelete = "QuaroRo.ZonableShipping.Buttons.Delete";
+
+        public const string ButtonsAdd = "QuaroRo.ZonableShipping.Buttons.Add";
+
+        public const string ButtonsClose = "QuaroRo.ZonableShipping.Buttons.Close";
+
+        public const string DateRegionLabel = "QuaroRo.ZonableShipping.DateRegion.Label";
+
+        public const string DateRegionHint = "QuaroRo.ZonableShipping.DateRegion.Hint";
+
+        public const string DateRegionRequired = "QuaroRo.ZonableShipping.DateRegion.Required";
+
+        public const string ConfirmationDeleteTitle = "QuaroRo.ZonableShipping.Confirmation.Delete.Title";
+
+        public const string ConfirmationDeleteMessage = "QuaroRo.ZonableShipping.Confirmation.Delete.Message";
+
+        public const string ErrorsTitle = "QuaroRo.ZonableShipping.Errors.Title";
+
+        public const string ErrorsMessage = "QuaroRo.ZonableShipping.Errors.Message";
+
+        public const string TabsRegionsSubTitle0 = "QuaroRo.ZonableShipping.Tabs.Regions.SubTitle.0";
+
+        public const string TabsRegionsSubTitle1 = "QuaroRo.ZonableShipping.Tabs.Regions.SubTitle.1";
+
+        public const string TabsRegionsSubTitleX = "QuaroRo.ZonableShipping.Tabs.Regions.SubTitle.X";
+
+        public const string TabsDatesSubTitle0 = "QuaroRo.ZonableShipping.Tabs.Dates.SubTitle.0";
+
+        public const string TabsDatesSubTitle1 = "QuaroRo.ZonableShipping.Tabs.Dates.SubTitle.1";
+
+        public const string TabsDatesSubTitleX = "QuaroRo.ZonableShipping.Tabs.Dates.SubTitle.X";
+
+        public const string TabsWeightsSubTitle0 = "QuaroRo.ZonableShipping.Tabs.Weights.SubTitle.0";
+
+        public const string TabsWeightsSubTitle1 = "QuaroRo.ZonableShipping.Tabs.Weights.SubTitle.1";
+
+        public const string TabsWeightsSubTitleX = "QuaroRo.ZonableShipping.Tabs.Weights.SubTitle.X";
+
         /// <summary>
         /// From here on the fields are static readonly rather than const, so their values are read
         /// at run time and cannot be used where a constant is required, such as attribute arguments
@@ -135,14 +219,11 @@ namespace QuaroRo.Plugins.ZonableShipping
 
         public readonly static string CustomerActivityMessageProviderDelete = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.Provider.Delete";
 
-        /// <summary>
-        /// Each DeliveryDates activity key has the same value as the matching Provider key.
-        /// </summary>
-        public readonly static string CustomerActivityMessageDeliveryDatesAdd = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.Provider.Add";
+        public readonly static string CustomerActivityMessageDeliveryDatesAdd = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.DeliveryDates.Add";
 
-        public readonly static string CustomerActivityMessageDeliveryDatesUpdate = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.Provider.Update";
+        public readonly static string CustomerActivityMessageDeliveryDatesUpdate = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.DeliveryDates.Update";
 
-        public readonly static string CustomerActivityMessageDeliveryDatesDelete = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.Provider.Delete";
+        public readonly static string CustomerActivityMessageDeliveryDatesDelete = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.DeliveryDates.Delete";
 
         public readonly static string CustomerActivityMessageZoneAdded = "QuaroRo.Plugins.ZonableShipping.CustomerActionDetail.Zone.Added";
 

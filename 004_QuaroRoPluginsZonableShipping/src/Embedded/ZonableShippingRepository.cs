@@ -53,8 +53,8 @@ namespace Embedded
         public void AddWeight(Weight weight)
         {
             // The weight cap counts per shipping provider, not across all providers, so
-            // weight.ShippingProvider must be set.
-            if (_zonableShippingRepository.GetWeights(weight.ShippingProvider.Id).Count >= _queryLimit)
+            // weight.ShippingProviderId must be set.
+            if (_zonableShippingRepository.GetWeights(weight.ShippingProviderId).Count >= _queryLimit)
             {
                 throw ExceptionFactory.Create();
             }
@@ -64,7 +64,7 @@ namespace Embedded
         public void AddZone(Zone zone)
         {
             // Zones are also capped per provider.
-            if (_zonableShippingRepository.GetZones(zone.ShippingProvider.Id).Count >= _queryLimit)
+            if (_zonableShippingRepository.GetZones(zone.ShippingProviderId).Count >= _queryLimit)
             {
                 throw ExceptionFactory.Create();
             }
@@ -73,9 +73,9 @@ namespace Embedded
 
         public void AddZoneRegion(ZoneRegion zoneCountry)
         {
-            // Regions are counted across every zone of the provider, so the chain
-            // Zone.ShippingProvider must be set.
-            if (_zonableShippingRepository.GetZoneRegionsByProvider(zoneCountry.Zone.ShippingProvider.Id).Count >= _queryLimit)
+            // Regions are counted across every zone of the provider, so
+            // ShippingProviderId must be set.
+            if (_zonableShippingRepository.GetZoneRegionsByProvider(zoneCountry.ShippingProviderId).Count >= _queryLimit)
             {
                 throw ExceptionFactory.Create();
             }
@@ -143,7 +143,7 @@ namespace Embedded
             {
                 return null;
             }
-            return FindSingleById(_zonableShippingRepository.GetWeights(weight.ShippingProvider.Id), weightId);
+            return FindSingleById(_zonableShippingRepository.GetWeights(weight.ShippingProviderId), weightId);
         }
 
         public Weight GetWeightByUpperLimit(Identity shippingProviderId, decimal to)
@@ -155,7 +155,7 @@ namespace Embedded
             }
             // Same check as GetWeight: a band found by upper limit but outside the provider's
             // first limit weights throws instead of being returned.
-            return FindSingleById(_zonableShippingRepository.GetWeights(weight.ShippingProvider.Id), weight.Id);
+            return FindSingleById(_zonableShippingRepository.GetWeights(weight.ShippingProviderId), weight.Id);
         }
 
         public List<Weight> GetWeights(Identity shippingProviderId)
@@ -171,7 +171,7 @@ namespace Embedded
                 return null;
             }
 
-            return FindSingleById(_zonableShippingRepository.GetZones(zone.ShippingProvider.Id), id);
+            return FindSingleById(_zonableShippingRepository.GetZones(zone.ShippingProviderId), id);
         }
 
         public Zone GetZoneByName(Identity shippingProviderId, string zoneName)
@@ -182,7 +182,7 @@ namespace Embedded
                 return null;
             }
 
-            return FindSingleById(_zonableShippingRepository.GetZones(zone.ShippingProvider.Id), zone.Id);
+            return FindSingleById(_zonableShippingRepository.GetZones(zone.ShippingProviderId), zone.Id);
         }
 
         public ZoneRegion GetZoneRegion(Identity zoneRegionId)
@@ -193,7 +193,7 @@ namespace Embedded
                 return null;
             }
 
-            return FindSingleById(_zonableShippingRepository.GetZoneRegionsByProvider(zoneCountry.Zone.ShippingProvider.Id), zoneRegionId);
+            return FindSingleById(_zonableShippingRepository.GetZoneRegionsByProvider(zoneCountry.ShippingProviderId), zoneRegionId);
         }
 
         public List<ZoneRegion> GetZoneRegions(Identity zoneId)
@@ -234,7 +234,7 @@ namespace Embedded
             {
                 return null;
             }
-            return FindSingleById(_zonableShippingRepository.GetZoneWeightPrices(zoneWeightPrice.ShippingProvider.Id), id);
+            return FindSingleById(_zonableShippingRepository.GetZoneWeightPrices(zoneWeightPrice.ShippingProviderId), id);
         }
 
         public List<ZoneWeightPrice> GetZoneWeightPrices(Identity shippingProviderId)

@@ -12,9 +12,9 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         public List<ZoneRegion> Search(List<ZoneRegion> source, DeliveryRequest deliveryRequest)
         {
             // A delivery without a country only fits regions that also have none.
-            if (deliveryRequest.Country == null)
+            if (deliveryRequest.CountryId == null)
             {
-                return source.Where(x => x.Country == null).ToList();
+                return source.Where(x => x.CountryId == null).ToList();
             }
 
             List<ZoneRegion> zoneRegions = new();
@@ -23,7 +23,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             {
                 // A region with no country fits any country. The result holds at most one region,
                 // the first match in source order.
-                if (zone.Country == null || zone.Country == deliveryRequest.Country)
+                if (zone.CountryId == null || zone.CountryId == deliveryRequest.CountryId)
                 {
                     zoneRegions.Add(zone);
                     break;

@@ -18,54 +18,48 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         /// <returns>匹配的区域及其优先权的结果集</returns>
         public List<PrioritizedZoneRegion> SearchRegion(List<ZoneRegion> source, DeliveryRequest deliveryRequest)
         {
-            var filter = new List<IRegionMatch>
-            {
-                new CountryMatch(),
-                new StateMatch()
-            };
-
             var prioritizedZoneRegions = new List<PrioritizedZoneRegion>();
 
             // Each zone adds at most one entry, and the result keeps the order of source. It is
             // not sorted by priority, and an empty source gives an empty list.
             foreach (var region in source)
             {
-                // A zone with no city applies to any city and ranks below a zone naming the
-                // customer's city. Priorities are 336 and 332 for city zones, and 332 and 328 for
-                // zones without a city.
-                if (string.IsNullOrWhiteSpace(region.City))
+                // Only regions of the delivery's country are candidates.
+                if (region.CountryId != deliveryRequest.CountryId)
                 {
-                    // When the order has no postal code, a zone with no postal rule is taken at
-                    // once at the higher priority. A zone with a rule still goes through
-                    // PostalCodeMatch below.
-                    if (string.IsNullOrWhiteSpace(deliveryRequest.PostalCode))
+                    continue;
+                }
+
+                // A zone with no province applies to the whole country and ranks below a zone
+                // naming the customer's province; a zip rule ranks above both (ZIP > State >
+                // Country). Priorities are 332 and 324 for province zones, and 336 and 328 for
+                // zones without a province; the lowest wins.
+                if (region.ProvinceId == null)
+                {
+                    // A zone with no postal rule is taken at once at the country priority. A zone
+                    // with a rule goes through PostalCodeMatch below.
+                    if (string.IsNullOrWhiteSpace(region.AllowedZipCodes))
                     {
-                        if (string.IsNullOrWhiteSpace(region.PostalCode))
-                        {
-                            prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 332 });
-                            continue;
-                        }
+                        prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 336 });
+                        continue;
                     }
 
-                    if (PostalCodeMatch(region.PostalCode, deliveryRequest.PostalCode))
+                    if (PostalCodeMatch(region.AllowedZipCodes, deliveryRequest.ZipCode))
                     {
                         prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 328 });
                     }
                 }
-                else if (string.Equals(region.City, deliveryRequest.City))
+                else if (region.ProvinceId == deliveryRequest.ProvinceId)
                 {
-                    if (string.IsNullOrWhiteSpace(deliveryRequest.PostalCode))
-                    {
-                        if (string.IsNullOrWhiteSpace(region.PostalCode))
-                        {
-                            prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 336 });
-                            continue;
-                        }
-                    }
-
-                    if (PostalCodeMatch(region.PostalCode, deliveryRequest.PostalCode))
+                    if (string.IsNullOrWhiteSpace(region.AllowedZipCodes))
                     {
                         prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 332 });
+                        continue;
+                    }
+
+                    if (PostalCodeMatch(region.AllowedZipCodes, deliveryRequest.ZipCode))
+                    {
+                        prioritizedZoneRegions.Add(new PrioritizedZoneRegion() { ZoneRegion = region, Priority = 324 });
                     }
                 }
             }
@@ -97,15 +91,8 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             var clauses = regionPostalCode.Split(new char[] { ',' });
             for (int i = 0; i < clauses.Length; i++)
             {
-                var clause = clauses[i];
-                if (clause.Contains("-"))
-                {
-                    if (clause == postalCode)
-                    {
-                        return true;
-                    }
-                }
-                else if (clause.Contains("*") || clause.Contains("_"))
+                var clause = clauses[i].Trim();
+                if (clause.Contains("-") || clause.Contains("_"))
                 {
                     var splitClause = clause.Split(new char[] { '-', '_' });
                     var start = int.Parse(splitClause[0]);
@@ -125,13 +112,15 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 }
                 else if (clause.StartsWith("*"))
                 {
-                    var start = clause.Length - 1;
-                    var length = 1;
-                    var regionCode = clause.Substring(start, length);
+                    var regionCode = clause.Substring(1);
                     if (postalCode.EndsWith(regionCode))
                     {
                         return true;
                     }
+                }
+                else if (clause == postalCode)
+                {
+                    return true;
                 }
             }
 

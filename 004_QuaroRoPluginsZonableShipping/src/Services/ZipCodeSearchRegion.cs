@@ -10,9 +10,9 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         public List<ZoneRegion> Search(List<ZoneRegion> source, DeliveryRequest deliveryRequest)
         {
             // A delivery without a postal code only fits regions that also have none.
-            if(deliveryRequest.Zip == null) 
+            if(deliveryRequest.ZipCode == null) 
             {
-                return source.Where(x => x.Zip == null).ToList();
+                return source.Where(x => x.AllowedZipCodes == null).ToList();
             }
 
             List<ZoneRegion> zoneRegions = new();
@@ -21,7 +21,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             {
                 // A region with no postal code rule fits any code. The result holds at most one
                 // region, the first match in source order.
-                if (zone.Zip == null || ContainsZip(zone.Zip, deliveryRequest.Zip))
+                if (zone.AllowedZipCodes == null || ContainsZip(zone.AllowedZipCodes, deliveryRequest.ZipCode))
                 {
                     zoneRegions.Add(zone);
                     break;

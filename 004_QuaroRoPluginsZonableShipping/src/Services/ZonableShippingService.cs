@@ -8,7 +8,7 @@ using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.Core;
 using Stl.Extentions;
 using QuaroRo.Plugins.ZonableShipping.Models;
-using Stl.Exceptions;
+using QuaroRo.Plugins.ZonableShipping.Instalation;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Exceptions;
@@ -45,7 +45,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             // ZonableShippingRepository, so every repository call below goes through that wrapper.
             // This is why many calls can throw UnlicensedProductRestrictionException and get a
             // separate catch.
-            if (this.IsPluginLicensed())
+            if (this.IsLicensed)
                 _repository = repository;
             else
                 _repository = new ZonableShippingRepository(repository);
@@ -56,7 +56,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
         public OperationResult AddShippingProvider(ShippingProvider shippingProvider)
         {
-            if (shippingProvider.Name().IsWhiteSpace())
+            if (shippingProvider.Name.IsWhiteSpace())
             {
                 Logger.Error("Cannot add shipping provider because the Store list is null.");
                 return this.OperationFailed();
@@ -65,11 +65,11 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Trying to add license to shipping provider.");
-                _repository.InsertShippingProvider(shippingProvider);
+                _repository.AddShippingProvider(shippingProvider);
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -100,14 +100,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             // every other write method.
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageProviderAdd, shippingProvider.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageProviderAdd, _currentContext.CurrentUser, shippingProvider.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult DeleteShippingProvider(Identity shippingProviderId)
@@ -143,14 +143,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageProviderDelete, shippingProviderId);
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageProviderDelete, _currentContext.CurrentUser, shippingProviderId);
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<ShippingProvider> GetShippingProvider(Identity shippingProviderId)
@@ -168,7 +168,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(ZonableStringResources.UnlicensedProductRestrictionException, e);
+                Logger.Error(CoreStringResources.ProductIsNotLicensedVisitUs, e);
                 return this.OperationFailedBecauseNotLicensed<ShippingProvider>();
             }
             catch (Exception e)
@@ -253,14 +253,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageProviderUpdate, shippingProvider.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageProviderUpdate, _currentContext.CurrentUser, shippingProvider.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         #endregion
@@ -276,20 +276,20 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 return this.OperationFailed();
             }
 
-            if (deliveryDates.Name().IsWhiteSpace())
+            if (deliveryDates.Name.IsWhiteSpace())
             {
                 Logger.Error("Delivery dates name cannot have an empty name");
-                return this.ArgumentErrorOperation("Name");
+                return this.OperationFailed(ZonableStringResources.ErrorMessageNameRequired);
             }
 
             try
             {
-                Logger.Verbose("Trying to add licnese to this object. " + deliveryDates.Name());
-                _repository.InsertDeliveryDate(deliveryDates);
+                Logger.Verbose("Trying to add licnese to this object. " + deliveryDates.Name);
+                _repository.AddDeliveryDate(deliveryDates);
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -301,14 +301,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageDeliveryDatesAdd, deliveryDates.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageDeliveryDatesAdd, _currentContext.CurrentUser, deliveryDates.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult DeleteDeliveryDate(Identity deliveryDatesId)
@@ -332,14 +332,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging delivery dates delete activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageDeliveryDatesDelete, deliveryDatesId);
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageDeliveryDatesDelete, _currentContext.CurrentUser, deliveryDatesId);
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult UpdateDeliveryDate(DeliveryDates deliveryDates)
@@ -350,10 +350,10 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 return this.OperationFailed();
             }
 
-            if (deliveryDates.Name().IsWhiteSpace())
+            if (deliveryDates.Name.IsWhiteSpace())
             {
                 Logger.Verbose("Delivery dates name cannot have an empty name");
-                return this.ArgumentErrorOperation("Name");
+                return this.OperationFailed(ZonableStringResources.ErrorMessageNameRequired);
             }
 
             try
@@ -370,14 +370,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging delivery dates update activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageDeliveryDatesUpdate, deliveryDates.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageDeliveryDatesUpdate, _currentContext.CurrentUser, deliveryDates.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<DeliveryDates> GetDeliveryDate(Identity id)
@@ -389,7 +389,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(ZonableStringResources.UnlicensedProductRestrictionException, e);
+                Logger.Error(CoreStringResources.ProductIsNotLicensedVisitUs, e);
                 return this.OperationFailedBecauseNotLicensed<DeliveryDates>();
             }
             catch (Exception e)
@@ -425,7 +425,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 return this.OperationFailed();
             }
 
-            if (zone.Name().IsWhiteSpace())
+            if (zone.Name.IsWhiteSpace())
             {
                 Logger.Error("Zone name cannot be empty.");
                 return this.OperationFailed();
@@ -440,11 +440,11 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Attempting to add license to zone.");
-                _repository.InsertZone(zone);
+                _repository.AddZone(zone);
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -456,14 +456,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging zone add activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneAdded, zone.Provider(), zone.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneAdded, _currentContext.CurrentUser, zone.Provider(), zone.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult UpdateZone(Zone zone)
@@ -474,7 +474,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 return this.OperationFailed();
             }
 
-            if (zone.Name().IsWhiteSpace())
+            if (zone.Name.IsWhiteSpace())
             {
                 Logger.Error("Zone name cannot be empty.");
                 return this.OperationFailed();
@@ -498,21 +498,23 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging zone update activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneUpdated, zone.Provider(), zone.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneUpdated, _currentContext.CurrentUser, zone.Provider(), zone.Identity());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult DeleteZone(Identity zoneId)
         {
+            Zone zone = null;
             try
             {
                 Logger.Verbose("Attempting to delete zone.");
+                zone = _repository.GetZone(zoneId);
                 _repository.DeleteZone(zoneId);
             }
             catch (Exception e)
@@ -524,14 +526,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Deleting zone.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneDeleted, zoneId);
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneDeleted, _currentContext.CurrentUser, zone?.Provider(), zoneId);
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<Zone> GetZone(Identity id)
@@ -543,7 +545,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(ZonableStringResources.UnlicensedProductRestrictionException, e);
+                Logger.Error(CoreStringResources.ProductIsNotLicensedVisitUs, e);
                 return this.OperationFailedBecauseNotLicensed<Zone>();
             }
             catch (Exception e)
@@ -635,7 +637,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(ZonableStringResources.UnlicensedProductRestrictionException, e);
+                Logger.Error(CoreStringResources.ProductIsNotLicensedVisitUs, e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -645,7 +647,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
 
             // These two flags select which of the three duplicate rules below applies: plain
-            // country, region-restricted, or country-list.
+            // country, province-restricted, or zip-list.
             bool zoneCountryIsRegionalRestriction = !zoneCountry.RegionRestrictions().IsNull();
 
             bool zoneCountryIsAllCountries = !zoneCountry.Countries().IsWhiteSpace();
@@ -656,7 +658,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             {
 
                 Logger.Verbose("Pulling all zone regions for zone.");
-                countriesIncludedInZone = _repository.GetZoneRegions(zoneCountry.Provider(), zoneCountry.Country());
+                countriesIncludedInZone = _repository.GetZoneRegionsForProvider(zoneCountry.Provider(), zoneCountry.Country());
             }
             catch (Exception e)
             {
@@ -665,15 +667,15 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
 
             // This runs after the zone and its provider are resolved, so an unknown zone fails
-            // before any country-string check.
-            if (!IsAllCountriesOrSingleLetterCommaString(zoneCountry.Countries()))
+            // before any zip code check.
+            if (!IsZipCodeRule(zoneCountry.Countries()))
             {
-                return this.OperationFailedInvalidCountryIDOrISOString();
+                return this.OperationFailed(ZonableStringResources.ErrorMessageZipCodeIsNotValid);
             }
 
             if (countriesIncludedInZone == null)
             {
-                countriesIncludedInZone = ListExtentions.Create<ZoneRegion>();
+                countriesIncludedInZone = new List<ZoneRegion>();
             }
 
             // For a plain country entry, a duplicate is any unrestricted plain entry for the same
@@ -684,7 +686,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 if (countriesIncludedInZone.FirstOrDefault(c => c.Country() == zoneCountry.Country() && c.RegionRestrictions().IsNull() && c.Countries().IsWhiteSpace()) != null 
                     || countriesIncludedInZone.FirstOrDefault(c => c.Country() == zoneCountry.Country() && c.Zone() == zoneCountry.Zone()) != null)
                 {
-                    return this.OperationFailedCountryAlreadyAttachedToZone();
+                    return this.OperationFailed(ZonableStringResources.ErrorMessageCombinationNotAllowedCountry);
                 }
             }
 
@@ -695,28 +697,28 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             {
                 if (countriesIncludedInZone.FirstOrDefault(c => c.Zone() == zoneCountry.Zone() && c.Country() == zoneCountry.Country() && c.RegionRestrictions() == zoneCountry.RegionRestrictions()) != null)
                 {
-                    return this.OperationFailedCountryAlreadyAttachedToZone();
+                    return this.OperationFailed(zoneCountryIsAllCountries ? ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProviceZip : ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvice);
                 }
             }
 
-            // For a country-list entry, only an unrestricted plain entry for the same zone and
+            // For a zip-list entry, only an unrestricted plain entry for the same zone and
             // country blocks it.
             if (!zoneCountryIsRegionalRestriction && zoneCountryIsAllCountries)
             {
                 if (countriesIncludedInZone.FirstOrDefault(c => c.Zone() == zoneCountry.Zone() && c.Country() == zoneCountry.Country() && c.RegionRestrictions().IsNull() && c.Countries().IsWhiteSpace()) != null)
                 {
-                    return this.OperationFailedCountryAlreadyAttachedToZone();
+                    return this.OperationFailed(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryZip);
                 }
             }
 
             try
             {
                 Logger.Verbose("Attempting to insert zone region.");
-                _repository.InsertZoneRegion(zoneCountry);
+                _repository.AddZoneRegion(zoneCountry);
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -728,22 +730,24 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging zone region add activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneUpdated, zoneCountry.Provider(), zoneCountry.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneRegionAdded, _currentContext.CurrentUser, zoneCountry.Provider(), zoneCountry.Zone());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
 
         public OperationResult DeleteZoneRegion(Identity zoneRegionId)
         {
+            ZoneRegion zoneRegion = null;
             try
             {
                 Logger.Verbose("Deleting zone region.");
+                zoneRegion = _repository.GetZoneRegion(zoneRegionId);
                 _repository.DeleteZoneRegion(zoneRegionId);
             }
             catch (Exception e)
@@ -754,14 +758,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging zone region delete activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneDeleted, zoneRegionId);
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneRegionDeleted, _currentContext.CurrentUser, zoneRegion?.Provider(), zoneRegion?.Zone());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<ZoneRegion> GetZoneRegion(Identity zoneRegionId)
@@ -774,7 +778,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed<ZoneRegion>();
             }
             catch (Exception e)
@@ -795,7 +799,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             if (weight.StartingWeight().IsLessThan(0))
             {
                 Logger.Verbose(string.Format("Starting weights must be greater than zero. {0}", weight.StartingWeight()));
-                return this.ArgumentErrorOperation("StartingWeight");
+                return this.OperationFailed(ZonableStringResources.ErrorMessagePositiveWeight);
             }
 
             try
@@ -803,16 +807,16 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 Logger.Verbose("Checking if starting weight already exists.");
                 // A provider may have only one tier per starting weight; an existing tier with the
                 // same start is rejected as an argument error.
-                if (_repository.GetWeight(weight.Provider(), weight.StartingWeight()) != null)
+                if (_repository.GetWeightByUpperLimit(weight.Provider(), weight.StartingWeight()) != null)
                 {
                     Logger.Verbose("A starting weight already exists for this shipping provider");
-                    return this.ArgumentErrorOperation("Weight");
+                    return this.OperationFailed(ZonableStringResources.ErrorMessageWeightIsAdded);
                 }
             }
             catch (UnlicensedProductRestrictionException)
             {
                 Logger.Verbose("A starting weight already exists for this shipping provider");
-                return this.ArgumentErrorOperation("Weight");
+                return this.OperationFailed(ZonableStringResources.ErrorMessageWeightIsAdded);
             }
             catch (Exception e)
             {
@@ -823,11 +827,11 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose(string.Format("Attempting to save new weight, {0}, provider {1}", weight.StartingWeight(), weight.Provider()));
-                _repository.InsertWeight(weight);
+                _repository.AddWeight(weight);
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, ZonableStringResources.UnlicensedProductRestrictionException), e);
+                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -839,14 +843,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageWeightAdded, weight.Provider(), weight.Identity(), weight.StartingWeight());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageWeightAdded, _currentContext.CurrentUser, weight.Provider(), weight.Identity(), weight.StartingWeight());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult UpdateWieghts(Weight weight)
@@ -854,13 +858,13 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             if (weight.StartingWeight().IsLessThan(0))
             {
                 Logger.Verbose(string.Format("Starting weights must be greater than zero. {0}", weight.StartingWeight()));
-                return this.ArgumentErrorOperation("StartingWeight");
+                return this.OperationFailed(ZonableStringResources.ErrorMessagePositiveWeight);
             }
 
             try
             {
                 Logger.Verbose("Checking if starting weight already exists.");
-                var existingWeight = _repository.GetWeight(weight.Provider(), weight.StartingWeight());
+                var existingWeight = _repository.GetWeightByUpperLimit(weight.Provider(), weight.StartingWeight());
                 if (existingWeight != null)
                 {
                     // Keeping the same starting weight on the same tier is allowed; only a
@@ -868,14 +872,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     if (existingWeight.Identity().IsNotEqualTo(weight.Identity()))
                     {
                         Logger.Verbose("A starting weights cannot be updated to this value since it already exists");
-                        return this.ArgumentErrorOperation("Weight");
+                        return this.OperationFailed(ZonableStringResources.ErrorMessageWeightIsAdded);
                     }
                 }
             }
             catch (UnlicensedProductRestrictionException)
             {
                 Logger.Verbose("A starting weights cannot be updated to this value since it already exists");
-                return this.ArgumentErrorOperation("Weight");
+                return this.OperationFailed(ZonableStringResources.ErrorMessageWeightIsAdded);
             }
             catch (Exception e)
             {
@@ -886,7 +890,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Attempting to update weight.");
-                _repository.UpdateWeight(weight);
+                _repository.UpdateWieght(weight);
             }
             catch (Exception e)
             {
@@ -897,21 +901,23 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging weight update activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageWeightUpdated, weight.Provider(), weight.Identity());
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageWeightUpdated, _currentContext.CurrentUser, weight.Provider(), weight.Identity(), weight.StartingWeight());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationResult DeleteWeight(Identity weightId)
         {
+            Weight weight = null;
             try
             {
                 Logger.Verbose(string.Format("Attempting to delete weight {0}", weightId));
+                weight = _repository.GetWeight(weightId);
                 _repository.DeleteWeight(weightId);
             }
             catch (Exception e)
@@ -923,14 +929,14 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Logging weight delete activity.");
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageWeightDeleted, weightId);
+                _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageWeightDeleted, _currentContext.CurrentUser, weight?.Provider(), weightId, weight?.StartingWeight());
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<Weight> GetWeight(Identity weightId)
@@ -942,7 +948,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(ZonableStringResources.UnlicensedProductRestrictionException, e);
+                Logger.Error(CoreStringResources.ProductIsNotLicensedVisitUs, e);
                 return this.OperationFailedBecauseNotLicensed<Weight>();
             }
             catch (Exception e)
@@ -976,7 +982,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Updating zone weight prices.");
-                _repository.UpdateZoneWeightPrices(shippingProviderId, weightId, prices);
+                _repository.UpdateZoneWeightPrice(shippingProviderId, weightId, prices);
             }
             catch (Exception e)
             {
@@ -986,14 +992,19 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
             try
             {
-                _customerActivityService.InsertActivity(CommonActivityLogTypes.EditPromotionsProvider, ZonableStringResources.CustomerActivityMessageZoneWeightPriceChanged, shippingProviderId, weightId);
+                // One entry per zone whose price is set.
+                var weight = _repository.GetWeight(weightId);
+                foreach (var price in prices)
+                {
+                    _customerActivityService.InsertActivity(ZonableShippingCustomerActivityTypes.SystemNameAllEvents, ZonableStringResources.CustomerActivityMessageZoneWeightPriceChanged, _currentContext.CurrentUser, shippingProviderId, price.ZoneId, weightId, weight.StartingWeight(), price.Price);
+                }
             }
             catch (Exception e)
             {
                 Logger.Error("Unknown exception occured.", e);
             }
 
-            return this.NoErrorsFoundOperation();
+            return this.OperationSucceed();
         }
 
         public OperationContentResult<ZoneWeightPrice> GetZoneWeightPrice(Identity zoneWeightPriceId)
@@ -1036,7 +1047,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 List<DeliveryResponse> deliveryOptions = new List<DeliveryResponse>();
-                Logger.Verbose(string.Format("Attempting to calculate dynamic pricing from the request, {0}", request.ShippingProviderId, request.Address, request.ProviderPackages(), request.TotalWeight(), request.SubTotal()));
+                Logger.Verbose(string.Format("Attempting to calculate dynamic pricing from the request, {0}", request.CountryId, request.ProvinceId, request.ZipCode, request.TotalWeight(), request.SubTotal()));
                 var allShippingProviders = this.GetActiveShippingProviders();
                 if (allShippingProviders.WasSuccessful() == false)
                 {
@@ -1044,7 +1055,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     return this.OperationContentFailed<List<DeliveryResponse>>();
                 }
 
-                if(allShippingProviders.Content().Count == 0)
+                if(allShippingProviders.Content.Count == 0)
                 {
                     Logger.Verbose("No active shipping providers were found.");
                     return this.OperationContentFailed<List<DeliveryResponse>>();
@@ -1052,7 +1063,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
                 var providerWeights = new List<ProviderWeight>();
                 // Weight must match shipping provider
-                foreach(var provider in allShippingProviders.Content())
+                foreach(var provider in allShippingProviders.Content)
                 {
                     // A provider with a non-empty store list is skipped unless the current store
                     // is in it. An empty store list means the provider applies to every store.
@@ -1072,16 +1083,16 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     }
                 }
 
-                // Regions are loaded only for request.ShippingProviderId and then grouped by each
-                // region's own provider.
-                var allRegions = this.GetZoneRegionsByProvider(request.ShippingProviderId);
+                // Regions are loaded for the request's country and then grouped by each region's
+                // own provider.
+                var allRegions = this.GetZoneRegionsByCountry(request.CountryId);
                 if (!allRegions.WasSuccessful())
                 {
                     Logger.Verbose("Pulling out zone gets wasn't successful when giving them the " + allRegions.AsLoggableString());
                     return this.OperationContentFailed<List<DeliveryResponse>>();
                 }
 
-                var regionsByProvider = allRegions.Content().GroupBy(z => z.Provider());
+                var regionsByProvider = allRegions.Content.GroupBy(z => z.Provider());
 
                 List<PrioritizedZoneRegion> validAddresses = new List<PrioritizedZoneRegion>();
 
@@ -1091,7 +1102,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     // against the request address.
                     if (providerWeights.FirstOrDefault(p => p.Provider.Identity() == zoneRegions.Key) != null)
                     {
-                        validAddresses.AddRange(_rgionFilteringService.FilterForRegionInformation(zoneRegions.ToList(), request));
+                        validAddresses.AddRange(_rgionFilteringService.SearchRegion(zoneRegions.ToList(), request));
                     }
                 }
 
@@ -1103,7 +1114,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 {
                     // The lowest Priority value wins; ties keep the first item the filter
                     // returned.
-                    var prioritizedRegion = item.OrderBy(p => p.Priority()).FirstOrDefault();
+                    var prioritizedRegion = item.OrderBy(p => p.Priority).FirstOrDefault();
                     if (prioritizedRegion != null)
                     {
                         // First() cannot miss here, because validAddresses only holds regions from
@@ -1126,8 +1137,8 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                             // the subtotal is at least that value, or when the value is negative.
                             if (zone.Price().IsLessThan(0) || zone.Price().IsLessThanOrEqualTo(request.SubTotal()))
                             {
-                                decimal shippingPrice = price.Price();
-                                Logger.Verbose(string.Format("Zone free {0}, subtotal {1}, price {2}, shipping price {3}, others {4}", zone.Free(), request.SubTotal(), price.Price(), shippingPrice, zone.Others()));
+                                decimal shippingPrice = price.Price;
+                                Logger.Verbose(string.Format("Zone free {0}, subtotal {1}, price {2}, shipping price {3}, others {4}", zone.Free(), request.SubTotal(), price.Price, shippingPrice, zone.Others()));
 
                                 // Free shipping applies only when Free is positive and strictly
                                 // below the subtotal. A subtotal equal to Free still pays. Free
@@ -1151,9 +1162,9 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
                                 deliveryOptions.Add(new DeliveryResponse()
                                 {
-                                    ShippingProvider = provider.Provider.Name(),
+                                    ShippingProviderName = provider.Provider.Name,
                                     Price = shippingPrice,
-                                    DeliveryDate = allDeliveryDays.FirstOrDefault(d => d.Identity() == zone.DeliveryDates())
+                                    DeliveryDates = allDeliveryDays.FirstOrDefault(d => d.Identity() == zone.DeliveryDates())
                                 });
                                 // Skips the "no prices" log below; reaching that log means either
                                 // no price row matched or the subtotal was below the zone minimum.
@@ -1184,7 +1195,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     Identity {0}
                     Zone {1} 
                     Price {2} 
-                    Weight {3}", item.Identity(), item.Zone(), item.Weight(), item.Price()));
+                    Weight {3}", item.Identity(), item.Zone(), item.Weight(), item.Price));
             }
             Logger.Verbose(builder.ToString());
         }
@@ -1201,7 +1212,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     Country {3}
                     Region Restrictions {4}
                     Is Country or MultiCountry {5}
-                    ", item.Priority(), item.Region().Provider(), item.Region().Zone(), item.Region().Country(),
+                    ", item.Priority, item.Region().Provider(), item.Region().Zone(), item.Region().Country(),
                         item.Region().RegionRestrictions(), item.Region().Countries()));
             }
             Logger.Verbose(builder.ToString());
@@ -1233,7 +1244,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         {
             try
             {
-                var country = _regionProvider.GetCountryById(countryId);
+                var country = _regionProvider.GetProvinces(countryId);
                 if (country != null && country.Any())
                 {
                     return country.FirstOrDefault(c => c.Identity() == provinceId) != null;
@@ -1248,22 +1259,21 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         }
 
         /// <summary>
-        /// Whitespace or empty input returns false. Each comma-separated piece must be exactly "A",
-        /// "X" or "C", or start or end with "I". Pieces are not trimmed, so " A" is rejected.
+        /// Whitespace or empty input (no zip rule) returns true. Each comma-separated piece, trimmed,
+        /// must be a range of two numbers joined by "-" or "_", or a code with "*" only at its start
+        /// or end.
         /// </summary>
-        private bool IsAllCountriesOrSingleLetterCommaString(string countryString)
+        private bool IsZipCodeRule(string zipCodes)
         {
-            if (countryString.IsWhiteSpace())
-                return false;
+            if (zipCodes.IsWhiteSpace())
+                return true;
 
-            string[] values = countryString.Split(new char[] { ',' });
+            string[] values = zipCodes.Split(new char[] { ',' });
             foreach (var value in values)
             {
-                if (value == "A"
-                    || value == "X"
-                    || value == "C"
-                    || value.StartsWith("I")
-                    || value.EndsWith("I"))
+                var range = value.Trim().Split(new char[] { '-', '_' });
+                if ((range.Length == 2 && int.TryParse(range[0], out _) && int.TryParse(range[1], out _))
+                    || (range.Length == 1 && range[0].Length > 0 && !range[0].Trim('*').Contains('*')))
                     continue;
 
                 return false;
