@@ -75,55 +75,55 @@ namespace QuaroRo.Plugins.ResourceTranslator
 
             try
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(stringResource)}={stringResource.Name}), ({nameof(language)}={language.Id})");
+                Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(stringResource)}={stringResource.ResourceName}), ({nameof(language)}={language.Id})");
 
                 // The stored Id is copied onto the incoming resource. This lets the branch below
                 // tell an existing entry from one without a stored match.
-                var localeStringResource = _localizationService.GetResource(language, stringResource.Name);
+                var localeStringResource = _localizationService.GetResource(language, stringResource.ResourceName);
                 if (localeStringResource != null)
                 {
                     stringResource.Id = localeStringResource.Id;
-                    previousValue = localeStringResource.Value;
+                    previousValue = localeStringResource.ResourceValue;
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error(string.Format("Failed to locate matching content for ({0}) ({1}).", stringResource.Name, language.Id), ex);
+                Logger.Error(string.Format("Failed to locate matching content for ({0}) ({1}).", stringResource.ResourceName, language.Id), ex);
             }
 
             // An identical value means there is nothing to write and nothing to record. It counts
             // as success, not failure.
-            if (previousValue.Equals(stringResource.Value))
+            if (previousValue.Equals(stringResource.ResourceValue))
             {
                 // Ignore if identical..
                 Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::Ignore.");
-                return OperationResult();
+                return OperationSucceed();
             }
 
             // When both the old and the new value are empty, nothing is written or logged as an
             // activity.
             if (previousValue.IsEmpty())
             {
-                if (stringResource.Value.IsEmpty())
+                if (stringResource.ResourceValue.IsEmpty())
                 {
                     Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::Ignore2.");
-                    return OperationResult();
+                    return OperationSucceed();
                 }
             }
 
-            // Without a stored match the Id is still empty, which selects the delete path.
+            // Without a stored match the Id is still empty, which selects the insert path.
             // Otherwise the stored entry is updated.
             if (string.IsNullOrEmpty(stringResource.Id))
             {
                 try
                 {
-                    Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_localizationService.DeleteResource)}::({nameof(stringResource)}={stringResource.Name}), ({nameof(language)}={language.Id})");
+                    Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_localizationService.InsertResource)}::({nameof(stringResource)}={stringResource.ResourceName}), ({nameof(language)}={language.Id})");
 
-                    _localizationService.DeleteResource(language, stringResource);
+                    _localizationService.InsertResource(language, stringResource);
                 }
                 catch (Exception ex)
                 {
-                    Logger.Error($"{nameof(UpdateResource)}::{nameof(_localizationService.DeleteResource)}::Failed.", ex);
+                    Logger.Error($"{nameof(UpdateResource)}::{nameof(_localizationService.InsertResource)}::Failed.", ex);
                     // A failed write returns failure before any activity is recorded, so
                     // activities only describe edits that went through.
                     return OperationFailed();
@@ -133,7 +133,7 @@ namespace QuaroRo.Plugins.ResourceTranslator
             {
                 try
                 {
-                    Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_localizationService.UpdateResource)}::({nameof(stringResource)}={stringResource.Name}), ({nameof(language)}={language.Id})");
+                    Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_localizationService.UpdateResource)}::({nameof(stringResource)}={stringResource.ResourceName}), ({nameof(language)}={language.Id})");
 
                     _localizationService.UpdateResource(language, stringResource);
                 }
@@ -152,16 +152,16 @@ namespace QuaroRo.Plugins.ResourceTranslator
             {
                 message = PluginStringResources.CustomerActivityUpdateResourceMessageOldEmpty;
                 parameters = new object[] {
-                    stringResource.Name,
+                    stringResource.ResourceName,
                     language.UniqueSeoCode,
-                    stringResource.Value
+                    stringResource.ResourceValue
                 };
             }
-            else if (stringResource.Value.IsEmpty())
+            else if (stringResource.ResourceValue.IsEmpty())
             {
                 message = PluginStringResources.CustomerActivityUpdateResourceMessageNewEmpty;
                 parameters = new object[] {
-                    stringResource.Name,
+                    stringResource.ResourceName,
                     language.UniqueSeoCode,
                     previousValue
                 };
@@ -170,16 +170,16 @@ namespace QuaroRo.Plugins.ResourceTranslator
             {
                 message = PluginStringResources.CustomerActivityUpdateResourceMessageDifferent;
                 parameters = new object[] {
-                    stringResource.Name,
+                    stringResource.ResourceName,
                     language.UniqueSeoCode,
                     previousValue,
-                    stringResource.Value
+                    stringResource.ResourceValue
                 };
             }
 
             try
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_customerActivityService.InsertActivity)}::({nameof(stringResource)}={stringResource.Name}), ({nameof(language)}={language.Id})");
+                Logger.ProcessingRequestAndResponse($"{nameof(UpdateResource)}::({nameof(_customerActivityService.InsertActivity)}::({nameof(stringResource)}={stringResource.ResourceName}), ({nameof(language)}={language.Id})");
 
                 // A failure here is only logged. The edit is already stored, so the operation
                 // still reports success.
@@ -187,15 +187,15 @@ namespace QuaroRo.Plugins.ResourceTranslator
             }
             catch (Exception ex)
             {
-                Logger.Error($"{nameof(UpdateResource)}::({nameof(_customerActivityService.InsertActivity)}::Failed::({nameof(stringResource)}={stringResource.Name}), ({nameof(language)}={language.Id})", ex);
+                Logger.Error($"{nameof(UpdateResource)}::({nameof(_customerActivityService.InsertActivity)}::Failed::({nameof(stringResource)}={stringResource.ResourceName}), ({nameof(language)}={language.Id})", ex);
             }
 
-            return OperationResult();
+            return OperationSucceed();
         }
 
         /// <summary>
         /// Checks the query and both languages, works out the paging, and passes a filter to the
-        /// repository. A null query reports an internal error. Unknown languages report a language
+        /// repository. A null query reports an invalid-query error. Unknown languages report a language
         /// error. Any other failure returns a plain failed result.
         /// </summary>
         public OperationContentResult<SearchResult> SearchResources(ResourceSearchQuery query)
@@ -203,18 +203,18 @@ namespace QuaroRo.Plugins.ResourceTranslator
             if (query == null)
             {
                 Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::({nameof(query)} == null).");
-                return OperationContentFailed<SearchResult>(PluginStringResources.InternalError);
+                return OperationContentFailed<SearchResult>(PluginStringResources.ErrorInvalidQuery);
             }
 
-            if (query.Language == null)
+            if (query.SourceLanguage == null)
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::({nameof(query.Language)} == null).");
+                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::({nameof(query.SourceLanguage)} == null).");
                 return OperationContentFailed<SearchResult>();
             }
 
-            if (query.TargetLanguage == null)
+            if (query.DestinationLanguage == null)
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::({nameof(query.TargetLanguage)} == null).");
+                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::({nameof(query.DestinationLanguage)} == null).");
                 return OperationContentFailed<SearchResult>();
             }
 
@@ -225,7 +225,7 @@ namespace QuaroRo.Plugins.ResourceTranslator
             // Check the values here..
             try
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(_languageService.GetAllLanguages)})::({nameof(query.Language)}={query.Language.ToJson()}).");
+                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(_languageService.GetAllLanguages)})::({nameof(query.SourceLanguage)}={query.SourceLanguage.ToJson()}).");
 
                 languages = _languageService.GetAllLanguages();
 
@@ -233,91 +233,86 @@ namespace QuaroRo.Plugins.ResourceTranslator
 
                 // The source language must be one of the stored languages, matched by Id. A
                 // failure to load the languages is reported as the same language error.
-                if (languages.FirstOrDefault(l => l.Id == query.Language.Id) == null)
+                if (languages.FirstOrDefault(l => l.Id == query.SourceLanguage.Id) == null)
                 {
-                    Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::(LanguageInvalidError)::({nameof(query.Language)}={query.Language.ToJson()}), ({nameof(languages)}={string.Join(",", languages.Select(l => l.UniqueSeoCode)).ToJson()}).");
-                    return OperationContentFailed<SearchResult>(PluginStringResources.LanguageInvalidError);
+                    Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed::(ErrorSourceLanguageNotFound)::({nameof(query.SourceLanguage)}={query.SourceLanguage.ToJson()}), ({nameof(languages)}={string.Join(",", languages.Select(l => l.UniqueSeoCode)).ToJson()}).");
+                    return OperationContentFailed<SearchResult>(PluginStringResources.ErrorSourceLanguageNotFound);
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error(ex);
-                return OperationContentFailed<SearchResult>(PluginStringResources.LanguageInvalidError);
+                Logger.Error(nameof(SearchResources), ex);
+                return OperationContentFailed<SearchResult>(PluginStringResources.ErrorSourceLanguageNotFound);
             }
 
             // Check the values here..
             try
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(query.TargetLanguage)}={query.TargetLanguage.ToJson()}).");
+                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(query.DestinationLanguage)}={query.DestinationLanguage.ToJson()}).");
 
                 // This reuses the language list loaded for the source check, so the target is
                 // checked against the same snapshot without a second service call.
-                if (languages.FirstOrDefault(l => l.Id == query.TargetLanguage.Id) == null)
+                if (languages.FirstOrDefault(l => l.Id == query.DestinationLanguage.Id) == null)
                 {
                     Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::OperationContentFailed.");
-                    return OperationContentFailed<SearchResult>(PluginStringResources.LanguageInvalidError);
+                    return OperationContentFailed<SearchResult>(PluginStringResources.ErrorDestinationLanguageNotFound);
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error(ex);
-                return OperationContentFailed<SearchResult>(PluginStringResources.LanguageInvalidError);
+                Logger.Error(nameof(SearchResources), ex);
+                return OperationContentFailed<SearchResult>(PluginStringResources.ErrorDestinationLanguageNotFound);
             }
 
-            // Page 0 is treated as the first page, so paging here is 1-based. Any other value is
-            // passed through unchanged.
-            var pageIndex = query.Page == 0 ? 1 : query.Page;
+            // StartAt is the zero-based index of the first row and is passed through unchanged.
+            var startAt = query.StartAt;
 
-            // A page size below 5 becomes 52 (for example 3 becomes 52). Without P2P this is
+            // A page size below 5 becomes 52 (for example 3 becomes 52). Without a licence this is
             // replaced just below: sizes above 30 are capped at 30 and smaller ones are raised to
             // at least 5. For example, 3 becomes 5, 12 stays 12 and 100 becomes 30.
-            var pageSize = query.PageSize < 5 ? 52 : query.PageSize;
-            if (!IsP2PEnabled)
+            var pageSize = query.Count < 5 ? 52 : query.Count;
+            if (!IsLicensed)
             {
-                // Non P2P..
-                if (query.PageSize > 30)
+                // Not licensed..
+                if (query.Count > 30)
                 {
                     pageSize = 30;
                 }
                 else
                 {
-                    pageSize = Math.Max(5, query.PageSize);
+                    pageSize = Math.Max(5, query.Count);
                 }
             }
 
-            // Translation type decides three flags. All keeps empty source values, Untranslated
-            // keeps empty target values, and Translated restricts results to translated entries.
+            // The primary filter decides three flags. FirstResourceNotTranslated keeps empty source
+            // values, SecondResourceNotTranslated keeps empty destination values, and Same restricts
+            // results to entries with the same value in both languages.
             var filter = new RepositorySearchFilter
             {
-                PageSize = pageSize,
-                PageIndex = pageIndex,
-                ResourceName = query.ResourceName,
-                SourceLanguage = query.Language,
-                SourceValueFilter = new ValueSearchFilter
+                Take = pageSize,
+                StartAt = startAt,
+                NameFilter = query.ResourceNameFilter,
+                SourceLanguage = query.SourceLanguage,
+                SourceFilter = new ValueSearchFilter
                 {
-                    Value = query.SourceValue,
-                    IncludeEmpty = query.TranslationType == TranslationType.All
+                    Filter = query.SourceFilter,
+                    ValueIsEmpty = query.PrimaryFilter == PrimaryFilter.FirstResourceNotTranslated
                 },
-                TargetLanguage = query.TargetLanguage,
-                TargetValueFilter = new ValueSearchFilter
+                DestinationLanguage = query.DestinationLanguage,
+                DestinationFilter = new ValueSearchFilter
                 {
-                    Value = query.TargetValue,
-                    IncludeEmpty = query.TranslationType == TranslationType.Untranslated
+                    Filter = query.DestinationFilter,
+                    ValueIsEmpty = query.PrimaryFilter == PrimaryFilter.SecondResourceNotTranslated
                 },
-                TranslatedOnly = query.TranslationType == TranslationType.Translated,
-                IsP2PEnabled = IsP2PEnabled,
-                AllPluginResources = query.AllPluginResources
+                OnlySameValues = query.PrimaryFilter == PrimaryFilter.Same,
+                IsLicensed = IsLicensed,
+                Order = query.ResultOrder
             };
-
-            if (filter.HasAny())
-            {
-                filter.TargetValueFilter = ValueSearchFilter.Any;
-            }
 
             try
             {
-                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(_resourceRepository.SearchResources)}::({filter.ToJson()}).");
-                var searchResult = _resourceRepository.SearchResources(filter);
+                Logger.ProcessingRequestAndResponse($"{nameof(SearchResources)}::({nameof(_resourceRepository.Search)}::({filter.ToJson()}).");
+                var searchResult = _resourceRepository.Search(filter);
                 // A null result from the repository is treated as a failure rather than as an
                 // empty result.
                 if (searchResult == null)
@@ -330,7 +325,7 @@ namespace QuaroRo.Plugins.ResourceTranslator
             }
             catch (Exception ex)
             {
-                Logger.Error(ex);
+                Logger.Error(nameof(SearchResources), ex);
                 return OperationContentFailed<SearchResult>();
             }
         }

@@ -9,7 +9,8 @@ namespace QuaroRo.Plugins.PropertyTranslator
     public enum OrderBy
     {
         Default,
-        Name
+        Name,
+        Value
     }
 
     public enum OrderDirection

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
@@ -55,30 +56,30 @@ namespace QuaroRo.Plugins.PropertyTranslator
             {
                 LogBeginMethod();
                 PropertyQuery translationsQuery = new PropertyQuery();
-                translationsQuery.SetEntityName(updateLocales.EntityProperties().EntityName());
-                translationsQuery.SetEntityId(updateLocales.EntityProperties().EntityId());
-                translationsQuery.SetPropertyName(updateLocales.EntityProperties().PropertyName());
+                translationsQuery.ObjectName = updateLocales.EntityProperties.Group;
+                translationsQuery.EntityId = updateLocales.EntityProperties.EntityId;
+                translationsQuery.PropertyName = updateLocales.EntityProperties.Name;
 
                 defaultTranslations = _resourceRepository.GetPropertyTranslations(translationsQuery);
                 // A null result from the repository is read as "no translations yet", so every
                 // non-empty locale in the request becomes an insert.
                 if (defaultTranslations == null)
                 {
-                    defaultTranslations = new PropertyTranslationsResult<T>();
+                    defaultTranslations = new PropertyTranslationsResult<T> { Resources = new List<T>() };
                 }
             }
             catch (Exception ex)
             {
-                LogError(MethodName(), string.Format(Code("Type not findOne in database Entity Id:{0}"), updateLocales.EntityProperties().EntityId()), ex);
+                LogError(MethodName(), string.Format(Code("Type not findOne in database Entity Id:{0}"), updateLocales.EntityProperties.EntityId), ex);
                 return OperationFailed();
             }
 
             // Languages are processed in request order and the loop returns on the first failed
             // write, so languages handled before it stay written and later ones are never
             // attempted; a rerun skips the written ones because their stored value now matches.
-            foreach (LocaleResource localeResource in updateLocales.Locales())
+            foreach (LocaleResource localeResource in updateLocales.Locales)
             {
-                string localeResourceValue = localeResource.LocaleValue;
+                string localeResourceValue = localeResource.Text;
 
                 // FirstOrDefault takes the first stored translation per language, so if the
                 // repository returns two for one language, only the first is compared, updated or
@@ -92,7 +93,7 @@ namespace QuaroRo.Plugins.PropertyTranslator
                 {
                     if (!string.IsNullOrEmpty(localeResourceValue))
                     {
-                        result = Insert(updateLocales.EntityProperties(), localeResource);
+                        result = Insert(updateLocales.EntityProperties, localeResource);
                     }
                     else
                     {
@@ -110,23 +111,23 @@ namespace QuaroRo.Plugins.PropertyTranslator
                     // storing an empty string.
                     if (!string.IsNullOrEmpty(localeResourceValue) && translation != null)
                     {
-                        result = Update(updateLocales.EntityProperties(), localeResource, translation);
+                        result = Update(updateLocales.EntityProperties, localeResource, translation);
                     }
                     else
                     {
-                        result = Delete(updateLocales.EntityProperties(), localeResource, translation);
+                        result = Delete(updateLocales.EntityProperties, localeResource, translation);
                     }
                 }
 
                 // Insert, Update and Delete fail only when the repository call throws; a failure
                 // to log customer activity is logged and still counts as success.
-                if (!result.IsSuccess())
+                if (!result.IsSuccessful)
                 {
                     return result;
                 }
             }
 
-            return OperationSucceeded();
+            return OperationSucceed();
         }
 
 
@@ -142,23 +143,23 @@ namespace QuaroRo.Plugins.PropertyTranslator
             }
             catch (Exception ex)
             {
-                LogError(MethodName(), string.Format(Code("Type not insert in database Name = {0}"), entityProperties.EntityId()), ex);
+                LogError(MethodName(), string.Format(Code("Type not insert in database Name = {0}"), entityProperties.EntityId), ex);
                 return OperationFailed();
             }
             try
             {
                 _customerActivityService.InsertActivity(
-                    Code("EditPropertyTranslations"),
+                    PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst,
                     PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenChanged,
-                    entityProperties.EntityName(),
-                    entityProperties.PropertyName(),
-                    entityProperties.EntityId().ToString());
+                    entityProperties.Group,
+                    entityProperties.Name,
+                    entityProperties.EntityId.ToString());
             }
             catch (Exception ex)
             {
                 LogError(MethodName(), Code("Failed to insert customer activity."), ex);
             }
-            return OperationSucceeded();
+            return OperationSucceed();
         }
 
         /// <summary>
@@ -180,15 +181,15 @@ namespace QuaroRo.Plugins.PropertyTranslator
             try
             {
                 _customerActivityService.InsertActivity(
-                    Code("EditPropertyTranslations"),
+                    PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst,
                     PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenChanged,
-                    entityProperties.EntityName(), entityProperties.PropertyName(), Translation.LanguageId.ToString());
+                    entityProperties.Group, entityProperties.Name, Translation.LanguageId.ToString());
             }
             catch (Exception ex)
             {
                 LogError(MethodName(), Code("Failed to insert customer activity after update."), ex);
             }
-            return OperationSucceeded();
+            return OperationSucceed();
         }
 
         /// <summary>
@@ -209,17 +210,17 @@ namespace QuaroRo.Plugins.PropertyTranslator
             try
             {
                 _customerActivityService.InsertActivity(
-                    Code("EditPropertyTranslations"),
+                    PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst,
                     PluginStringResources.CustomerActivityUpdateResourceMessageDeleted,
-                    entityProperties.EntityName(),
-                    entityProperties.PropertyName(),
-                    entityProperties.EntityId().ToString());
+                    entityProperties.Group,
+                    entityProperties.Name,
+                    entityProperties.EntityId.ToString());
             }
             catch (Exception ex)
             {
                 LogError(MethodName(), string.Format(Code("Deleted entry failed. Id = {0}. Language = {1}"), Translation.Id, Translation.LanguageId.ToString()), ex);
             }
-            return OperationSucceeded();
+            return OperationSucceed();
         }
 
         /// <summary>
@@ -232,16 +233,16 @@ namespace QuaroRo.Plugins.PropertyTranslator
             if (query == null)
             {
                 LogError(MethodName(), Code("Invalid key search."));
-                return OperationContentFailed<SearchResult<T>>(PluginStringResources.PropertySearchQueryIsNotCorrect);
+                return OperationContentFailed<SearchResult<T>>(PluginStringResources.ErrorInvalidQuery);
             }
 
-            if (query.Language() == null)
+            if (query.SourceLanguage == null)
             {
                 LogError(MethodName(), Code("Invalid entity filter"));
                 return OperationContentFailed<SearchResult<T>>();
             }
 
-            if (query.CompareLanguage() == null)
+            if (query.DestinationLanguage == null)
             {
                 LogError(MethodName(), Code("Invalid localized name filter"));
                 return OperationContentFailed<SearchResult<T>>();
@@ -256,88 +257,84 @@ namespace QuaroRo.Plugins.PropertyTranslator
                 LogBeginMethod();
                 // A null from GetAllLanguages throws here and is caught below, so it gives the
                 // same "no language found" result as an unknown id.
-                if (languages.FirstOrDefault(c => c.LanguageId == query.Language().LanguageId) == null)
+                if (languages.FirstOrDefault(c => c.Id == query.SourceLanguage.Id) == null)
                 {
                     LogError(MethodName(), Code("Invalid query language id. Language instance null, id doesn't exist, null expected"));
-                    return OperationContentFailed<SearchResult<T>>(PluginStringResources.NoLanguageFound);
+                    return OperationContentFailed<SearchResult<T>>(PluginStringResources.ErrorSourceLanguageNotFound);
                 }
             }
             catch (Exception ex)
             {
                 LogError(MethodName(), Code("Invalid query language id. Language instance null, id doesn't exist, null expected"), ex);
-                return OperationContentFailed<SearchResult<T>>(PluginStringResources.NoLanguageFound);
+                return OperationContentFailed<SearchResult<T>>(PluginStringResources.ErrorSourceLanguageNotFound);
             }
 
             try
             {
                 LogBeginMethod();
-                if (languages.FirstOrDefault(c => c.LanguageId == query.CompareLanguage().LanguageId) == null)
+                if (languages.FirstOrDefault(c => c.Id == query.DestinationLanguage.Id) == null)
                 {
                     LogError(MethodName(), Code("Invalid query compare language id. Language instance null, id doesn't exist, null expected"));
-                    return OperationContentFailed<SearchResult<T>>(PluginStringResources.NoLanguageFound);
+                    return OperationContentFailed<SearchResult<T>>(PluginStringResources.ErrorDestinationLanguageNotFound);
                 }
             }
             catch (Exception ex)
             {
                 LogError(MethodName(), Code("Invalid query compare language id. Language instance null, id doesn't exist, null expected"), ex);
-                return OperationContentFailed<SearchResult<T>>(PluginStringResources.NoLanguageFound);
+                return OperationContentFailed<SearchResult<T>>(PluginStringResources.ErrorDestinationLanguageNotFound);
             }
 
             // A page size of zero and a page index below the stored bound are replaced by stored
             // defaults before the repository sees them.
-            int pageSize = query.PageSize() == 0 ? EmbeddedData.ReadInt32(48) : query.PageSize();
-            int pageIndex = query.PageIndex() < EmbeddedData.ReadInt32(52) ? EmbeddedData.ReadInt32(56) : query.PageIndex();
+            int pageSize = query.Count == 0 ? EmbeddedData.ReadInt32(48) : query.Count;
+            int pageIndex = query.StartAt < EmbeddedData.ReadInt32(52) ? EmbeddedData.ReadInt32(56) : query.StartAt;
 
-            // When IsAllResources() is false, the requested page size is clamped: values at or
+            // When IsLicensed is false, the requested page size is clamped: values at or
             // below the stored lower bound take a stored default, and larger ones are capped by
             // Math.Min at a stored maximum. This overrides the default chosen above.
-            if (!IsAllResources())
+            if (!IsLicensed)
             {
-                if (query.PageSize() <= EmbeddedData.ReadInt32(60))
+                if (query.Count <= EmbeddedData.ReadInt32(60))
                 {
                     pageSize = EmbeddedData.ReadInt32(64);
                 }
                 else
                 {
-                    pageSize = Math.Min(EmbeddedData.ReadInt32(68), query.PageSize());
+                    pageSize = Math.Min(EmbeddedData.ReadInt32(68), query.Count);
                 }
             }
 
             RepositorySearchFilter filter = new RepositorySearchFilter();
-            filter.SetPageIndex(pageIndex);
-            filter.SetPageSize(pageSize);
-            filter.SetLanguage(query.Language());
+            filter.StartAt = pageIndex;
+            filter.Take = pageSize;
+            filter.SourceLanguage = query.SourceLanguage;
 
             ValueSearchFilter searchFilter = new ValueSearchFilter();
-            // The entity name goes into the key filter, and the search token goes into the
-            // separate value filter built next.
-            searchFilter.SetValue(query.EntityName());
-            filter.SetKeyFilter(searchFilter);
-            filter.SetCompareLanguage(query.CompareLanguage());
-            searchFilter = new ValueSearchFilter();
-            searchFilter.SetValue(query.SearchToken());
-            // One keyword setting drives two flags: whether the token is matched as a keyword and
-            // whether only values are searched, each decided by comparing the enum's integer
+            filter.DestinationLanguage = query.DestinationLanguage;
+            // The search token goes into the value filter of the source language.
+            searchFilter.Filter = query.SourceFilter;
+            // One primary filter setting drives two flags: whether empty values are matched and
+            // whether only same values are searched, each decided by comparing the enum's integer
             // value.
-            searchFilter.SetKeyword((int)query.PropertyValueKeyword() == EmbeddedData.ReadInt32(72));
-            filter.SetValueFilter(searchFilter);
-            filter.SetValueSearchOnly((int)query.PropertyValueKeyword() == EmbeddedData.ReadInt32(76));
+            searchFilter.ValueIsEmpty = (int)query.PrimaryFilter == EmbeddedData.ReadInt32(72);
+            filter.SourceFilter = searchFilter;
+            filter.OnlySameValues = (int)query.PrimaryFilter == EmbeddedData.ReadInt32(76);
 
             ResultOrder order = new ResultOrder();
-            // Any non-zero sort field sorts by value and any non-zero direction sorts descending,
-            // so unknown enum values fall back to these rather than failing.
-            order.SetOrderBy((int)query.SortOrder().SortBy() != 0 ? OrderBy.Value : OrderBy.Name);
-            order.SetOrderDirection((int)query.SortOrder().Direction() != 0 ? OrderDirection.Descending : OrderDirection.Ascending);
-            filter.SetResultOrder(order);
+            // Only Value sorts by value and any non-zero direction sorts descending, so unknown
+            // enum values fall back to these rather than failing.
+            order.OrderBy = query.ResultOrder.OrderBy == OrderBy.Value ? OrderBy.Value : OrderBy.Name;
+            order.OrderDirection = (int)query.ResultOrder.OrderDirection != 0 ? OrderDirection.Desc : OrderDirection.Asc;
+            filter.Order = order;
 
-            filter.SetAllResources(IsAllResources());
+            filter.IsLicensed = IsLicensed;
 
             RepositorySearchFilter repositoryFilter = filter;
-            // With a compare language id set, the value filter built from the search token is
-            // replaced by ValueSearchFilterHolder.Filter, so the token has no effect in that case.
-            if (repositoryFilter.IsCompareLanguageIdSet())
+            // With a compare language id set, the compare language's value filter is
+            // ValueSearchFilterHolder.Filter, which matches any value.
+            if (repositoryFilter.DestinationLanguage?.Id != null)
             {
-                repositoryFilter.SetValueFilter(ValueSearchFilterHolder.Filter);
+                repositoryFilter.DestinationFilter = ValueSearchFilterHolder.Filter;
             }
 
             try
@@ -367,31 +364,31 @@ namespace QuaroRo.Plugins.PropertyTranslator
         /// </summary>
         public OperationContentResult<PropertyTranslationsResult<T>> GetProperties(PropertyQuery propertyQuery)
         {
-            if (string.IsNullOrWhiteSpace(propertyQuery.EntityName()))
+            if (string.IsNullOrWhiteSpace(propertyQuery.ObjectName))
             {
                 LogError(MethodName(), Code("Invalid entity filter"));
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
             }
 
-            if (string.IsNullOrWhiteSpace(propertyQuery.PropertyName()))
+            if (string.IsNullOrWhiteSpace(propertyQuery.PropertyName))
             {
                 LogError(MethodName(), Code("Invalid property name filter"));
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
             }
 
-            if (string.IsNullOrWhiteSpace(propertyQuery.EntityId()))
+            if (string.IsNullOrWhiteSpace(propertyQuery.EntityId?.GetId()))
             {
                 LogError(MethodName(), Code("Invalid Key filter entity Id as positive"));
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
             }
 
-            if (string.IsNullOrEmpty(propertyQuery.LanguageId()))
+            if (string.IsNullOrEmpty(propertyQuery.SourceLanguage?.GetId()))
             {
                 LogError(MethodName(), Code("Invalid Key filter LanguageId as positive"));
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
             }
 
-            if (string.IsNullOrEmpty(propertyQuery.CompareLanguageId()))
+            if (string.IsNullOrEmpty(propertyQuery.DestinationLanguage?.GetId()))
             {
                 LogError(MethodName(), Code("Invalid compare language filter"));
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
@@ -410,6 +407,45 @@ namespace QuaroRo.Plugins.PropertyTranslator
                 LogError(MethodName(), Code("Invalid return values"), ex);
                 return OperationContentFailed<PropertyTranslationsResult<T>>();
             }
+        }
+
+        /// <summary>
+        /// Gets the name of the calling method, for log lines.
+        /// </summary>
+        private static string MethodName([CallerMemberName] string methodName = null)
+        {
+            return methodName;
+        }
+
+        /// <summary>
+        /// Logs that the calling method begins a step.
+        /// </summary>
+        private void LogBeginMethod([CallerMemberName] string methodName = null)
+        {
+            Logger.Debug(methodName);
+        }
+
+        /// <summary>
+        /// Logs an error of the given method, with the exception when there is one.
+        /// </summary>
+        private void LogError(string methodName, string message, Exception exception = null)
+        {
+            if (exception == null)
+            {
+                Logger.Error($"{methodName}: {message}");
+            }
+            else
+            {
+                Logger.Error($"{methodName}: {message}", exception);
+            }
+        }
+
+        /// <summary>
+        /// Marks a fixed log text; the text is returned unchanged.
+        /// </summary>
+        private static string Code(string text)
+        {
+            return text;
         }
     }
 }

@@ -88,6 +88,11 @@ namespace QuaroRo.Plugins.ResourceTranslator.Installation
         public const string LabelEditor = "QuaroRo.Core.Label.Editor";
 
         /// <summary>
+        /// Gets the category of the plugin's customer activity types.
+        /// </summary>
+        public const string CustomerActivityCategoryForTypes = "QuaroRo.ResourceTranslator.CustomerActivity.Category";
+
+        /// <summary>
         /// Gets name of Customer Activity Locale Resources update.
         /// </summary>
         public static readonly string CustomerActivityUpdateResourceName = App.Diagnostics.EmbeddedStringTable.ReadString(2419);

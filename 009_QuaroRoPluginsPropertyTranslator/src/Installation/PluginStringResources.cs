@@ -66,5 +66,31 @@ namespace QuaroRo.Plugins.PropertyTranslator.Installation
         /// its text comes from outside this plugin's own resource set.
         /// </summary>
         public const string LabelEditor = "QuaroRo.Core.Label.Editor";
+
+        /// <summary>
+        /// Keys of the configuration texts and the activity texts that the plugin installs.
+        /// </summary>
+        public const string ConfigurationModelAddPropertyTranslation = "QuaroRo.PropertyTranslator.ConfigurationModel.AddPropertyTranslation";
+        public const string ConfigurationModelCancelPropertyEdit = "QuaroRo.PropertyTranslator.ConfigurationModel.CancelPropertyEdit";
+        public const string ConfigurationModelCurrentPropertyTranslations = "QuaroRo.PropertyTranslator.ConfigurationModel.CurrentPropertyTranslations";
+        public const string ConfigurationModelCurrentPropertyTranslationsAddHere = "QuaroRo.PropertyTranslator.ConfigurationModel.CurrentPropertyTranslationsAddHere";
+        public const string ConfigurationModelEdit = "QuaroRo.PropertyTranslator.ConfigurationModel.Edit";
+        public const string ConfigurationModelEditFind = "QuaroRo.PropertyTranslator.ConfigurationModel.EditFind";
+        public const string ConfigurationModelEditHistory = "QuaroRo.PropertyTranslator.ConfigurationModel.EditHistory";
+        public const string ConfigurationModelEditProperty = "QuaroRo.PropertyTranslator.ConfigurationModel.EditProperty";
+        public const string ConfigurationModelEditPropertyTitle = "QuaroRo.PropertyTranslator.ConfigurationModel.EditPropertyTitle";
+        public const string ConfigurationModelEditPropertyWithoutHistoryTitle = "QuaroRo.PropertyTranslator.ConfigurationModel.EditPropertyWithoutHistoryTitle";
+        public const string ConfigurationModelEditViaCustomerActivity = "QuaroRo.PropertyTranslator.ConfigurationModel.EditViaCustomerActivity";
+        public const string ConfigurationModelEditWithoutHistory = "QuaroRo.PropertyTranslator.ConfigurationModel.EditWithoutHistory";
+        public const string ConfigurationModelPrioricityTitle = "QuaroRo.PropertyTranslator.ConfigurationModel.PrioricityTitle";
+        public const string ConfigurationModelPropertyForEraseHistoryTranslations = "QuaroRo.PropertyTranslator.ConfigurationModel.PropertyForEraseHistoryTranslations";
+        public const string ConfigurationModelPropertyId = "QuaroRo.PropertyTranslator.ConfigurationModel.PropertyId";
+        public const string ConfigurationModelPropertyName = "QuaroRo.PropertyTranslator.ConfigurationModel.PropertyName";
+        public const string ConfigurationModelshowIdPropertyL1n = "QuaroRo.PropertyTranslator.ConfigurationModel.showIdPropertyL1n";
+        public const string ConfigurationModelTranslationIsPublished = "QuaroRo.PropertyTranslator.ConfigurationModel.TranslationIsPublished";
+        public const string ConfigurationModelTranslatorIssueMessage = "QuaroRo.PropertyTranslator.ConfigurationModel.TranslatorIssueMessage";
+        public const string PropertyTranslatorPluginDescription = "QuaroRo.PropertyTranslator.Label.PluginDescription";
+        public const string CustomerActivityUpdatedLocaleResourceMessage = "QuaroRo.PropertyTranslator.CustomerActivity.UpdatedLocaleResource";
+        public const string CustomerActivityResourcesModified = "QuaroRo.PropertyTranslator.CustomerActivity.ResourcesModified";
     }
 }

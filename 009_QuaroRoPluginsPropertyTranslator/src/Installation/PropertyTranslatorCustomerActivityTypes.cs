@@ -28,12 +28,12 @@ namespace QuaroRo.Plugins.PropertyTranslator.Installation
             // affecting later calls.
             var rez = new List<CustomerActivityType>();
 
-            // This is the plugin's only activity type. Its SystemName is the shared constant, so
+            // This is the plugin's only activity type. Its SystemKeyword is the shared constant, so
             // the registered type and the SystemNameUpdatedResource property cannot drift apart.
             rez.Add(new CustomerActivityType()
             {
-                SystemName = SystemNameUpdatedResourceConst,
-                Name = CustomerActivityMessageResources.CustomerActivityUpdatedLocaleResourceMessage,
+                SystemKeyword = SystemNameUpdatedResourceConst,
+                Name = PluginStringResources.CustomerActivityUpdatedLocaleResourceMessage,
                 Enabled = true,
                 Comment = this.GetType().AssemblyQualifiedName
             });

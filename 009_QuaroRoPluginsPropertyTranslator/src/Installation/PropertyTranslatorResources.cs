@@ -23,50 +23,50 @@ namespace QuaroRo.Plugins.PropertyTranslator.Installation
         {
             // Most values hold an English and a Russian text in one string, split by " | ", so
             // both read the same wherever the key is shown.
-            Set(PluginStringResources.PropertyTranslatorDisplayName, "Property translator | регионализация свойств");
+            AddResource(PluginStringResources.PropertyTranslatorPluginName, "Property translator | регионализация свойств");
 
-            Set(PluginStringResources.ConfigurationModelAddPropertyTranslation, "Add property translation | добавить перевод наименования свойства");
-            Set(PluginStringResources.ConfigurationModelCancelPropertyEdit, "Cancel property edit | прекратить редактирование свойства");
-            Set(PluginStringResources.ConfigurationModelCurrentPropertyTranslations, "Current property translations | текущие переводы наименований свойств");
-            Set(PluginStringResources.ConfigurationModelCurrentPropertyTranslationsAddHere, "No current property translation. add it here | пока нет текущих переводов наименований свойств. Добавьте их для примера здесь");
-            Set(PluginStringResources.ConfigurationModelEdit, "Edit | править");
-            Set(PluginStringResources.ConfigurationModelEditFind, "Find | найти");
-            Set(PluginStringResources.ConfigurationModelEditHistory, "Current properties translation history | история изменений текущих переводов наименований свойств");
-            Set(PluginStringResources.ConfigurationModelEditProperty, "Edit property | изменить свойство");
-            Set(PluginStringResources.ConfigurationModelEditPropertyTitle, "Edit property display name in a language | изменить отображаемое имя свойства в языке");
-            Set(PluginStringResources.ConfigurationModelEditPropertyWithoutHistoryTitle, "Edit property display name in a language (without saving in history) | изменить отображаемое имя свойства в языке (без сохранения в истории)");
-            Set(PluginStringResources.ConfigurationModelEditViaCustomerActivity, "Edit via the customer activity log | редактировать через журнал активности пользователей");
-            Set(PluginStringResources.ConfigurationModelEditWithoutHistory, "and do not track mine changes in history log | и не фиксировать мои изменения в истории");
-            Set(PluginStringResources.ConfigurationModelPrioricityTitle, "Prioricity to override names | сделать приоритетными эти названия свойств");
-            Set(PluginStringResources.ConfigurationModelPropertyForEraseHistoryTranslations, "Erase history translations for property | удалить исторические переводы для свойства");
-            Set(PluginStringResources.ConfigurationModelPropertyId, "Product property Id | идентификатор свойства товара");
-            Set(PluginStringResources.ConfigurationModelPropertyName, "Product property name (ensure, case sensitive) | имя свойства товара (с учётом регистра)");
-            Set(PluginStringResources.ConfigurationModelshowIdPropertyL1n, "Show property's Id before name | показать ID свойства перед именем");
-            Set(PluginStringResources.ConfigurationModelTranslationIsPublished, "Translation is published and shows as global for all | Перевод опубликован и отображается всем как глобальный");
+            AddResource(PluginStringResources.ConfigurationModelAddPropertyTranslation, "Add property translation | добавить перевод наименования свойства");
+            AddResource(PluginStringResources.ConfigurationModelCancelPropertyEdit, "Cancel property edit | прекратить редактирование свойства");
+            AddResource(PluginStringResources.ConfigurationModelCurrentPropertyTranslations, "Current property translations | текущие переводы наименований свойств");
+            AddResource(PluginStringResources.ConfigurationModelCurrentPropertyTranslationsAddHere, "No current property translation. add it here | пока нет текущих переводов наименований свойств. Добавьте их для примера здесь");
+            AddResource(PluginStringResources.ConfigurationModelEdit, "Edit | править");
+            AddResource(PluginStringResources.ConfigurationModelEditFind, "Find | найти");
+            AddResource(PluginStringResources.ConfigurationModelEditHistory, "Current properties translation history | история изменений текущих переводов наименований свойств");
+            AddResource(PluginStringResources.ConfigurationModelEditProperty, "Edit property | изменить свойство");
+            AddResource(PluginStringResources.ConfigurationModelEditPropertyTitle, "Edit property display name in a language | изменить отображаемое имя свойства в языке");
+            AddResource(PluginStringResources.ConfigurationModelEditPropertyWithoutHistoryTitle, "Edit property display name in a language (without saving in history) | изменить отображаемое имя свойства в языке (без сохранения в истории)");
+            AddResource(PluginStringResources.ConfigurationModelEditViaCustomerActivity, "Edit via the customer activity log | редактировать через журнал активности пользователей");
+            AddResource(PluginStringResources.ConfigurationModelEditWithoutHistory, "and do not track mine changes in history log | и не фиксировать мои изменения в истории");
+            AddResource(PluginStringResources.ConfigurationModelPrioricityTitle, "Prioricity to override names | сделать приоритетными эти названия свойств");
+            AddResource(PluginStringResources.ConfigurationModelPropertyForEraseHistoryTranslations, "Erase history translations for property | удалить исторические переводы для свойства");
+            AddResource(PluginStringResources.ConfigurationModelPropertyId, "Product property Id | идентификатор свойства товара");
+            AddResource(PluginStringResources.ConfigurationModelPropertyName, "Product property name (ensure, case sensitive) | имя свойства товара (с учётом регистра)");
+            AddResource(PluginStringResources.ConfigurationModelshowIdPropertyL1n, "Show property's Id before name | показать ID свойства перед именем");
+            AddResource(PluginStringResources.ConfigurationModelTranslationIsPublished, "Translation is published and shows as global for all | Перевод опубликован и отображается всем как глобальный");
             // The {0} placeholder is filled through string formatting, so the braces must stay as
             // they are when the text is edited.
-            Set(PluginStringResources.ConfigurationModelTranslatorIssueMessage, "Peoblem with recieving or saving data: [{0}] | Проблема с получением или сохранением данных: [{0}]");
+            AddResource(PluginStringResources.ConfigurationModelTranslatorIssueMessage, "Peoblem with recieving or saving data: [{0}] | Проблема с получением или сохранением данных: [{0}]");
 
             // This value and the deleted-translation text below are Russian only, unlike the
             // paired texts around them.
-            Set(PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenChanged, "Произведены изменения");
+            AddResource(PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenChanged, "Произведены изменения");
 
-            // These five keys are also passed to AddCommon with the same text that Set gave them
+            // These five keys are added a second time with the same text that they were given
             // above. Change both calls together, or the two registrations will hold different
             // wording.
-            AddCommon(PluginStringResources.ConfigurationModelAddPropertyTranslation, "Add property translation | добавить перевод наименования свойства");
-            AddCommon(PluginStringResources.ConfigurationModelCancelPropertyEdit, "Cancel property edit | прекратить редактирование свойства");
-            AddCommon(PluginStringResources.ConfigurationModelCurrentPropertyTranslations, "Current property translations | текущие переводы наименований свойств");
-            AddCommon(PluginStringResources.ConfigurationModelEditPropertyTitle, "Edit property display name in a language | изменить отображаемое имя свойства в языке");
-            AddCommon(PluginStringResources.ConfigurationModelEditPropertyWithoutHistoryTitle, "Edit property display name in a language (without saving in history) | изменить отображаемое имя свойства в языке (без сохранения в истории)");
+            AddResource(PluginStringResources.ConfigurationModelAddPropertyTranslation, "Add property translation | добавить перевод наименования свойства");
+            AddResource(PluginStringResources.ConfigurationModelCancelPropertyEdit, "Cancel property edit | прекратить редактирование свойства");
+            AddResource(PluginStringResources.ConfigurationModelCurrentPropertyTranslations, "Current property translations | текущие переводы наименований свойств");
+            AddResource(PluginStringResources.ConfigurationModelEditPropertyTitle, "Edit property display name in a language | изменить отображаемое имя свойства в языке");
+            AddResource(PluginStringResources.ConfigurationModelEditPropertyWithoutHistoryTitle, "Edit property display name in a language (without saving in history) | изменить отображаемое имя свойства в языке (без сохранения в истории)");
 
-            Set(PluginStringResources.PropertyTranslatorPluginDescription, "allows to store shop's properties in any language and show them by user preferences");
-            Set(PluginStringResources.CustomerActivityUpdatedLocaleResourceMessage, "Editing of property translation | редактирование перевода имени свойства");
+            AddResource(PluginStringResources.PropertyTranslatorPluginDescription, "allows to store shop's properties in any language and show them by user preferences");
+            AddResource(PluginStringResources.CustomerActivityUpdatedLocaleResourceMessage, "Editing of property translation | редактирование перевода имени свойства");
             // The placeholders take, in order, the customer, the language, the resource, the old
             // value and the new value. Reordering them here changes what the log line reports
             // unless the caller's arguments change too.
-            Set(PluginStringResources.CustomerActivityResourcesModified, "Update translation for a customer: {0} and a language: {1} for resource {2} from \"{3}\"(old) to \"{4}\"(new)");
-            Set(PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenDeleted, "Перевод удалён");
+            AddResource(PluginStringResources.CustomerActivityResourcesModified, "Update translation for a customer: {0} and a language: {1} for resource {2} from \"{3}\"(old) to \"{4}\"(new)");
+            AddResource(PluginStringResources.CustomerActivityUpdateResourceMessageDeleted, "Перевод удалён");
         }
     }
 }

@@ -1,0 +1,11 @@
+namespace Embedded
+{
+    /// <summary>
+    /// Reader of this assembly's hidden values. The data is not shipped, so every read fails.
+    /// </summary>
+    internal sealed class EmbeddedData
+    {
+        internal static int ReadInt32(int offset)
+        => throw new global::System.NotSupportedException("QuaroRo.Plugins.PropertyTranslator's hidden data is not shipped");
+    }
+}
