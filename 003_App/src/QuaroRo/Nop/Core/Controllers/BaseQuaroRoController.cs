@@ -20,7 +20,7 @@ namespace QuaroRo.Nop.Core.Controllers {
     /// Base for add-on controllers: licence notice, settings redirect, access-denied results and
     /// per-language locale models.
     /// </summary>
-    public class BaseQuaroRoController : BasePluginController
+    public abstract class BaseQuaroRoController : BasePluginController
 {
       private ILogger _logger;
       private ILanguageService _languageService;
@@ -39,13 +39,13 @@ namespace QuaroRo.Nop.Core.Controllers {
         _identityConvertor = identityConvertor;
       }
 
-      protected ISettingService SettingService
+      protected internal ISettingService SettingService
 {
         get
 {
           return _settingService;
         }
-        private set
+        internal set
 {
           _settingService = value;
         }
@@ -96,7 +96,7 @@ namespace QuaroRo.Nop.Core.Controllers {
         }
       }
 
-      protected ICoreServiceFactory ServiceFactory
+      protected internal ICoreServiceFactory ServiceFactory
 {
         get
 {
@@ -104,7 +104,7 @@ namespace QuaroRo.Nop.Core.Controllers {
         }
       }
 
-      protected IIdentityConvertor<int> IdentityConvertor
+      protected internal IIdentityConvertor<int> IdentityConvertor
 {
         get
 {
@@ -130,7 +130,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// <summary>
       /// Lazily resolved and cached per instance, like Logger.
       /// </summary>
-      protected ILanguageService LanguageService
+      protected internal ILanguageService LanguageService
 {
         get
 {
@@ -145,7 +145,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// <summary>
       /// Override to give the product page linked from the licence notice; the default is empty.
       /// </summary>
-      protected virtual string GetProductUrl()
+      protected internal virtual string GetProductUrl()
 {
         return string.Empty;
       }
@@ -167,7 +167,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// <summary>
       /// Access-denied page that carries the current request path.
       /// </summary>
-      protected ActionResult AccessDeniedView()
+      protected new ActionResult AccessDeniedView()
 {
         return SlotQuill.Invoke(this, StringPool.ReadString(1691), StringPool.ReadString(1716), new PageReference<PathString>(PathStringResolver.Invoke(GoldenManifest.Call(this))));
       }

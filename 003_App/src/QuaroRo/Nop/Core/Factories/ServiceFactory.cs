@@ -22,7 +22,6 @@ using Nop.Services.Security;
 using Nop.Services.Stores;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
 using QuaroRo.Plugins.Core;
-using QuaroRo.Plugins.Core.Models.Setup;
 using QuaroRo.Nop.Core.Infrastructure;
 
 namespace QuaroRo.Nop.Core.Factories
@@ -84,13 +83,13 @@ namespace QuaroRo.Nop.Core.Factories
             this._eventPublisher = eventPublisher;
             // One convertor instance is shared by every adapter this factory creates.
             identityConvertor = new IdentityConvertor();
-            // Only the friendly name, version, system name and author are copied into the
-            // descriptor this factory exposes. Other descriptor data is not carried over.
+            // Only the product name, platform version, system name and platform name are copied into
+            // the descriptor this factory exposes. Other descriptor data is not carried over.
             var pluginDescriptor = new LongLivingPluginDescriptor();
-            pluginDescriptor.FriendlyName = basePluginDescriptor.FriendlyName;
-            pluginDescriptor.Version = basePluginDescriptor.Version;
+            pluginDescriptor.ProductName = basePluginDescriptor.ProductName;
+            pluginDescriptor.PlatformVersion = basePluginDescriptor.PlatformVersion;
             pluginDescriptor.SystemName = basePluginDescriptor.SystemName;
-            pluginDescriptor.Author = basePluginDescriptor.Author;
+            pluginDescriptor.PlatformName = basePluginDescriptor.PlatformName;
             this._pluginDescriptor = pluginDescriptor;
             // Runs while this base constructor is still executing, so CreatePluginPages,
             // CreatePluginPermissions and TwoLetterPluginCode are called on the derived class
@@ -122,6 +121,18 @@ namespace QuaroRo.Nop.Core.Factories
             }
         }
 
+        /// <summary>
+        /// Runs this factory's setup service when the host installs or uninstalls the plugin.
+        /// </summary>
+        public ContentManagement ContentManagement => new ContentManagement(this);
+
+        /// <summary>
+        /// The plugin object built in the constructor.
+        /// </summary>
+        public Plugin PluginService => (Plugin)this.plugin;
+
+        public IStoreContext StoreContext => this._nopStoreContext;
+
         #endregion
 
         #region Methods
@@ -149,9 +160,7 @@ namespace QuaroRo.Nop.Core.Factories
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.ICustomerActivityService CreateCustomerActivityService()
         {
-            // Calls the abstract CreateSetupService, so the setup service must be available
-            // whenever an activity service is requested.
-            return new QuaroRo.Nop.Core.Services.CustomerActivityService(_nopCustomerActivityService, this.CreateSetupService(), _workContext, this.GetLogger());
+            return new QuaroRo.Nop.Core.Services.CustomerActivityService(_nopCustomerActivityService, this.CreateLocalizationService(), _workContext, this.GetLogger());
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.IStoreService CreateStoreService()
@@ -172,18 +181,18 @@ namespace QuaroRo.Nop.Core.Factories
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.ILicenseService CreateLicenseService()
         {
-            return new QuaroRo.Nop.Core.Services.LicenseService(this.GetLogger(), this.CreateLogger());
+            return new QuaroRo.Plugins.Core.Services.LicenseService(this.GetLogger(), this.GetLogger());
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationItemService CreateLocalizationItemService(IPluginDescriptor pluginDescriptor)
         {
             // The system name comes from this factory's own descriptor, copied at construction.
-            return new QuaroRo.Nop.Core.Services.LocalizationItemService(this.CreateSetupService(), _languageService, _cacheManager, _localizedPropertyRepository, _localizationSettings, this.PluginDescriptor.SystemName);
+            return new QuaroRo.Nop.Core.Services.LocalizationItemService(identityConvertor, _languageService, _cacheManager, _localizedPropertyRepository, _localizationSettings, this.PluginDescriptor.SystemName);
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationItemService CreateLocalizationItemService()
         {
-            return new QuaroRo.Nop.Core.Services.LocalizationItemService(this.CreateSetupService(), _languageService, _cacheManager, _localizedPropertyRepository, _localizationSettings, this.PluginDescriptor.SystemName);
+            return new QuaroRo.Nop.Core.Services.LocalizationItemService(identityConvertor, _languageService, _cacheManager, _localizedPropertyRepository, _localizationSettings, this.PluginDescriptor.SystemName);
         }
 
 
@@ -201,7 +210,7 @@ namespace QuaroRo.Nop.Core.Factories
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.ISecurityFactory CreateModelFactory()
         {
-            return new QuaroRo.Nop.Core.Services.SecurityFactory(this.GetLogger());
+            return new QuaroRo.Nop.Core.Factories.SecurityFactory(this.GetLogger());
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.IPluginFinderService CreatePluginFinderService()
@@ -217,7 +226,7 @@ namespace QuaroRo.Nop.Core.Factories
         public QuaroRo.Plugins.Core.Interfaces.Platform.IPlugin CreatePlugin(IPluginDescriptor pluginDescriptor)
         {
             // The same cached logger is passed in every logger slot.
-            return new QuaroRo.Nop.Core.Services.Plugin(pluginDescriptor, this._nopPluginFinder, this._nopStoreContext, new QuaroRo.Nop.Core.Services.Navigation(this.CreatePluginPages(), this.CreatePluginPermissions(), this.CreateLogger(), this.CreateLogger()), this.CreateLogger(), this.CreateLogger());
+            return new QuaroRo.Nop.Core.Services.Plugin(pluginDescriptor, this._nopPluginFinder, this._nopStoreContext, new QuaroRo.Nop.Core.Services.Navigation(this.CreatePluginPages(), this.CreatePluginPermissions(), this.CreateLogger(), this.GetLogger()), this.CreateLogger(), this.GetLogger());
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.IResourceService CreateResourceService()
@@ -231,12 +240,11 @@ namespace QuaroRo.Nop.Core.Factories
         {
             // Receives the copied descriptor, which holds only the four fields set in the
             // constructor.
-            return new QuaroRo.Nop.Core.Services.BlobService(this.PluginDescriptor, this._nopPluginFinder, this.GetLogger());
+            return new QuaroRo.Nop.Core.Services.FileService(this.PluginDescriptor, this._nopPluginFinder, this.GetLogger());
         }
 
         /// <summary>
-        /// Derived classes decide the setup service. It is called again each time an activity or
-        /// localization item service is created.
+        /// Derived classes decide the setup service.
         /// </summary>
         public abstract ISetupService CreateSetupService();
 
@@ -282,7 +290,7 @@ namespace QuaroRo.Nop.Core.Factories
                 // built. The operation counter is static and incremented atomically, so every
                 // factory instance in the process gets a distinct, increasing operation number.
                 // For example, the first three factories built get 1, 2 and 3.
-                var operationContext = new QuaroRo.Nop.Core.Models.OperationContext(Interlocked.Increment(ref _operationCounter), PluginDescriptor.SystemName, _workContext.CurrentCustomer.Id, _nopStoreContext.CurrentStore.Id, TwoLetterPluginCode);
+                var operationContext = new QuaroRo.Nop.Core.Models.OperationContext(Interlocked.Increment(ref _operationCounter), PluginDescriptor.SystemName, _workContext.CurrentCustomer.Id.ToString(), _nopStoreContext.CurrentStore.Id.ToString(), TwoLetterPluginCode);
                 defaultLogger = new DefaultLogger(new Logger(_nopLogger, _workContext), operationContext);
             }
             return defaultLogger;

@@ -25,7 +25,6 @@ namespace QuaroRo.Nop.Core.Infrastructure
 			// Plugins that override Register without calling base lose all of these registrations.
 			builder.RegisterType<IdentityConvertor>().As<IIdentityConvertor<int>>();
 			builder.RegisterType<CacheService>().As<ICacheService>();
-			builder.RegisterType<QuaroRoSetupService>().As<ISetupService>();
 			builder.RegisterType<ImageService>().As<IImageService>();
 			builder.RegisterType<CustomerActivityService>().As<ICustomerActivityService>();
 			// Autofac resolves the last registration of a service, so a registrar with a higher

@@ -79,16 +79,16 @@ namespace QuaroRo.Nop.Core.Infrastructure
                 _settings.Delimiter = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             }
 
-            string path = string.Format("/{0}", _settings.FileName);
+            string path = _settings.FileName;
             // Any failure is logged and swallowed, so the caller still receives a stream over
             // whatever was written to the blob, possibly only part of the file.
             try
             {
                 // Create the file.
-                using (var stream = _blobService.CreateBlob(path))
+                using (var stream = _blobService.Create(path))
                 using (var writer = new StreamWriter(stream, System.Text.Encoding.UTF8, 1024, leaveOpen: true))
                 {
-                    _logger.Information("Creating CSV fileOutbound: ");
+                    _logger.Info("Creating CSV fileOutbound: ");
 
                     // Now write the CSV file headers
                     writer.WriteLine(EncodeCsvValues(WriteHeaders()));
@@ -109,7 +109,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
 
             // The blob is reopened by path after writing, so the returned stream reads the
             // finished file from the start.
-            return new TemporaryBlobStream(_blobService.GetBlob(path), _blobService, path);
+            return new TemporaryBlobStream(_blobService.OpenRead(path), _blobService, path);
         }
 
         private string EncodeCsvValues(string[] values)

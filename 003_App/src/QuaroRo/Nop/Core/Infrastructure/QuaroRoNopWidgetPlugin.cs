@@ -19,11 +19,11 @@ namespace QuaroRo.Nop.Core.Infrastructure
 
         public void GetConfigurationRoute(out string actionName, out string controllerName, out RouteValueDictionary routeValues)
         {
-            PageRoute configRoute = ServiceFactory.RouteProvider.GetWidgetConfigPageRoute();
+            PageRoute configRoute = ServiceFactory.CreatePluginPages().GetConfigurationPage();
 
-            actionName = configRoute.action;
-            controllerName = configRoute.controller;
-            routeValues = configRoute.values;
+            actionName = configRoute.ActionName;
+            controllerName = configRoute.ControllerName;
+            routeValues = configRoute.RouteValues;
         }
 
         /// <summary>
@@ -31,11 +31,11 @@ namespace QuaroRo.Nop.Core.Infrastructure
         /// </summary>
         public void GetDisplayWidgetRoute(string widgetZone, out string actionName, out string controllerName, out RouteValueDictionary routeValues)
         {
-            PageRoute displayRoute = ServiceFactory.RouteProvider.GetDisplayWidgetRoute();
+            PageRoute displayRoute = ServiceFactory.CreatePluginPages().GetDiplayWidgetPage();
 
-            actionName = displayRoute.action;
-            controllerName = displayRoute.controller;
-            routeValues = displayRoute.values;
+            actionName = displayRoute.ActionName;
+            controllerName = displayRoute.ControllerName;
+            routeValues = displayRoute.RouteValues;
         }
 
         public virtual IList<string> GetWidgetZones()

@@ -43,7 +43,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 // Registration with the core plugin runs before any other step; the default says
                 // it is required.
-                Plugin.RegisterWithCorePlugin();
+                Plugin.InstallCoreIfNot();
             }
 
             InstallDatabaseChanges();
@@ -104,7 +104,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            _customerActivityService.InstallCustomerActivityTypes(activityTypes);
+            _customerActivityService.InsertActivityTypes(activityTypes);
         }
 
         private void UninstallActivityTypes()
@@ -114,7 +114,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            _customerActivityService.UninstallCustomerActivityTypes(activityTypes);
+            _customerActivityService.RemoveActivityTypes(activityTypes);
         }
 
         public virtual ICustomerActivityTypes GetActivityTypes()
@@ -131,13 +131,13 @@ namespace QuaroRo.Nop.Core.Infrastructure
             }
             // Null entries and entries with blank names are skipped, so a partial resource list
             // still installs.
-            foreach (var resource in resources.LocaleStringResources())
+            foreach (var resource in resources.GetResources())
             {
                 if (resource == null)
                     continue;
                 if (string.IsNullOrWhiteSpace(resource.ResourceName))
                     continue;
-                _localizationService.InstallLocaleResource(resource);
+                _localizationService.InstallResource(resource);
             }
         }
 
@@ -149,11 +149,11 @@ namespace QuaroRo.Nop.Core.Infrastructure
                 return;
             }
             // Unlike install, blank names are not filtered here; only null entries are skipped.
-            foreach (var resource in resources.LocaleStringResources())
+            foreach (var resource in resources.GetResources())
             {
                 if (resource == null)
                     continue;
-                _localizationService.UninstallLocaleResource(resource.ResourceName);
+                _localizationService.UninstallResource(resource.ResourceName);
             }
         }
 
@@ -169,7 +169,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            databaseInstaller.InstallDatabaseChanges();
+            databaseInstaller.Install();
         }
 
         private void UninstallDatabaseChanges()
@@ -179,7 +179,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            databaseInstaller.UninstallDatabaseChanges();
+            databaseInstaller.Uninstall();
         }
 
         private void InstallData()
@@ -190,7 +190,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            setupData.Install();
+            setupData.Insert();
         }
 
         private void UninstallData()
@@ -200,7 +200,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 return;
             }
-            setupData.Uninstall();
+            setupData.Remove();
         }
 
         public virtual IDatabaseInstaller GetDatabaseInstaller()

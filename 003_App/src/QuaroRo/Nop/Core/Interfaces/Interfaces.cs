@@ -1,6 +1,8 @@
 using QuaroRo.Nop.Core.Domains;
 using QuaroRo.Nop.Core.Infrastructure;
+using QuaroRo.Nop.Core.Services;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
+using Nop.Core;
 using Nop.Core.Domain.Security;
 using Nop.Core.Infrastructure;
 using Nop.Services.Security;
@@ -28,6 +30,18 @@ namespace QuaroRo.Nop.Core.Interfaces
         /// Плагин
         /// </summary>
         IPlugin CreatePlugin();
+        /// <summary>
+        /// Runs the plugin's setup service on install and uninstall
+        /// </summary>
+        ContentManagement ContentManagement { get; }
+        /// <summary>
+        /// The plugin, asked whether it is available in a store
+        /// </summary>
+        Plugin PluginService { get; }
+        /// <summary>
+        /// The host's current store
+        /// </summary>
+        IStoreContext StoreContext { get; }
     }
 
     /// <summary>

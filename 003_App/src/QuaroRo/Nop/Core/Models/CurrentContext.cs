@@ -16,5 +16,10 @@ namespace QuaroRo.Nop.Core.Models
         /// Gets or sets the domain name
         /// </summary>
         public string CurrentDomain { get; set; }
+
+        /// <summary>
+        /// Gets or sets the store of the request
+        /// </summary>
+        public Identity StoreId { get; set; }
     }
 }

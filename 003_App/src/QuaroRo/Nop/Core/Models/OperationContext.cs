@@ -1,3 +1,4 @@
+using System;
 using QuaroRo.Plugins.Core.Models;
 
 namespace QuaroRo.Nop.Core.Models
@@ -45,5 +46,19 @@ namespace QuaroRo.Nop.Core.Models
         /// Gets the currente context
         /// </summary>
         public ICurrentContext CurrentContext { get; }
+
+        /// <summary>
+        /// Gets the time of the log entry being written
+        /// </summary>
+        public DateTime OccuredLogTime => DateTime.Now;
+
+        /// <summary>
+        /// Gets the machine and the memory the process uses, when the log entry is written
+        /// </summary>
+        public UserMachine UserMachine => new UserMachine()
+        {
+            MachineName = Environment.MachineName,
+            MemorySizeFormatted = $"{Environment.WorkingSet / (1024 * 1024)} MB"
+        };
     }
 }

@@ -39,7 +39,7 @@ namespace QuaroRo.Nop.Core.Security
 
                 if (document == null)
                 {
-                    _loggerCodes.Information(LoggerCodes._1000);
+                    _loggerCodes.InfoCode(LoggerCodes._1000);
                     return (false);
                 }
                     
@@ -55,13 +55,13 @@ namespace QuaroRo.Nop.Core.Security
 
                 if (references.Count < 1)
                 {
-                    _loggerCodes.Information(LoggerCodes._1001);
+                    _loggerCodes.InfoCode(LoggerCodes._1001);
                     return (false);
                 }
                     
                 else if (references.Count > 1)
                 {
-                    _loggerCodes.Information(LoggerCodes._1002);
+                    _loggerCodes.InfoCode(LoggerCodes._1002);
                     return (false);
                 }
                     
@@ -79,7 +79,7 @@ namespace QuaroRo.Nop.Core.Security
             }
             catch (Exception)
             {
-                _loggerCodes.Information(LoggerCodes._1003);
+                _loggerCodes.InfoCode(LoggerCodes._1003);
                 return false;
             }
         }

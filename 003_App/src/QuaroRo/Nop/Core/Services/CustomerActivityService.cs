@@ -29,7 +29,7 @@ namespace QuaroRo.Nop.Core.Services
         {
             // The resource text becomes the activity comment and, when parameters are given, the
             // format string for them.
-            var activityLogTypeName = _localizationService.Get(resourceName);
+            var activityLogTypeName = _localizationService.GetResource(resourceName);
             try
             {
                 // A format whose placeholders outnumber the parameters throws a FormatException,
@@ -52,7 +52,7 @@ namespace QuaroRo.Nop.Core.Services
         {
             // A null set of types is a no-op; a null list returned by Get() would still throw.
             if (customerActivityTypes == null) return;
-            foreach (var item in customerActivityTypes.Get())
+            foreach (var item in customerActivityTypes.GetSupportedActivityTypes())
             {
                 _nopCustomerActivityService.InsertActivityType(new ActivityLogType()
                 {
@@ -72,7 +72,7 @@ namespace QuaroRo.Nop.Core.Services
             // keyword make ToDictionary throw before anything is deleted.
             var activityTypes = _nopCustomerActivityService.GetAllActivityTypes().ToDictionary(d => d.SystemKeyword, d => d);
 
-            foreach (var item in customerActivityTypes.Get())
+            foreach (var item in customerActivityTypes.GetSupportedActivityTypes())
             {
                 // A keyword that is not registered is skipped with a warning rather than failing,
                 // so removing twice is harmless.

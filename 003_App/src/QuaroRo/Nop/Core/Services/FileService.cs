@@ -84,7 +84,7 @@ namespace QuaroRo.Nop.Core.Services
         private DirectoryInfo GetPluginInfo()
         {
             var pluginDescriptor = _pluginFinder.GetPluginDescriptorBySystemName<global::Nop.Services.Plugins.IPlugin>(
-                _pluginDescriptor.GetId(),
+                _pluginDescriptor.SystemName,
                 customer: null);
             if (string.IsNullOrEmpty(pluginDescriptor?.GetPluginInfo())) return null;
             return new FileInfo(pluginDescriptor?.GetPluginInfo()).Directory;

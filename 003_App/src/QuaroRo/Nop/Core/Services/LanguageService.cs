@@ -25,10 +25,11 @@ namespace QuaroRo.Nop.Core.Services
                 .Select(l =>
                    {
                        var item = new Language();
-                       // The language's SEO code becomes the id, while the name carries the
-                       // prefixed numeric id, e.g. code "en" with id 1.
-                       item.SetId(l.UniqueSeoCode);
-                       item.SetName(CreateUniqueId(nameof(LanguageService), l.Id));
+                       // The numeric id becomes the Identity, e.g. id 1 as "1", and the SEO code is
+                       // kept apart, e.g. "en".
+                       item.Id = IdentityConvertor.ToIdentity(l.Id);
+                       item.SetName(l.Name);
+                       item.UniqueSeoCode = l.UniqueSeoCode;
                        return item;
                    })
                 .ToList();
@@ -43,8 +44,9 @@ namespace QuaroRo.Nop.Core.Services
                 .Select(l =>
                 {
                     var item = new Language();
-                    item.SetId(l.UniqueSeoCode);
-                    item.SetName(CreateUniqueId(nameof(LanguageService), l.Id));
+                    item.Id = IdentityConvertor.ToIdentity(l.Id);
+                    item.SetName(l.Name);
+                    item.UniqueSeoCode = l.UniqueSeoCode;
                     return item;
                 })
                 .ToList();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using QuaroRo.Nop.Core.Base;
 using QuaroRo.Plugins.Core.Base;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Models;
@@ -18,10 +17,10 @@ namespace QuaroRo.Nop.Core.Services
     {
 
         private readonly global::Nop.Services.Localization.ILocalizationService _nopLocalizationService;
-        private readonly ILanguageService _nopLanguageService;
+        private readonly global::Nop.Services.Localization.ILanguageService _nopLanguageService;
         private readonly ILogger _logger;
 
-        public LocalizationService(global::Nop.Services.Localization.ILocalizationService nopLocalizationService, ILanguageService nopLanguageService, ILogger logger, IIdentityConvertor<int> identityConvertor) : base(identityConvertor)
+        public LocalizationService(global::Nop.Services.Localization.ILocalizationService nopLocalizationService, global::Nop.Services.Localization.ILanguageService nopLanguageService, ILogger logger, IIdentityConvertor<int> identityConvertor) : base(identityConvertor)
         {
             _nopLocalizationService = nopLocalizationService;
             _nopLanguageService = nopLanguageService;

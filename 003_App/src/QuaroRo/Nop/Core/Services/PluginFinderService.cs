@@ -22,7 +22,7 @@ namespace QuaroRo.Nop.Core.Services
         /// </summary>
         public List<string> GetPluginsSystemNames(PluginSource pluginSource)
         {
-            var installedPluginDescriptors = _pluginService.GetPluginDescriptors<IPlugin>(LoadPluginsMode.All);
+            var installedPluginDescriptors = _pluginService.GetPluginDescriptors<global::Nop.Services.Plugins.IPlugin>(LoadPluginsMode.All);
 
             var systemNames = new List<string>();
             if (pluginSource == PluginSource.All)
@@ -41,7 +41,7 @@ namespace QuaroRo.Nop.Core.Services
 
             // Logs the whole name list as JSON on each call, so output grows with the plugin
             // count.
-            _logger.LogInformation($"plugin sources {Newtonsoft.Json.JsonConvert.SerializeObject(systemNames)} by {pluginSource}");
+            _logger.Info($"plugin sources {Newtonsoft.Json.JsonConvert.SerializeObject(systemNames)} by {pluginSource}");
 
             return systemNames;
         }

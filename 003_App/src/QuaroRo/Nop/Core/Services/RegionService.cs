@@ -39,7 +39,7 @@ namespace QuaroRo.Nop.Core.Services
             return _countryService.GetAllCountries(showHidden: false)
                 .Select(c => new Country
                 {
-                    Id = _identityConvertor.Convert(c.Id),
+                    Id = _identityConvertor.ToIdentity(c.Id),
                     Name = c.Name,
                     ThreeCharCode = c.ThreeLetterIsoCode
                 })
@@ -54,11 +54,11 @@ namespace QuaroRo.Nop.Core.Services
             // The Identity is converted back to the store's int id before the lookup. The
             // CountryId of each result is converted too, so it compares equal to the Country.Id
             // given out by GetAllCountries.
-            return _stateProvinceService.GetStateProvincesByCountryId(_identityConvertor.Convert(countryId))
+            return _stateProvinceService.GetStateProvincesByCountryId(_identityConvertor.FromIdentity(countryId))
                 .Select(p => new Province
                 {
-                    Id = _identityConvertor.Convert(p.Id),
-                    CountryId = _identityConvertor.Convert(p.CountryId),
+                    Id = _identityConvertor.ToIdentity(p.Id),
+                    CountryId = _identityConvertor.ToIdentity(p.CountryId),
                     Name = p.Name
                 })
                 .ToList();
@@ -74,8 +74,8 @@ namespace QuaroRo.Nop.Core.Services
            return _stateProvinceService.GetStateProvinces(false)
                 .Select(p => new Province
                 {
-                    Id = _identityConvertor.Convert(p.Id),
-                    CountryId = _identityConvertor.Convert(p.CountryId),
+                    Id = _identityConvertor.ToIdentity(p.Id),
+                    CountryId = _identityConvertor.ToIdentity(p.CountryId),
                     Name = p.Name
                 })
                 .ToList();

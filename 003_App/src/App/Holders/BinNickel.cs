@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class BinNickel
+{
+      /// <summary>
+      /// Assigns the controller's setting service.
+      /// </summary>
+      internal static void Call(QuaroRo.Nop.Core.Controllers.BaseQuaroRoController controller, Nop.Services.Configuration.ISettingService settingService)
+{
+        controller.SettingService = settingService;
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class BinUlster
+{
+      /// <summary>
+      /// Creates the factory's logger.
+      /// </summary>
+      internal static QuaroRo.Plugins.Core.Interfaces.Platform.ILogger Invoke(QuaroRo.Plugins.Core.Interfaces.Platform.IServiceFactory factory)
+{
+        return factory.CreateLogger();
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class CachePepper
+{
+      /// <summary>
+      /// Text of a value; a null value throws.
+      /// </summary>
+      internal static string Invoke(object value)
+{
+        return value.ToString();
+      }
+    }
+}

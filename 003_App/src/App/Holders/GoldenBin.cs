@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class GoldenBin
+{
+      /// <summary>
+      /// Plain concatenation of two strings.
+      /// </summary>
+      internal static string Call(string first, string second)
+{
+        return string.Concat(first, second);
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class GoldenManifest
+{
+      /// <summary>
+      /// Reads the controller's request.
+      /// </summary>
+      internal static Microsoft.AspNetCore.Http.HttpRequest Call(QuaroRo.Nop.Core.Controllers.BaseQuaroRoController controller)
+{
+        return controller.Request;
+      }
+    }
+}

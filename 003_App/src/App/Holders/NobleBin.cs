@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class NobleBin
+{
+      /// <summary>
+      /// Adds one route value; an existing key throws.
+      /// </summary>
+      internal static void Invoke(Microsoft.AspNetCore.Routing.RouteValueDictionary values, string key, object value)
+{
+        values.Add(key, value);
+      }
+    }
+}

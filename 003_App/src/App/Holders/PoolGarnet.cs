@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class PoolGarnet
+{
+      /// <summary>
+      /// Reads the controller's ViewBag.
+      /// </summary>
+      internal static object Call(QuaroRo.Nop.Core.Controllers.BaseQuaroRoController controller)
+{
+        return controller.ViewBag;
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class VaultBirch
+{
+      /// <summary>
+      /// Runs a call site target with a bool value.
+      /// </summary>
+      internal static object Invoke(System.Func<System.Runtime.CompilerServices.CallSite, object, bool, object> target, System.Runtime.CompilerServices.CallSite site, object instance, bool value)
+{
+        return target.Invoke(site, instance, value);
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class VaultOnyx
+{
+      /// <summary>
+      /// Reads one route value by key.
+      /// </summary>
+      internal static object Invoke(Microsoft.AspNetCore.Routing.RouteValueDictionary values, string key)
+{
+        return values[key];
+      }
+    }
+}

@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class VividLedger
+{
+      /// <summary>
+      /// Creates empty route values.
+      /// </summary>
+      internal static Microsoft.AspNetCore.Routing.RouteValueDictionary Call()
+{
+        return new Microsoft.AspNetCore.Routing.RouteValueDictionary();
+      }
+    }
+}

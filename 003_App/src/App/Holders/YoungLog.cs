@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class YoungLog
+{
+      /// <summary>
+      /// A named view with the model.
+      /// </summary>
+      internal static Microsoft.AspNetCore.Mvc.ActionResult Invoke(QuaroRo.Nop.Core.Controllers.BaseQuaroRoController controller, string viewName, object model)
+{
+        return controller.View(viewName, model);
+      }
+    }
+}

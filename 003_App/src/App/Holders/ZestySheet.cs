@@ -1,0 +1,12 @@
+namespace App.Holders {
+    internal sealed class ZestySheet
+{
+      /// <summary>
+      /// Creates the factory's language service.
+      /// </summary>
+      internal static QuaroRo.Plugins.Core.Interfaces.Platform.ILanguageService Invoke(QuaroRo.Plugins.Core.Interfaces.Platform.IServiceFactory factory)
+{
+        return factory.CreateLanguageService();
+      }
+    }
+}

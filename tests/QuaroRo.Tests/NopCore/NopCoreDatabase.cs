@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Nop.Core;
+using Nop.Core.Data;
+using Nop.Data;
+using Nop.Services.Plugins;
+using QuaroRo.Nop.Core.Infrastructure;
+using QuaroRo.Plugins.Core.Models;
+
+namespace QuaroRo.Tests.NopCore
+{
+    /// <summary>
+    /// The host's database on a temporary SQLite file, seeded with two languages and two stores, and
+    /// one installed plugin whose folder is a temporary folder.
+    /// </summary>
+    internal sealed class NopCoreDatabase : IDisposable
+    {
+        public const string SystemName = "QuaroRo.Test";
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "nopcore-" + Guid.NewGuid().ToString("N"));
+        private readonly NopObjectContext _context;
+
+        public NopCoreDatabase()
+        {
+            Directory.CreateDirectory(_folder);
+            _context = new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>()
+                .UseSqlite($"Data Source={Path.Combine(_folder, "nop.db")}").Options);
+            _context.Database.EnsureCreated();
+
+            Languages = new List<global::Nop.Core.Domain.Localization.Language>
+            {
+                new global::Nop.Core.Domain.Localization.Language { Name = "English", UniqueSeoCode = "en", Published = true, DisplayOrder = 1 },
+                new global::Nop.Core.Domain.Localization.Language { Name = "Deutsch", UniqueSeoCode = "de", Published = true, DisplayOrder = 2 }
+            };
+            Repository<global::Nop.Core.Domain.Localization.Language>().Insert(Languages);
+            Repository<global::Nop.Core.Domain.Stores.Store>().Insert(new[]
+            {
+                new global::Nop.Core.Domain.Stores.Store { Name = "Main", Url = "http://127.0.0.1:5000/", DisplayOrder = 1 },
+                new global::Nop.Core.Domain.Stores.Store { Name = "Second", Url = "http://second.test/", DisplayOrder = 2 }
+            });
+
+            PluginFolder = Path.Combine(_folder, "Plugins", SystemName);
+            var pluginsInfo = new PluginsInfo(Path.Combine(_folder, "plugins.json"));
+            pluginsInfo.PluginDescriptors.Add(new PluginDescriptor
+            {
+                SystemName = SystemName,
+                PluginType = typeof(QuaroRoNopPlugin),
+                ManifestFile = Path.Combine(PluginFolder, "plugin.json"),
+                Installed = true
+            });
+            PluginService = new PluginService(pluginsInfo, null);
+            NopLogger = new global::Nop.Services.Logging.NopLogger(Repository<global::Nop.Core.Domain.Logging.Log>(), new HttpContextAccessor());
+            NopLanguageService = new global::Nop.Services.Localization.NopLanguageService(Repository<global::Nop.Core.Domain.Localization.Language>());
+        }
+
+        public IList<global::Nop.Core.Domain.Localization.Language> Languages { get; }
+
+        public string PluginFolder { get; }
+
+        public IPluginService PluginService { get; }
+
+        public global::Nop.Services.Logging.ILogger NopLogger { get; }
+
+        public global::Nop.Services.Localization.ILanguageService NopLanguageService { get; }
+
+        public IRepository<T> Repository<T>() where T : BaseEntity => new EfRepository<T>(_context);
+
+        public void Dispose()
+        {
+            _context.Dispose();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(_folder, true);
+        }
+    }
+
+    internal sealed class TestNopDescriptor : NopBasePluginDescriptor
+    {
+        public override string SystemName => NopCoreDatabase.SystemName;
+
+        public override string ProductName => "Test";
+
+        public override string ProductKey { get; } = Guid.NewGuid().ToString();
+    }
+
+    internal sealed class NamedItem : Item, IStoreMapped
+    {
+        public string Name { get; set; }
+
+        public List<QuaroRo.Plugins.Core.Models.Store> AvailableToStores { get; set; }
+    }
+}
