@@ -24,7 +24,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator
         {
             // Titles are read through the platform localization service, so they show in the
             // current admin language.
-            var localizationService = base.PlatformLocalizationService();
+            var localizationService = ServiceFactory.CreateLocalizationService();
 
             var menu = new SiteMapNode()
             {

@@ -1,7 +1,9 @@
 using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure;
+using QuaroRo.Nop.Plugins.PropertyTranslator.Installation;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
+using QuaroRo.Plugins.PropertyTranslator.Installation;
 using Nop.Services.Configuration;
 using Nop.Services.Security;
 
@@ -40,12 +42,12 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator
         /// </summary>
         protected override void InstallSettings()
         {
-            // These are the values a fresh install starts with; logging is switched on from the
-            // start.
+            // These are the values a fresh install starts with: a text holding an HTML tag is
+            // rich text, and the editor offers the switch button.
             var settings = new QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure.PropertyTranslatorSettings()
             {
-                LoggedMessage = "Log settings are saved",
-                IsNeedToLog = true
+                IsRichTextRegex = "<[^>]+>",
+                ShowSwitchButton = true
             };
 
             // SaveSetting stores each property of the settings class as its own setting entry, so
@@ -69,7 +71,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator
         public override ICustomerActivityTypes GetActivityTypes()
         {
             // A new instance is returned on every call; the base class decides when it is read.
-            return new PropertyTranslatorActivityLogTypes();
+            return new PropertyTranslatorCustomerActivityTypes();
         }
 
         /// <summary>
@@ -78,7 +80,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator
         public override IPluginResources GetPluginResources()
         {
             // The resources are built over the injected resource service on every call.
-            return new PropertyTranslatorResources(_resourceService);
+            return new PropertyTranslatorNopResources(_resourceService);
         }
 
         /// <summary>

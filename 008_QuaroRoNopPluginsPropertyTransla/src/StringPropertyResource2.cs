@@ -17,7 +17,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator {
 
         public StringPropertyResource2(StringPropertyResource resource) {
             // Throws on a null or non-numeric Id, since int.Parse gets no fallback.
-            this.Id  = int.Parse((string)resource.Id);
+            this.Id  = int.Parse(resource.Id.GetId());
             // A null EntityId becomes 1, not 0.
             this.EntityId = int.Parse(resource.EntityId?.ToString() ?? "1");
             this.Group = resource.Group;
@@ -25,7 +25,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator {
             this.Value = resource.Value;
             this.DestinationResourceValue = resource.DestinationResourceValue;
             // LanguageId has no fallback either and throws like Id.
-            this.LanguageId = int.Parse((string)resource.LanguageId);
+            this.LanguageId = int.Parse(resource.LanguageId.GetId());
         }
         public int Id { get; set; }
 

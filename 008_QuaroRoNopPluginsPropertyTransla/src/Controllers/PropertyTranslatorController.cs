@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Nop.Core;
 using Nop.Core.Caching;
-using Nop.Core.Domain.Tax;
 using Nop.Core.Infrastructure;
 using Nop.Services.Configuration;
 using Nop.Services.Customers;
@@ -17,20 +16,20 @@ using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Base;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.PropertyTranslator;
+using QuaroRo.Plugins.PropertyTranslator.Installation;
 using QuaroRo.Plugins.PropertyTranslator.Interfaces;
 using QuaroRo.Plugins.PropertyTranslator.Models;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Nop.Core.Domain.Catalog;
 using Nop.Core.Domain.Common;
-using Nop.Services.Common;
+using Nop.Web.Framework;
 using Nop.Web.Framework.Controllers;
-using Nop.Web.Framework.Models.Extensions;
 using Nop.Web.Framework.Mvc.Filters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
-using QuaroRo.Nop.Core.Api.Models;
 using QuaroRo.Nop.Core.Models;
 using QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure;
 using QuaroRo.Nop.Plugins.PropertyTranslator.Results;
@@ -55,22 +54,22 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         readonly ILanguageService _languageService;
         readonly IPropertyTranslatorService<StringPropertyResource> _propertyTranslatorService;
         readonly IWorkContext _workContext;
-        readonly IPermissionService _permissionService;
+        readonly global::Nop.Services.Security.IPermissionService _permissionService;
         readonly IStaticCacheManager _cacheService;
         readonly INotificationService _notificationService;
 
         public PropertyTranslatorController(ISettingService settingService, ICustomerService customerService,
-            IWorkContext workContext, IPermissionService permissionService,
+            IWorkContext workContext, global::Nop.Services.Security.IPermissionService permissionService,
             IPropertyTranslatorServiceFactory serviceFactory, IStaticCacheManager cacheService,
             INotificationService notificationService,
             IIdentityConvertor<int> identityConvertor)
             : base(settingService, serviceFactory, identityConvertor)
         {
-            this._languageService = serviceFactory.GetLanguageService();
-            this._localizationService = serviceFactory.GetLocalizationService();
+            this._languageService = serviceFactory.CreateLanguageService();
+            this._localizationService = serviceFactory.CreateLocalizationService();
             this._settingService = settingService;
             this._customerService = customerService;
-            this._propertyTranslatorService = serviceFactory.GetPropertyTranslatorService<StringPropertyResource>();
+            this._propertyTranslatorService = serviceFactory.CreatePropertyTranslatorService();
             this._workContext = workContext;
             _permissionService = permissionService;
             _cacheService = cacheService;
@@ -84,6 +83,11 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         /// </summary>
         static readonly string SearchQueryCacheKey = $"property-translator-search-query";
 
+        /// <summary>
+        /// Minutes the last search query stays cached.
+        /// </summary>
+        const int CacheTime = 30;
+
         public ActionResult Index()
         {
             // The plugin permission is checked first, so users without it see the access-denied
@@ -93,54 +97,54 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                 return AccessDeniedView();
 
             var model = new TranslatorSettingsViewModel();
-            model.ProductsMenuLabel = _localizationService.GetResourceBy(PropertyTranslatorStringResources.CommonProducts);
-            model.PrimaryFilterLabel = _localizationService.GetResourceBy(CoreStringResources.CommonPrimaryFilter);
+            model.ProductsMenuLabel = _localizationService.GetResource(PropertyTranslatorStringResources.CommonProducts);
+            model.PrimaryFilterLabel = _localizationService.GetResource(CoreStringResources.CommonPrimaryFilter);
             model.FilterQueryLabel = Locale(PropertyTranslatorStringResources.CommonFilterQuery, CoreStringResources.CommonField, new
                 {
                     FIELDNAME = PropertyTranslatorStringResources.CommonFieldName
                 });
-            // StartsWith and CrLf are the initial choices. The StartsWith list item is also marked
+            // All and CurrentCulture are the initial choices. The All list item is also marked
             // Selected below to match.
-            model.DefaultMatchOperation = ShowMatchCondition.StartsWith;
-            model.DefaultDelimiter = Delimiters.CrLf;
+            model.DefaultMatchOperation = ShowMatchCondition.All;
+            model.DefaultDelimiter = Delimiters.CurrentCulture;
             var primaryFilters= model.PrimaryFilters;
             var filterOptions = new List<SelectListItem>();
             var start = new SelectListItem();
-            start.Value = ShowMatchCondition.StartsWith.ToString();
-            start.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.CommonStartsWith);
+            start.Value = ((int)ShowMatchCondition.All).ToString();
+            start.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsAllResources);
             start.Selected = true;
             filterOptions.Add(start);
             var end = new SelectListItem();
-            end.Value = ShowMatchCondition.EndsWith.ToString();
-            end.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.CommonEndsWith);
+            end.Value = ((int)ShowMatchCondition.SecondResourceNotTranslated).ToString();
+            end.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSecondResourceNotTranslated);
             filterOptions.Add(end);
             var contains = new SelectListItem();
-            contains.Value = ShowMatchCondition.Contains.ToString();
-            contains.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.CommonContains);
+            contains.Value = ((int)ShowMatchCondition.Same).ToString();
+            contains.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSameResources);
             filterOptions.Add(contains);
             primaryFilters.AddRange(filterOptions);
 
             var delimiters = model.DelimiterOptions;
             var delimitersOptions = new List<SelectListItem>();
             var cr = new SelectListItem();
-            cr.Value = Delimiters.CrLf.ToString();
-            cr.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.DelimiterCrLf);
+            cr.Value = ((int)Delimiters.CurrentCulture).ToString();
+            cr.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterOptionDefault);
             delimitersOptions.Add(cr);
             var comma = new SelectListItem();
-            comma.Value = Delimiters.Comma.ToString();
-            comma.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.DelimiterComma);
+            comma.Value = ((int)Delimiters.Comma).ToString();
+            comma.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterComma);
             delimitersOptions.Add(comma);
             var semicolon = new SelectListItem();
-            semicolon.Value = Delimiters.Semicolon.ToString();
-            semicolon.Text = _localizationService.GetResourceBy(PropertyTranslatorStringResources.DelimiterSemicolon);
+            semicolon.Value = ((int)Delimiters.Semicolon).ToString();
+            semicolon.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterSemicolon);
             delimitersOptions.Add(semicolon);
             delimiters.AddRange(delimitersOptions);
 
-            var languages = _languageService.GetAll();
+            var languages = _languageService.GetAllLanguages();
             var mainLanguage = this._workContext.WorkingLanguage;
             // The working language id is converted to the plugin's identity type before it is
-            // compared with the Ids from GetAll.
-            var currentIdentity = _identityConvertor.ConvertTo(mainLanguage.Id);
+            // compared with the Ids from GetAllLanguages.
+            var currentIdentity = IdentityConvertor.ToIdentity(mainLanguage.Id);
             var defaultLanguage = languages.FirstOrDefault(x => x.Id == currentIdentity);
             // This picks the first language other than the working one as the second column. On a
             // single-language store it falls back to the same id, and GetResources then rejects
@@ -157,8 +161,6 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             model.MainLanguageId = defaultLanguage.Id.ToString();
             model.AnyDefaultLanguageId = anyDefaultLanguage != null ? anyDefaultLanguage.Id.ToString() : defaultLanguage.Id.ToString();
             model.OnlyCurrentPage = true;
-            
-            AddLocales(model, this.Locale);
 
             return View(model);
         }
@@ -169,7 +171,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             if (!_permissionService.Authorize(PropertyTranslatorPluginPermissions
                 .AccessTranslationPlugin))
             {
-                var msg = _localizationService.GetResourceBy("");
+                var msg = _localizationService.GetResource(CoreStringResources.ExceptionNotSufficientPermissions);
                 return new UnauthorizedObjectResult(msg);
             }
             
@@ -179,7 +181,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
             var values = new UIValues();
 
-            values.ProductsMenuLabel = _localizationService.GetResourceBy(
+            values.ProductsMenuLabel = _localizationService.GetResource(
                 PropertyTranslatorStringResources.CommonProducts);
 
             values.FieldValueLabel = Locale(
@@ -209,23 +211,23 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                 });
 
             values.DefaultGridPageSize = adminAreaSettings.DefaultGridPageSize;
-            values.GridPageSizes = adminAreaSettings.GridPageSizes;
+            values.GridPageSize = adminAreaSettings.GridPageSizes;
 
-            values.LoadingTranslatedValuesLabel = _localizationService.GetResourceBy(
+            values.LoadingTranslatedValuesLabel = _localizationService.GetResource(
                 PropertyTranslatorStringResources.LoadingTranslatedValuesLabel);
-            values.SearchPlaceholder = _localizationService.GetResourceBy(
+            values.SearchPlaceholder = _localizationService.GetResource(
                 PropertyTranslatorStringResources.SearchByPlaceholderLabel);
-            values.ExportAsCsvText = _localizationService.GetResourceBy(
-                PropertyTranslatorStringResources.PropertyExportAsCsv);
-            values.OnlyCurrentPageLabel = _localizationService.GetResourceBy(
-                PropertyTranslatorStringResources.CsvDownloadOnlyCurrentPage);
-            values.OperationFailedTryAgainText = _localizationService.GetResourceBy(
+            values.ExportAsCsvText = _localizationService.GetResource(
+                PluginStringResources.ButtonDownload);
+            values.OnlyCurrentPageLabel = _localizationService.GetResource(
+                PluginStringResources.LabelCurrentPageOnly);
+            values.OperationFailedTryAgainText = _localizationService.GetResource(
                 PropertyTranslatorStringResources.CommonSearchOperationFailedTryAgain);
-            values.ResultsNotFoundText = _localizationService.GetResourceBy(
+            values.ResultsNotFoundText = _localizationService.GetResource(
                 PropertyTranslatorStringResources.CommonSearchResultsNotFound);
-            values.UnclassifiedLabel = _localizationService.GetResourceBy(
+            values.UnclassifiedLabel = _localizationService.GetResource(
                 PropertyTranslatorStringResources.GridUnclassifiedLabel);
-            values.GoBackText = _localizationService.GetResourceBy(
+            values.GoBackText = _localizationService.GetResource(
                 PropertyTranslatorStringResources.CommonGoBackAction);
 
             return Json(values);
@@ -242,54 +244,55 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
           
             // Comparing a language with itself is refused here, before anything is cached. The
             // previously stored query stays in place.
-            if (search.defaultLanguageId == search.AnyLanguageId)
+            if (search.DefaultLanguageId == search.AnyLanguageId)
             {
-                values.Message = _localizationService.GetResourceBy(PropertyTranslatorStringResources.CommonSearchOperationFailedTryAgain);
+                values.Message = _localizationService.GetResource(PropertyTranslatorStringResources.CommonSearchOperationFailedTryAgain);
                 return Json(values);
             }
 
             var searchQuery = new PropertySearchQuery();
-            searchQuery.DefaultMatch =
-                PrimaryFilterConvertor(search.defaultMatch);
-            searchQuery.DefaultLocalization =
-                new Language { Id = _identityConvertor.ConvertTo(search.defaultLanguageId) };
-            searchQuery.AnyLocalization =
-                new Language { Id = _identityConvertor.ConvertTo(search.AnyLanguageId) };
+            searchQuery.PrimaryFilter =
+                PrimaryFilterConvertor(search.DefaultMatch);
+            searchQuery.SourceLanguage =
+                new Language { Id = IdentityConvertor.ToIdentity(search.DefaultLanguageId) };
+            searchQuery.DestinationLanguage =
+                new Language { Id = IdentityConvertor.ToIdentity(search.AnyLanguageId) };
             // Skip and take come from the client grid unchanged. A full CSV export later replaces
             // them.
-            searchQuery.RecordsToSkip = search.skip;
-            searchQuery.RecordsToTake = search.take;
-            ApplyOrder(searchQuery.Order, search.sorts);
+            searchQuery.StartAt = search.Skip;
+            searchQuery.Count = search.Take;
+            ApplyOrder(searchQuery.ResultOrder, search.Sorts);
+            ApplyFilters(searchQuery, search.Filter);
 
             // The query is cached before the search runs. It is kept even when the search then
             // fails, so a later export or edit uses these parameters.
             _cacheService.Set(SearchQueryCacheKey, searchQuery, CacheTime);
 
             var response = _propertyTranslatorService
-                .Search(searchQuery);
+                .SearchResources(searchQuery);
 
-            if (!response.IsSuccess)
+            if (!response.IsSuccessful)
             {
-                values.Message = response.Message;
+                values.Message = response.ErrorMessage;
                 return Json(values);
             }
 
             // Ids go back in their UI form. Both language ids are echoed from the request so each
             // row knows which pair it came from.
-            values.Resources = response.Content.Results.Select(x => new LocaleStringTranslatedResource()
+            values.Resources = response.Content.Resources.Select(x => new LocaleStringTranslatedResource()
             {
-                Id = _identityConvertor.ConvertFrom(x.Id),
-                ResourceId = _identityConvertor.ConvertFrom(x.ResourceId),
+                Id = IdentityConvertor.FromIdentity(x.Id),
+                ResourceId = IdentityConvertor.FromIdentity(x.EntityId),
                 AnyLanguageId = search.AnyLanguageId,
-                DefaultLanguageId = search.defaultLanguageId,
-                ResourceName = x.ResourceName,
-                DefaultValue = x.ResourceValue,
-                FieldName = x.FieldName,
-                AnyValue = x.AnyResourceValue
+                DefaultLanguageId = search.DefaultLanguageId,
+                ResourceName = x.Group,
+                DefaultValue = x.Value,
+                FieldName = x.PropertyName,
+                AnyValue = x.DestinationResourceValue
             }).ToList();
 
             // Total counts all matches, not just this page, so the grid can page through them.
-            values.Total = response.Content.TotalResults;
+            values.Total = response.Content.TotalCount;
             return Json(values);
         }
 
@@ -308,29 +311,30 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             }
 
             // Only the first sort entry counts. The comparison is exact and case-sensitive, so
-            // only "categoryname" sorts by category, and any other field sorts by item name.
+            // only "categoryname" sorts by entity and property name, and any other field sorts by
+            // value.
             order.OrderBy =
-                Equals(sort.field, "categoryname")
-                    ? OrderBy.CategoryName
-                    : OrderBy.ItemName;
+                Equals(sort.Field, "categoryname")
+                    ? OrderBy.Name
+                    : OrderBy.Value;
             
             // Any direction other than exactly "asc", including null, sorts descending.
             order.OrderDirection = 
-                Equals(sort.dir, "asc") 
+                Equals(sort.Dir, "asc") 
                     ? OrderDirection.Asc 
                     : OrderDirection.Desc;
         }
         
         /// <summary>
-        /// With no sort, or a null first entry, results default to item name ascending. Direction
-        /// is set before the field, and the field falls back to item name.
+        /// With no sort, or a null first entry, results default to value ascending. Direction is
+        /// set before the field, and the field falls back to value.
         /// </summary>
         private void ApplyOrder(PropertySearchQuery searchQuery, IEnumerable<Sort> sorts)
         {
             if (sorts == null || !sorts.Any())
             {
-                searchQuery.Order.OrderBy = OrderBy.ItemName;
-                searchQuery.Order.OrderDirection = OrderDirection.Asc;
+                searchQuery.ResultOrder.OrderBy = OrderBy.Value;
+                searchQuery.ResultOrder.OrderDirection = OrderDirection.Asc;
                 return;
             }
             
@@ -338,26 +342,26 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
             if (sort == null)
             {
-                searchQuery.Order.OrderBy = OrderBy.ItemName;
-                searchQuery.Order.OrderDirection = OrderDirection.Asc;
+                searchQuery.ResultOrder.OrderBy = OrderBy.Value;
+                searchQuery.ResultOrder.OrderDirection = OrderDirection.Asc;
                 return;
             }
 
             // Any direction other than exactly "asc", including null, sorts descending.
-            searchQuery.Order.OrderDirection = 
-                Equals("asc", sort.dir) 
+            searchQuery.ResultOrder.OrderDirection = 
+                Equals("asc", sort.Dir) 
                     ? OrderDirection.Asc 
                     : OrderDirection.Desc;
             
-            var field = sort.field;
+            var field = sort.Field;
 
             if (Equals(field, "categoryname"))
             {
-                searchQuery.Order.OrderBy = OrderBy.CategoryName;
+                searchQuery.ResultOrder.OrderBy = OrderBy.Name;
                 return;
             }
 
-            searchQuery.Order.OrderBy = OrderBy.ItemName;
+            searchQuery.ResultOrder.OrderBy = OrderBy.Value;
         }
 
         [HttpGet]
@@ -375,27 +379,27 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
             if (cachedQuery == null)
             {
-                this.GetLoggingCrossPlatformService().InsertLog("Unable to export");
-                throw new Exception(_localizationService.GetResourceBy(
-                    PropertyTranslatorStringResources.CsvSearchQueryNotFound));
+                Logger.Error("Unable to export");
+                throw new Exception(_localizationService.GetResource(
+                    PluginStringResources.ErrorInvalidQuery));
             }
 
             // This builds a fresh query from the cached values. Resetting the paging for a full
             // export then changes only this copy.
             var searchQuery = new PropertySearchQuery
             {
-                RecordsToTake = cachedQuery.RecordsToTake,
-                AnyFilter = cachedQuery.AnyFilter,
-                AnyLocalization = cachedQuery.AnyLocalization,
-                DefaultMatch = cachedQuery.DefaultMatch,
-                DefaultFilter = cachedQuery.DefaultFilter,
-                DefaultLocalization = cachedQuery.DefaultLocalization,
-                RecordsToSkip = cachedQuery.RecordsToSkip
+                Count = cachedQuery.Count,
+                DestinationFilter = cachedQuery.DestinationFilter,
+                DestinationLanguage = cachedQuery.DestinationLanguage,
+                PrimaryFilter = cachedQuery.PrimaryFilter,
+                SourceFilter = cachedQuery.SourceFilter,
+                SourceLanguage = cachedQuery.SourceLanguage,
+                StartAt = cachedQuery.StartAt
             };
             // Order is copied field by field. The new query keeps its own Order object and only
             // takes over the values.
-            searchQuery.Order.OrderBy = cachedQuery.Order.OrderBy;
-            searchQuery.Order.OrderDirection = cachedQuery.Order.OrderDirection;
+            searchQuery.ResultOrder.OrderBy = cachedQuery.ResultOrder.OrderBy;
+            searchQuery.ResultOrder.OrderDirection = cachedQuery.ResultOrder.OrderDirection;
 
             Language defaultLanguage = null;
             Language asLanguage = null;
@@ -404,49 +408,49 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             // one of the not-found exceptions below.
             try
             {
-                var languages = _languageService.GetAll();
+                var languages = _languageService.GetAllLanguages();
                 defaultLanguage = languages
-                    .FirstOrDefault(x => x.Id == searchQuery.DefaultLocalization.Id);
+                    .FirstOrDefault(x => x.Id == searchQuery.SourceLanguage.Id);
 
                 asLanguage = languages
-                    .FirstOrDefault(x => x.Id == searchQuery.AnyLocalization.Id);
+                    .FirstOrDefault(x => x.Id == searchQuery.DestinationLanguage.Id);
             }
             catch (Exception e)
             {
-                this.GetLoggingCrossPlatformService().InsertLog(
+                Logger.Error(
                     "failed to retrieve languages for csv export", e);
             }
 
             if (defaultLanguage == null)
             {
-                throw new Exception(_localizationService.GetResourceBy(
-                    PropertyTranslatorStringResources.CsvDefaultLanguageNotFound));
+                throw new Exception(_localizationService.GetResource(
+                    PluginStringResources.ErrorSourceLanguageNotFound));
             }
 
             if (asLanguage == null)
             {
-                throw new Exception(_localizationService.GetResourceBy(
-                    PropertyTranslatorStringResources.CsvSelectedLanguageNotFound));
+                throw new Exception(_localizationService.GetResource(
+                    PluginStringResources.ErrorDestinationLanguageNotFound));
             }
 
             // A full export replaces the page the user last viewed by setting both skip and take
             // to zero.
             if (!onlyCurrentPage)
             {
-                searchQuery.RecordsToSkip = 0;
-                searchQuery.RecordsToTake = 0;
+                searchQuery.StartAt = 0;
+                searchQuery.Count = 0;
             }
 
             var searchResult = _propertyTranslatorService
-                .Search(searchQuery);
+                .SearchResources(searchQuery);
 
             // A failed search is logged and rethrown with the service's message, so no partial
             // file is written.
-            if (!searchResult.IsSuccess)
+            if (!searchResult.IsSuccessful)
             {
-                this.GetLoggingCrossPlatformService().InsertLog(searchResult.Message);
+                Logger.Error(searchResult.ErrorMessage);
                
-                throw new Exception(searchResult.Message);
+                throw new Exception(searchResult.ErrorMessage);
             }
 
             // The name is built from both language names, an underscore between each part, and a
@@ -456,9 +460,9 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                 new[] {defaultLanguage.Name, "_", asLanguage.Name, "_", DateTime.UtcNow.ToString("yyyyMMddHHmmss"), ".csv"}));
 
             var csvSettings = new CsvResourcesSettings();
-            csvSettings.DefaultLanguage = defaultLanguage;
-            csvSettings.AsLanguage = asLanguage;
-            csvSettings.SearchResult = searchResult.Content;
+            csvSettings.FirstLanguage = defaultLanguage;
+            csvSettings.SecondLanguage = asLanguage;
+            csvSettings.Result = searchResult.Content;
 
             var s = new CsvSettings();
             // Only the numeric value of Delimiters is received here. See DelimiterFrom for how
@@ -466,18 +470,18 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             s.Delimiter = DelimiterFrom(delimiter);
             s.FileName = csvFileName;
 
-            var csvResult = new CsvResourcesResult(_localizationService, this.HttpContext.Response,
-                this.GetLoggingCrossPlatformService(), csvSettings, s);
+            var csvResult = new CsvResourcesResult(_localizationService, ServiceFactory.CreateBlobService(),
+                Logger, csvSettings, s);
 
             try
             {
-                var stream = csvResult.Generate();
+                var stream = csvResult.WriteFile();
                 // The stream is handed to File, which writes it to the response.
                 return File(stream, "application/csv", csvFileName);
             }
             catch (Exception e)
             {
-                this.GetLoggingCrossPlatformService().InsertLog(
+                Logger.Error(
                     "failed to export as csv", e);
                 // A bare throw keeps the original stack trace after logging.
                 throw;
@@ -494,58 +498,59 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             var searchQuery = _cacheService.Get(SearchQueryCacheKey,
                 () => new PropertySearchQuery());
 
-            if (searchQuery == null)
+            if (searchQuery.SourceLanguage == null)
             {
-                this.GetLoggingCrossPlatformService().InsertLog("Unable to export");
-                throw new Exception(_localizationService.GetResourceBy(
-                    PropertyTranslatorStringResources.CsvSearchQueryNotFound));
+                Logger.Error("Unable to export");
+                throw new Exception(_localizationService.GetResource(
+                    PluginStringResources.ErrorInvalidQuery));
             }
 
             // The property comes from the query string, but both languages come from the cached
             // search, so the editor always shows the pair searched last.
-            var response = _propertyTranslatorService.GetTranslations(new PropertyQuery
+            var response = _propertyTranslatorService.GetProperties(new PropertyQuery
             {
-                ResourceId = _identityConvertor.ConvertTo(propertyQuery.ResourceId),
-                FieldName = propertyQuery.FieldName,
-                ResourceName = propertyQuery.ResourceName,
-                AsLocalizations = searchQuery.AnyLocalization.Id,
-                DefaultLocalization = searchQuery.DefaultLocalization.Id
+                EntityId = IdentityConvertor.ToIdentity(propertyQuery.EntityId),
+                PropertyName = propertyQuery.PropertyName,
+                ObjectName = propertyQuery.ObjectName,
+                DestinationLanguage = searchQuery.DestinationLanguage.Id,
+                SourceLanguage = searchQuery.SourceLanguage.Id
             });
 
             // The full language list is loaded here and filtered to the cached pair in the loop
             // below.
-            var languages = _languageService.GetAll();
+            var languages = _languageService.GetAllLanguages();
 
-            if (!response.IsSuccess)
+            if (!response.IsSuccessful)
             {
-                _notificationService.ErrorNotification(response.Message);
+                _notificationService.ErrorNotification(response.ErrorMessage);
 
                 return View(new TranslationViewModel());
             }
 
             var viewModel = new TranslationViewModel();
-            viewModel.Id = propertyQuery.ResourceId;
-            viewModel.ResourceName = propertyQuery.ResourceName;
-            viewModel.ResourceFieldName = propertyQuery.FieldName;
+            viewModel.Id = propertyQuery.EntityId;
+            viewModel.ResourceName = propertyQuery.ObjectName;
+            viewModel.ResourceFieldName = propertyQuery.PropertyName;
 
             foreach (var language in languages)
             {
                 // Editor rows are built only for the two languages of the last cached search.
-                // Their order follows the order returned by GetAll, not default-first.
-                if (language.Id == searchQuery.DefaultLocalization.Id ||
-                    language.Id == searchQuery.AnyLocalization.Id)
+                // Their order follows the order returned by GetAllLanguages, not default-first.
+                if (language.Id == searchQuery.SourceLanguage.Id ||
+                    language.Id == searchQuery.DestinationLanguage.Id)
                 {
                     var localizedModel = new TranslationLocalizedViewModel();
-                    localizedModel.Id = _identityConvertor.ConvertFrom(language.Id);
+                    localizedModel.Id = IdentityConvertor.FromIdentity(language.Id);
+                    localizedModel.LanguageName = language.Name;
 
                     // A language with no stored translation still gets a row, with a null value,
                     // so it can be filled in.
-                    var anyResource = response.Content.Translations
+                    var anyResource = response.Content.Resources
                         .FirstOrDefault(x => x.LanguageId == language.Id);
 
                     if (anyResource != null)
                     {
-                        localizedModel.Value = anyResource.ResourceValue;
+                        localizedModel.Value = anyResource.Value;
                     }
 
                     viewModel.Locales.Add(localizedModel);
@@ -553,15 +558,16 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             }
             
             var config = _settingService
-                .LoadSetting<PropertyTranslatorSettings>(CurrentStoreId);
+                .LoadSetting<PropertyTranslatorSettings>(ServiceFactory.StoreContext.ActiveStoreScopeConfiguration);
+            viewModel.ShowSwitchButton = config.ShowSwitchButton;
 
-            // In read-only mode the caller chooses the editor: EditType 0 gives plain text, and
-            // any other number gives HTML.
-            if (propertyQuery.ReadOnly)
+            // When the editor is switched, the caller chooses it: Plain gives plain text, and any
+            // other value gives HTML.
+            if (propertyQuery.SwitchEditor)
             {
-                viewModel.PropertyEditor = propertyQuery.EditType == 0
-                    ? PropertyEditor.TextPropertyEditor
-                    : PropertyEditor.HtmlEditor;
+                viewModel.PropertyEditor = propertyQuery.PropertyEditor == PropertyEditor.Plain
+                    ? PropertyEditor.Plain
+                    : PropertyEditor.RichText;
             }
             else
             {
@@ -571,25 +577,25 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                     {
                         var value = locale.Value;
 
-                        // Empty values are skipped, because Contains would throw on a null value.
+                        // Empty values are skipped, because IsMatch would throw on a null value.
                         if (string.IsNullOrEmpty(value))
                         {
                             continue;
                         }
 
-                        // One value containing the configured tag delimiter is enough to switch to
-                        // the HTML editor. If no value contains it, PropertyEditor keeps the view
+                        // One value matching the configured rich-text pattern is enough to switch to
+                        // the HTML editor. If no value matches it, PropertyEditor keeps the view
                         // model's default.
-                        if (value.Contains(config.TagDelimiter))
+                        if (Regex.IsMatch(value, config.IsRichTextRegex))
                         {
-                            viewModel.PropertyEditor = PropertyEditor.HtmlEditor;
+                            viewModel.PropertyEditor = PropertyEditor.RichText;
                             break;
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    this.GetLoggingCrossPlatformService().InsertLog(
+                    Logger.Error(
                         "Unable to determine property editor", e);
                 }
             }
@@ -612,34 +618,35 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
             var updateLocales = new UpdateLocales();
             updateLocales.Locales = new List<LocaleResource>();
+            updateLocales.EntityProperties = new EntityProperties();
             var properties = updateLocales.EntityProperties;
             // Ids arrive in their UI form and are converted back to platform identities before the
             // update.
-            properties.ResourceId = _identityConvertor.ConvertTo(model.Id);
-            updateLocales.EntityProperties.ResourceName = model.ResourceName;
-            updateLocales.EntityProperties.FieldName = model.ResourceFieldName;
+            properties.EntityId = IdentityConvertor.ToIdentity(model.Id);
+            updateLocales.EntityProperties.Group = model.ResourceName;
+            updateLocales.EntityProperties.Name = model.ResourceFieldName;
 
             foreach (var locale in model.Locales)
             {
                 var resources = updateLocales.Locales;
                 var resource = new LocaleResource();
                 // Every posted locale is sent, including empty values. What the service does with
-                // an empty value is up to UpdateLocales.
-                resource.LocaleId = _identityConvertor.ConvertTo(locale.Id);
-                resource.LocaleValue = locale.Value;
+                // an empty value is up to UpdateResource.
+                resource.LanguageId = IdentityConvertor.ToIdentity(locale.Id);
+                resource.Text = locale.Value;
                 resources.Add(resource);
             }
 
-            var either = this._propertyTranslatorService.UpdateLocales(updateLocales);
-            if (either.IsSuccess)
+            var either = this._propertyTranslatorService.UpdateResource(updateLocales);
+            if (either.IsSuccessful)
             {
                 _notificationService.SuccessNotification(
-                    _localizationService.GetResourceBy(CoreStringResources.CommonOperationSuccess));
+                    _localizationService.GetResource(CoreStringResources.CommonOperationSuccess));
             }
             else
             {
                 _notificationService.ErrorNotification(
-                    _localizationService.GetResourceBy(CoreStringResources.ExceptionCommonOperationFailed)); 
+                    _localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)); 
             }
 
             // RefreshPage is set after both success and failure, so the view refreshes either way.
@@ -656,22 +663,22 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         {
             switch (showMatchCondition)
             {
-                    case ShowMatchCondition.StartsWith:
-                        return PrimaryFilter.Start;
-                    case ShowMatchCondition.EndsWith:
-                        return PrimaryFilter.End;
-                    case ShowMatchCondition.Contains:
-                        return PrimaryFilter.Contains;
+                    case ShowMatchCondition.All:
+                        return PrimaryFilter.All;
+                    case ShowMatchCondition.SecondResourceNotTranslated:
+                        return PrimaryFilter.SecondResourceNotTranslated;
+                    case ShowMatchCondition.Same:
+                        return PrimaryFilter.Same;
                     default:
                         throw new InvalidOperationException(
-                            _localizationService.GetResourceBy(
+                            _localizationService.GetResource(
                                 PropertyTranslatorStringResources.CommonSearchOperationFailedTryAgain));
             }
         }
         
         /// <summary>
-        /// Only Comma and Semicolon map to fixed characters. Every other value, including CrLf and
-        /// the default 0, falls back to the current culture's list separator. That is "," under
+        /// Only Comma and Semicolon map to fixed characters. Every other value, including
+        /// CurrentCulture (the default 0), falls back to the current culture's list separator. That is "," under
         /// en-US and ";" under many European cultures, so the same request can give different files
         /// on differently configured servers.
         /// </summary>
@@ -703,15 +710,15 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
             foreach (var flt in filter.Filters)
             {
-                if (Equals(flt.field, "DefaultText"))
+                if (Equals(flt.Field, "DefaultText"))
                 {
-                    propertySearchQuery.DefaultFilter = SearchFilter(flt);
+                    propertySearchQuery.SourceFilter = SearchFilter(flt);
                     continue;
                 }
                 
-                if (Equals(flt.field, "AnyText"))
+                if (Equals(flt.Field, "AnyText"))
                 {
-                    propertySearchQuery.AnyFilter = SearchFilter(flt);
+                    propertySearchQuery.DestinationFilter = SearchFilter(flt);
                     continue;
                 }
             }
@@ -721,16 +728,37 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         {
             SearchFilter searchFilter = new SearchFilter();
             // Surrounding spaces are trimmed, so " shoe " and "shoe" match the same records.
-            searchFilter.Value = filter.value.Trim();
-            // The StartsWith operator maps to Or, and every other operator, including null, maps
-            // to And.
-            searchFilter.MatchOperation = ShowMatchCondition.StartsWith.ToString()
+            searchFilter.Value = filter.Value.Trim();
+            // The StartWith operator maps to StartWith, and every other operator, including null,
+            // maps to Contains.
+            searchFilter.Operation = MatchOperation.StartWith.ToString()
                 .Equals(filter.Operator)
-                ? MatchOperation.Or
-                : MatchOperation.And;
+                ? MatchOperation.StartWith
+                : MatchOperation.Contains;
             return searchFilter;
         }
         
+        /// <summary>
+        /// Text of the resource, or of the fallback resource when the first has none; each
+        /// {TOKEN} in it is replaced by the text of the resource the token's property names.
+        /// </summary>
+        string Locale(string resourceName, string fallbackResourceName, object tokens)
+        {
+            var text = _localizationService.GetResource(resourceName);
+            if (string.IsNullOrEmpty(text))
+            {
+                text = _localizationService.GetResource(fallbackResourceName);
+            }
+
+            foreach (var token in tokens.GetType().GetProperties())
+            {
+                text = text.Replace("{" + token.Name + "}",
+                    _localizationService.GetResource((string)token.GetValue(tokens)));
+            }
+
+            return text;
+        }
+
         protected override string GetProductUrl()
         {
             return "https://www.plugins-vendor.example/products/property-translator-plugin-for-nopcommerce";

@@ -1,11 +1,12 @@
 using QuaroRo.Nop.Core;
 using QuaroRo.Nop.Core.Factories;
 using QuaroRo.Nop.Core.Infrastructure;
-using QuaroRo.Nop.Core.Interfaces;
 using QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure.Interfaces;
-using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Nop.Plugins.PropertyTranslator.Installation;
+using QuaroRo.Nop.Plugins.PropertyTranslator.Services;
 using QuaroRo.Plugins.PropertyTranslator;
 using QuaroRo.Plugins.PropertyTranslator.Interfaces;
+using Nop.Core;
 using Nop.Core.Caching;
 using Nop.Core.Data;
 using Nop.Core.Domain.Catalog;
@@ -33,7 +34,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure
         
         /// <summary>
         /// The shared services are forwarded to the base factory in the order its constructor
-        /// expects, together with Constants.SystemName; only the setting service and the repository
+        /// expects, together with the plugin descriptor; only the setting service and the repository
         /// are also kept here, for the services built below.
         /// </summary>
         public PropertyTranslatorServiceFactory(
@@ -57,7 +58,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure
             IStateProvinceService stateProvinceService,
             LocalizationSettings localizationSettings
             )
-            : base(nopCustomerActivityService, languageService, nopLocalizationService, cacheManager, nopLogger, localizedPropertyRepository, workContext, nopPictureService, nopPluginFinder, nopStoreContext, nopSettingService, nopStoreService, storeMappingRepository, localizationSettings, nopPermissionService, countryService, stateProvinceService, catalogSettings, eventPublisher, Constants.SystemName)
+            : base(nopCustomerActivityService, languageService, nopLocalizationService, cacheManager, nopLogger, localizedPropertyRepository, workContext, nopPictureService, nopPluginFinder, nopStoreContext, nopSettingService, nopStoreService, storeMappingRepository, localizationSettings, nopPermissionService, countryService, stateProvinceService, catalogSettings, eventPublisher, Support.PluginDescriptor.Instance)
         {
             _settingService = nopSettingService;
             _repository = repository;
@@ -66,31 +67,30 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure
         /// Two-letter code the base factory uses for this add-on; keep it at two characters.
         /// </summary>
         protected override string TwoLetterPluginCode => "PT";
-        public override ISetupService CreateSetupService()
+        public override QuaroRo.Plugins.Core.Interfaces.Platform.ISetupService CreateSetupService()
         {
-            // The setup service receives its own new translator service, separate from any
-            // instance made by CreatePropertyTranslatorService, and this factory itself.
-            return new DefaultSetupService( _settingService, new PropertyTranslatorService<StringPropertyResource>(_repository, _nopLocalizationService, _nopLanguageService, _nopLogger, _cacheManager, _iNopStoreContext, _eventPublisher),this, Constants.SystemName);
+            // The setup service receives new services built by this factory on every call.
+            return new PropertyTranslatorQuaroRoSetupService(_settingService, CreateResourceService(), CreatePlugin(), CreateCustomerActivityService(), CreateLocalizationService(), CreatePermissionService(), CreatePluginPermissions());
         }
 
-        public override IPluginPagesService CreatePluginPages()
+        public override QuaroRo.Nop.Core.Interfaces.IPluginPagesService CreatePluginPages()
         {
            // Page and permission objects are built fresh per call and take no services.
-           return new PluginPagesService();
+           return new PropertyTranslatorPluginPages();
         }
 
         /// <summary>
-        /// Each call builds a new translator service over the same repository, cache and store
-        /// context, so callers share no state except through those.
+        /// Each call builds a new translator service over the same repository and this factory's
+        /// plugin, so callers share no state except through those.
         /// </summary>
         public PropertyTranslatorService<StringPropertyResource> CreatePropertyTranslatorService()
         {
-            return new PropertyTranslatorService<StringPropertyResource>(_repository, _nopLocalizationService, _nopLanguageService, _nopLogger, _cacheManager, _iNopStoreContext, _eventPublisher);
+            return new PluginResourceService(_repository, CreateLocalizationService(), CreateLanguageService(), CreateCustomerActivityService(), CreateLogger(), CreatePlugin());
         }
 
         public override QuaroRoPluginPermissions CreatePluginPermissions()
         {
-            return new PluginPermissions();
+            return new PropertyTranslatorPluginPermissions();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Installation
         /// Gets global instance of permission, that provides an access to the translation plugin.
         /// </summary>
         public static readonly PermissionRecord AccessTranslationPlugin =
-            new PermissionRecord("Access the translation plugin", "AccessTranslationPlugin");
+            new PermissionRecord {Name = "Access the translation plugin", SystemName = "AccessTranslationPlugin"};
 
         #endregion Permission instances
 

@@ -31,39 +31,39 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Results
         /// </summary>
         protected override string[] WriteHeaders()
         {
-            var name = _localizationService.GetLocalized("Admin.Platform.Localization.CSV.Name");
-            var firstLanguage = _localizationService.GetLocalized("Admin.Platform.Localization.CSV.FirstLanguage");
-            var secondLanguage = _localizationService.GetLocalized("Admin.Platform.Localization.CSV.SecondLanguage");
+            var name = _localizationService.GetResource("Admin.Platform.Localization.CSV.Name");
+            var firstLanguage = _localizationService.GetResource("Admin.Platform.Localization.CSV.FirstLanguage");
+            var secondLanguage = _localizationService.GetResource("Admin.Platform.Localization.CSV.SecondLanguage");
             var headers = new string[]
             {
                 name,
                 firstLanguage,
                 secondLanguage,
-                _resourceSettings.FirstLanguage.Code,
-                _resourceSettings.SecondLanguage.Code
+                _resourceSettings.FirstLanguage.UniqueSeoCode,
+                _resourceSettings.SecondLanguage.UniqueSeoCode
             };
             return headers;
         }
 
         /// <summary>
-        /// Lazy iterator: rows are read from Result.List only while the file is written, so Result
+        /// Lazy iterator: rows are read from Result.Resources only while the file is written, so Result
         /// must be set before the output is produced.
         /// </summary>
         protected override IEnumerable<string[]> GetLineValues()
         {
-            // A null Result or a null List throws during enumeration; an empty List yields a file
+            // A null Result or a null list throws during enumeration; an empty list yields a file
             // with the header row only.
             var search = _resourceSettings.Result;
 
-			foreach (var resource in search.List)
+			foreach (var resource in search.Resources)
 			{
 				var values = new string[]
 				{
-						resource.Identity.Name,
-						resource.FirstValue,
-						resource.SecondValue,
-						resource.FirstLanguageCode,
-						resource.SecondLanguageCode
+						$"{resource.Group}.{resource.EntityId}.{resource.PropertyName}",
+						resource.Value,
+						resource.DestinationResourceValue,
+						_resourceSettings.FirstLanguage.UniqueSeoCode,
+						_resourceSettings.SecondLanguage.UniqueSeoCode
 				};
 				yield return values;
 			}

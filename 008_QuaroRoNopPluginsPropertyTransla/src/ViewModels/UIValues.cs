@@ -23,6 +23,19 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.ViewModels
 		public string Cancel { get; set; }
 		public string Delete { get; set; }
 		public string ErrorSameLanguages { get; set; }
+		public string ProductsMenuLabel { get; set; }
+		public string FieldValueLabel { get; set; }
+		public string FieldLocalizedValueLabel { get; set; }
+		public string FieldDefaultValueLabel { get; set; }
+		public string FieldSearchValueLabel { get; set; }
+		public string LoadingTranslatedValuesLabel { get; set; }
+		public string SearchPlaceholder { get; set; }
+		public string ExportAsCsvText { get; set; }
+		public string OnlyCurrentPageLabel { get; set; }
+		public string OperationFailedTryAgainText { get; set; }
+		public string ResultsNotFoundText { get; set; }
+		public string UnclassifiedLabel { get; set; }
+		public string GoBackText { get; set; }
 		#endregion
 
 		/// <summary>

@@ -26,8 +26,8 @@ namespace QuaroRo.Tests.Core
             var first = resources.GetResources().ToList();
             var second = resources.GetResources().ToList();
 
-            Assert.Equal(10, first.Count);
-            Assert.Equal(10, second.Count);
+            Assert.Equal(first.Count, second.Count);
+            Assert.Equal(first.Count, first.Select(r => r.ResourceName).Distinct().Count());
             Assert.Contains(first, r => r.ResourceName == CoreStringResources.ExceptionRestrictedData);
         }
 

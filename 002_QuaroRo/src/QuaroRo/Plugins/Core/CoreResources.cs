@@ -18,6 +18,10 @@ namespace QuaroRo.Plugins.Core
             AddResource(CoreStringResources.LabelHelp, "Help");
             AddResource(CoreStringResources.LabelSetting, "Setting");
             AddResource(CoreStringResources.LabelEditor, "Editor");
+            AddResource(CoreStringResources.LabelPropertyTranslator, "Property translator");
+            AddResource(CoreStringResources.CommonField, "{FIELDNAME}");
+            AddResource(CoreStringResources.CommonPrimaryFilter, "Show");
+            AddResource(CoreStringResources.CommonOperationSuccess, "The operation completed successfully.");
 
             AddResource(CoreStringResources.ExceptionCommonOperationFailed, "The operation failed to complete.");
             AddResource(CoreStringResources.ExceptionNotSufficientPermissions, "Operation cannot be completed because you do not have sufficient permissions");
@@ -52,6 +56,14 @@ namespace QuaroRo.Plugins.Core
         public static readonly string LabelSetting = "QuaroRo.Core.Label.Setting";
 
         public static readonly string LabelEditor = "QuaroRo.Core.Label.Editor";
+
+        public static readonly string LabelPropertyTranslator = "QuaroRo.Core.Label.PropertyTranslator";
+
+        public static readonly string CommonField = "QuaroRo.Core.Common.Field";
+
+        public static readonly string CommonPrimaryFilter = "QuaroRo.Core.Common.PrimaryFilter";
+
+        public static readonly string CommonOperationSuccess = "QuaroRo.Core.Common.OperationSuccess";
 
         public static readonly string ExceptionNotSufficientPermissions = "QuaroRo.Core.Exception.NotSufficientPermissions";
 
