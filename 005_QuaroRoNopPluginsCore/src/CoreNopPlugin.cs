@@ -13,7 +13,7 @@ namespace QuaroRo.Nop.Plugins.Core
 
         public CoreNopPlugin(ICorePluginServiceFactory coreServiceFactory) : base(coreServiceFactory)
         {
-            _localizationServices = coreServiceFactory.LocalizationService;
+            _localizationServices = coreServiceFactory.CreateLocalizationService();
         }
 
         public override SiteMapNode GetPluginMenu() => null;

@@ -40,7 +40,7 @@ namespace QuaroRo.Nop.Plugins.Core
         /// <summary>
         /// Specifies whether or not the Nop Core plugin is installed..
         /// </summary>
-        protected override bool RequiredCorePluginInstalled => NopId != 0;
+        protected override bool RequiredCorePluginInstalled => false;
 
         /// <summary>
         /// Resources for dialogs
@@ -71,7 +71,7 @@ namespace QuaroRo.Nop.Plugins.Core
             var depends = false;
             foreach (var pluginDescriptor in plugins)
                 if (!string.Equals(pluginDescriptor.SystemName, baseCorePlugin.SystemName))
-                    if (!string.Equals(pluginDescriptor.Author, baseCorePlugin.Author))
+                    if (string.Equals(pluginDescriptor.Author, baseCorePlugin.Author))
                     {
                         depends = true;
                         break;

@@ -125,7 +125,7 @@ namespace QuaroRo.Nop.Plugins.Core.Infrastructure
             // consulted first.
             services.Configure<RazorViewEngineOptions>(options =>
             {
-                options.ViewLocationExpanders.Add(new QuaroRoViewLocationExpander());
+                options.ViewLocationExpanders.Add(new ViewLocationExpander());
             });
         }
     }
@@ -336,14 +336,12 @@ namespace QuaroRo.Nop.Plugins.Core.Controllers
         private readonly ICacheService cacheService;
         private readonly IPluginFinderService pluginFinder;
         private readonly ICoreServiceFactory coreServiceFactory;
-        private readonly IWidgetPlugin widgetService;
 
-        public CoreController(ISettingService settingService, ICorePluginServiceFactory coreServiceFactory, IWidgetPlugin widgetService, IIdentityConvertor<int> identityConvertor ): base( settingService, coreServiceFactory, identityConvertor)
+        public CoreController(ISettingService settingService, ICorePluginServiceFactory coreServiceFactory, IIdentityConvertor<int> identityConvertor ): base( settingService, coreServiceFactory, identityConvertor)
         {
-            this.cacheService = coreServiceFactory.CacheService;
-            this.pluginFinder = coreServiceFactory.PluginFinderService;
+            this.cacheService = coreServiceFactory.CreateCacheService();
+            this.pluginFinder = coreServiceFactory.CreatePluginFinderService();
             this.coreServiceFactory = coreServiceFactory;
-            this.widgetService = widgetService;
         }
     }
 }

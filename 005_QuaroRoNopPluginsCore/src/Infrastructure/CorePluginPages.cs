@@ -12,8 +12,8 @@ namespace QuaroRo.Nop.Plugins.Core.Infrastructure
         public PageRoute GetConfigurationPage()
         {
             var page = new PageRoute();
-            page.Controller = "CorePluginConfiguration";
-            page.Action = "Configuration";
+            page.ControllerName = "CorePluginConfiguration";
+            page.ActionName = "Configuration";
             var dict = new RouteValueDictionary();
             dict.Add("Area", PluginConstants.ADMIN_AREA);
             page.RouteValues = dict;

@@ -17,12 +17,12 @@ using Nop.Services.Events;
 using Nop.Services.Localization;
 using Nop.Services.Media;
 using Nop.Services.Messages;
-using Nop.Services.Orders;
 using Nop.Services.Plugins;
 using Nop.Services.Security;
-using Nop.Services.Seo;
 using Nop.Services.Stores;
 using ILocalizationService = Nop.Services.Localization.ILocalizationService;
+using ILanguageService = Nop.Services.Localization.ILanguageService;
+using IStoreService = Nop.Services.Stores.IStoreService;
 
 namespace QuaroRo.Nop.Plugins.Core.Infrastructure
 {
@@ -52,7 +52,7 @@ namespace QuaroRo.Nop.Plugins.Core.Infrastructure
             LocalizationSettings localizationSettings)
             : base(nopCustomerActivityService, nopLanguageService, nopLocalizationService, nopCacheManager, nopLogger, localizedPropertyRepository, workContext, nopPictureService, nopPluginFinder, nopStoreContext, nopSettingService, nopStoreService, storeMappingRepository, localizationSettings,
                   nopPermissionService, countryService, stateProvinceService, catalogSettings,
-                  eventPublisher, new CorePlugin())
+                  eventPublisher, Helpers.QuaroRoPluginDescriptor.Instance)
         {
             _pluginFinder = nopPluginFinder;
             _settingService = nopSettingService;
@@ -66,7 +66,7 @@ namespace QuaroRo.Nop.Plugins.Core.Infrastructure
                 CreateResourceService(),
                 CreateCustomerActivityService(),
                 CreateLocalizationService(),
-                CreatePermissionService(), CreatePermissionProvider(), new CorePlugin());
+                CreatePermissionService(), CreatePluginPermissions(), CreatePlugin());
         }
 
         public override IPluginPagesService CreatePluginPages()

@@ -1,5 +1,4 @@
 using Autofac;
-using QuaroRo.Nop.Core.Configuration;
 using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Nop.Plugins.Core.Infrastructure;
 using QuaroRo.Nop.Plugins.Core.Infrastructure.Interfaces;

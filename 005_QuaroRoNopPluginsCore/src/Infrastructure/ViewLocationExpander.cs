@@ -4,7 +4,6 @@ using Microsoft.Extensions.DependencyInjection;
 
 using Nop.Core;
 using Nop.Core.Domain.Customers;
-using Nop.Services.Authentication;
 using Nop.Services.Catalog;
 using Nop.Services.Localization;
 using Microsoft.AspNetCore.Mvc.Razor;
