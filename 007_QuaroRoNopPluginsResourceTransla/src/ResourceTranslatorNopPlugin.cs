@@ -1,6 +1,8 @@
 using System;
 using Microsoft.AspNetCore.Routing;
+using Nop.Core;
 using Nop.Services.Plugins;
+using Nop.Web.Framework;
 using Nop.Web.Framework.Menu;
 using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
@@ -16,15 +18,23 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
     /// </summary>
     public class ResourceTranslatorNopPlugin : QuaroRoNopPlugin
     {
+        #region Fields
+
+        private readonly IWebHelper _webHelper;
+
+        #endregion
+
         #region Constructor
 
         /// <summary>
         /// Creates a new instance of <see cref="ResourceTranslatorNopPlugin"/>.
         /// </summary>
         /// <param name="serviceFactory">Used to get developer defined services and provify access to them.</param>
-        public ResourceTranslatorNopPlugin(IResourceTranslatorServiceFactory serviceFactory) :
+        /// <param name="webHelper">Gives the store location for the configuration page URL.</param>
+        public ResourceTranslatorNopPlugin(IResourceTranslatorServiceFactory serviceFactory, IWebHelper webHelper) :
             base(serviceFactory)
         {
+            _webHelper = webHelper;
         }
 
         #endregion
@@ -37,12 +47,14 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
         /// <returns>The site map node.</returns>
         public override SiteMapNode GetPluginMenu()
         {
+            var localizationService = ServiceFactory.CreateLocalizationService();
+
             // The parent's system name is shared across the suite, so several plugins may supply a
             // node with this same name.
             SiteMapNode siteMapNode = new SiteMapNode()
             {
                 SystemName = "BrimeRia.Plugins",
-                Title = LocalizationService.GetString("BrimeRia Plugins"),
+                Title = localizationService.GetResource("BrimeRia Plugins"),
                 Visible = true
             };
 
@@ -53,7 +65,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
             SiteMapNode helpSiteMapNode = new SiteMapNode()
             {
                 SystemName = help,
-                Title = LocalizationService.GetString(CoreStringResources.LabelHelp),
+                Title = localizationService.GetResource(CoreStringResources.LabelHelp),
                 Url = "http://help.example/Plugins/Overview/resourcetranslator.html",
                 Visible = true
             };
@@ -64,18 +76,17 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
             RouteValueDictionary configurationRouteValues = new RouteValueDictionary();
             // The area route value is required so the link targets the area controller rather than
             // a root-level one.
-            configurationRouteValues.Add("area", "BrimeRia");
+            configurationRouteValues.Add("area", AreaNames.Admin);
 
-            // The configuration page resolves to the Index action of
-            // ResourceTranslatorConfiguration within the BrimeRia area; renaming the controller or
-            // area breaks this link.
+            // The configuration page resolves to the Index action of ResourceTranslator within the
+            // Admin area; renaming the controller or area breaks this link.
             SiteMapNode configurationSiteMapNode = new SiteMapNode()
             {
                 SystemName = configuration,
-                ControllerName = "ResourceTranslatorConfiguration",
+                ControllerName = "ResourceTranslator",
                 ActionName = "Index",
                 RouteValues = configurationRouteValues,
-                Title = LocalizationService.GetString("Plugins.ResourceTranslator.Configuration"),
+                Title = localizationService.GetResource("Plugins.ResourceTranslator.Configuration"),
                 Visible = true,
             };
 
@@ -84,6 +95,14 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
             siteMapNode.ChildNodes.Add(helpSiteMapNode);
 
             return siteMapNode;
+        }
+
+        /// <summary>
+        /// Gets the URL of the translator screen, which is also the configuration page.
+        /// </summary>
+        public override string GetConfigurationPageUrl()
+        {
+            return $"{_webHelper.GetStoreLocation()}Admin/ResourceTranslator/Index";
         }
 
         #endregion

@@ -2,6 +2,7 @@ using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Nop.Core.Interfaces;
 using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
+using QuaroRo.Plugins.ResourceTranslator.Installation;
 using IPermissionProvider = Nop.Services.Security.IPermissionProvider;
 
 namespace QuaroRo.Nop.Plugins.ResourceTranslator
@@ -85,7 +86,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator
         {
             // A new resources object is built on every call, each sharing the one resource service
             // injected here.
-            return new ResourceTranslatorPluginResources(_resourceService);
+            return new ResourceTranslatorResources(_resourceService);
         }
 
         /// <summary>

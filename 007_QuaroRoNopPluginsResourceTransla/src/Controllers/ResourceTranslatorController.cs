@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using CsvHelper;
+using CsvHelper.Configuration;
 using QuaroRo.Nop.Core.Controllers;
 using QuaroRo.Nop.Core.Interfaces;
 using QuaroRo.Nop.Core.Models;
@@ -11,8 +14,10 @@ using QuaroRo.Plugins.Core.Base;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.ResourceTranslator;
+using QuaroRo.Plugins.ResourceTranslator.Installation;
 using QuaroRo.Plugins.ResourceTranslator.Interfaces;
 using QuaroRo.Plugins.ResourceTranslator.Models;
+using QuaroRo.Nop.Plugins.ResourceTranslator.Exceptions;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Infrastructure.Interfaces;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Installation;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Results;
@@ -22,6 +27,7 @@ using Nop.Services.Customers;
 using Nop.Web.Framework;
 using Nop.Web.Framework.Controllers;
 using Nop.Web.Framework.Mvc.Filters;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Nop.Core;
@@ -62,11 +68,11 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                                             IIdentityConvertor<int> identityConvertor)
             : base(settingService, serviceFactory, identityConvertor)
         {
-            _languageService = serviceFactory.GetLanguageService();
-            _localizationService = serviceFactory.GetLocalizationService();
+            _languageService = serviceFactory.CreateLanguageService();
+            _localizationService = serviceFactory.CreateLocalizationService();
             _settingService = settingService;
             _customerService = customerService;
-            _resourceTranslatorService = serviceFactory.GetResourceTranslatorService();
+            _resourceTranslatorService = serviceFactory.CreateResourceTranslatorService();
             _workContext = workContext;
             _permissionService = permissionService;
             _cacheService = cacheService;
@@ -89,9 +95,9 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 StringResourceFilter = _localizationService.GetResource(
                         "QuaroRoPlugins.ResourceTranslator.views.translator.resourceFilter.select"),
                 StringResourceSort = _localizationService.GetResource("QuaroRo.plugins.resourceTranslator.common.Sort"),
-                UiValuesUrl = Url.Action(nameof(GetUiValues), "ResourceTranslator", new { area = AreaNames.Admin }),
-                MatchCondition = ShowMatchCondition.All,
-                Delimiter = Delimiters.None
+                KendoSetupDataUrl = Url.Action(nameof(GetUiValues), "ResourceTranslator", new { area = AreaNames.Admin }),
+                ShowMatchCondition = ShowMatchCondition.All,
+                Delimiter = Delimiters.CurrentCulture
             };
 
             viewModel.MatchConditions.AddRange(new List<SelectListItem>
@@ -118,18 +124,18 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             {
                 new SelectListItem 
                 {
-                    Value = Delimiters.None.ToString(),
-                    Text = _localizationService.GetResource("QuaroRo.Plugins.ResourceTranslator.Delimiters.none")
+                    Value = Delimiters.CurrentCulture.ToString(),
+                    Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterOptionDefault)
                 },
                 new SelectListItem 
                 {
-                    Value = Delimiters.Punctuations.ToString(),
-                    Text = _localizationService.GetResource("QuaroRo.Plugins.ResourceTranslator.Delimiters.punctuations")
+                    Value = Delimiters.Comma.ToString(),
+                    Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterComma)
                 },
                 new SelectListItem
                 {
-                    Value = Delimiters.WhiteSpace.ToString(),
-                    Text = _localizationService.GetResource("QuaroRo.Plugins.ResourceTranslator.Delimiters.whiteSpeace")
+                    Value = Delimiters.Semicolon.ToString(),
+                    Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterSemicolon)
                 }
             });
 
@@ -138,19 +144,19 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             // The working language id is converted to the plugin's identity type so it can be
             // compared with the language list.
             var mainLanguage = IdentityConvertor.ToIdentity(workingLanguage.Id);
-            var firstLanguage = allLanguages.FirstOrDefault(language => language.Identity == mainLanguage);
+            var firstLanguage = allLanguages.FirstOrDefault(language => language.Id == mainLanguage);
             // This picks the first language whose identity differs from the working language. With
             // only one language installed it is null, and both dropdowns then fall back to the
             // working language.
-            var secondLanguage = allLanguages.FirstOrDefault(language => language.Identity != firstLanguage.Identity);
-            viewModel.LanguageList = allLanguages.Select(language => new SelectListItem
+            var secondLanguage = allLanguages.FirstOrDefault(language => language.Id != firstLanguage.Id);
+            viewModel.Languages = allLanguages.Select(language => new SelectListItem
             {
                 Text = language.Name,
-                Value = language.Identity.ToString()
+                Value = language.Id.ToString()
             }).ToList();
-            viewModel.FirstLanguageId = firstLanguage.Identity.ToString();
+            viewModel.SourceLanguageId = firstLanguage.Id.ToString();
             // The second dropdown falls back to the first language when no other language exists.
-            viewModel.SecondLanguageid = secondLanguage != null ? secondLanguage.Identity.ToString() : firstLanguage.Identity.ToString();
+            viewModel.DestinationLanguageId = secondLanguage != null ? secondLanguage.Id.ToString() : firstLanguage.Id.ToString();
             viewModel.IsRTL = false;
             return View(viewModel);
         }
@@ -178,15 +184,15 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                         "QuaroRoPlugins.ResourceTranslator.views.translator.resourceFilter.select"),
                 GetResourcesUrl =
                     Url.Action(nameof(GetResources), "ResourceTranslator", new { area = AreaNames.Admin }),
-                GetAsCsvUrl =
+                DownloadCsvUrl =
                     Url.Action(nameof(GetAsCsv), "ResourceTranslator",
                         new { area = AreaNames.Admin, delimiter = "{delimiter}", onlyCurrentPage = "{onlyCurrentPage}" }),
                 UpdateResourceUrl =
                     Url.Action(nameof(UpdateTranslateResource), "ResourceTranslator", new { area = AreaNames.Admin }),
                 ImportResourcesUrl =
                     Url.Action("ImportResources", "ResourceTranslator", new { area = AreaNames.Admin }),
-                GridPageSize = settings.DefaultGridPageSize,
-                GridPageSizes = settings.GridPageSizes,
+                DefaultGridPageSize = settings.DefaultGridPageSize,
+                GridPageSize = settings.GridPageSizes,
                 OperationSuccess =
                     _localizationService.GetResource(
                         "QuaroRoPlugins.ResourceTranslator.views.translator.operation.success"),
@@ -216,21 +222,20 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             // The first language is saved before the second. If the second update fails, the first
             // value stays saved and the error message is returned.
             var result = UpdateStringResource(translatedResource.ResourceName, 
-                                              translatedResource.FirstResourceValue, 
-                                              translatedResource.FirstLanguageId);
-            // OperationResult is tested as a bool here, and false means failure. Its Message is
-            // then returned in the Errors field.
-            if (!result)
+                                              translatedResource.SourceValue, 
+                                              translatedResource.SourceLanguageId);
+            // On failure the ErrorMessage of the OperationResult is returned in the Errors field.
+            if (!result.IsSuccessful)
             {
-                return Json(new { Errors = result.Message });
+                return Json(new { Errors = result.ErrorMessage });
             }
 
             result = UpdateStringResource(translatedResource.ResourceName, 
-                                          translatedResource.SecondResourceValue, 
-                                          translatedResource.SecondLanguageId);
-            if (!result)
+                                          translatedResource.DestinationValue, 
+                                          translatedResource.DestinationLanguageId);
+            if (!result.IsSuccessful)
             {
-                return Json(new { Errors = result.Message });
+                return Json(new { Errors = result.ErrorMessage });
             }
             return new OkResult();
         }
@@ -247,7 +252,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             // The filter arrives as a raw JSON body rather than through model binding, so it is
             // read and deserialized by hand.
             using (var bodyStream = new StreamReader(Request.Body))
-                filterParams = bodyStream.ReadToEnd();
+                filterParams = bodyStream.ReadToEndAsync().GetAwaiter().GetResult();
             var filters = JsonConvert.DeserializeObject<SearchTranslatorFilter>(filterParams);
 
             // Page sizes below the minimum, including zero or negative values, are raised to
@@ -258,47 +263,47 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
 
             // Comparing a language with itself returns the nothing-found message without running a
             // search.
-            if (filters.FirstLanguageId == filters.SecondLanguageId)
+            if (filters.SourceLanguageId == filters.DestinationLanguageId)
             {
-                response.ErrorMessage = _localizationService.GetResource("QuaroRoPlugins.ResourceTranslator.views.translator.nothingFound");
+                response.Errors = _localizationService.GetResource("QuaroRoPlugins.ResourceTranslator.views.translator.nothingFound");
                 return Json(response);
             }
 
             var query = new ResourceSearchQuery
             {
-                PrimaryFilter = GetPrimaryFilter(filters.MatchCondition),
-                FirstLanguage = new Language { Identity = IdentityConvertor.ToIdentity(filters.FirstLanguageId) },
-                SecondLanguage = new Language { Identity = IdentityConvertor.ToIdentity(filters.SecondLanguageId) },
-                PageNumber = filters.PageNumber,
-                PageSize = filters.PageSize
+                PrimaryFilter = GetPrimaryFilter(filters.ShowMatchCondition),
+                SourceLanguage = new Language { Id = IdentityConvertor.ToIdentity(filters.SourceLanguageId) },
+                DestinationLanguage = new Language { Id = IdentityConvertor.ToIdentity(filters.DestinationLanguageId) },
+                StartAt = filters.Skip,
+                Count = filters.PageSize
             };
-            StringFilters(query, filters.StringResourceFilter);
-            SetOrderParameters(query, filters.Sorts);
+            StringFilters(query, filters.Filter);
+            SetOrderParameters(query, filters.Sort);
 
             // The key is a fixed constant, so GetAsCsv reads back whichever query the most recent
             // GetResources call stored here, kept for 30 minutes.
             _cacheService.Set(cacheKey, query, 30);
 
-            var result = _resourceTranslatorService.Search(query);
-            if (!result)
+            var result = _resourceTranslatorService.SearchResources(query);
+            if (!result.IsSuccessful)
             {
-                response.ErrorMessage = result.Message;
+                response.Errors = result.ErrorMessage;
                 return Json(response);
             }
             
             // The language ids from the request are echoed on each row so that an edited row can
             // be posted back to UpdateTranslateResource unchanged.
-            response.Resources = result.Content.SearchResultItems.Select(i => new LocaleStringTranslatedResource
+            response.Data = result.Content.Resources.Select(i => new LocaleStringTranslatedResource
             {
-                SecondLanguageId = filters.SecondLanguageId,
-                FirstLanguageId = filters.FirstLanguageId,
-                ResourceName = i.ResourceName,
-                FirstResourceValue = i.FirstLanguageValue,
-                SecondResourceValue = i.SecondLanguageValue
+                DestinationLanguageId = filters.DestinationLanguageId,
+                SourceLanguageId = filters.SourceLanguageId,
+                ResourceName = i.Name,
+                SourceValue = i.Value,
+                DestinationValue = i.DestinationResourceValue
             }).ToList();
             // Count is the total number of matches, not the row count of this page, so the grid
             // can page through all results.
-            response.Count = result.Content.Count;
+            response.Total = result.Content.TotalCount;
             return Json(response);
         }
         
@@ -307,8 +312,8 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             // With no sort given, results are ordered by resource name ascending.
             if (sorts == null || !sorts.Any())
             {
-                query.Order.OrderBy = OrderBy.ResourceName;
-                query.Order.OrderDirection = OrderDirection.Asc;
+                query.ResultOrder.OrderBy = OrderBy.Name;
+                query.ResultOrder.OrderDirection = OrderDirection.Asc;
                 return;
             }
 
@@ -316,37 +321,37 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             var orderParameters = sorts.FirstOrDefault();
             if (orderParameters == null)
             {
-                query.Order.OrderBy = OrderBy.ResourceId;
-                query.Order.OrderDirection = OrderDirection.Asc;
+                query.ResultOrder.OrderBy = OrderBy.Default;
+                query.ResultOrder.OrderDirection = OrderDirection.Asc;
                 return;
             }
 
             // Only the exact lowercase string "desc" gives descending order; any other value gives
             // ascending.
-            query.Order.OrderDirection = string.Equals("desc", orderParameters.Dir)
+            query.ResultOrder.OrderDirection = string.Equals("desc", orderParameters.Dir)
                     ? OrderDirection.Desc : OrderDirection.Asc;
 
             var orderField = orderParameters.Field;
             if (string.Equals(orderField, "firstResource"))
             {
-                query.Order.OrderBy = OrderBy.FirstLanguageValue;
+                query.ResultOrder.OrderBy = OrderBy.Value;
                 return;
             }
 
             if (string.Equals(orderField, "secondResource"))
             {
-                query.Order.OrderBy = OrderBy.SecondLanguageValue;
+                query.ResultOrder.OrderBy = OrderBy.DestinationValue;
                 return;
             }
 
             if (string.Equals(orderField, "resourceName"))
             {
-                query.Order.OrderBy = OrderBy.ResourceName;
+                query.ResultOrder.OrderBy = OrderBy.Name;
                 return;
             }
 
             // Field names other than the three known grid columns sort by resource id.
-            query.Order.OrderBy = OrderBy.ResourceId;
+            query.ResultOrder.OrderBy = OrderBy.Default;
         }
 
         [HttpGet]
@@ -365,21 +370,21 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             if (query == null)
             {
                 Logger.Warning("CacheKey,3D19067C-80DF-46DF-9504-1CCEEB292870, query not found.");
-                throw new QuaroRoPluginException(_localizationService.GetResource("Error,cacheKey"));
+                throw new ResourceTranslatorException(_localizationService.GetResource("Error,cacheKey"));
             }
             // Filters, languages and paging are copied into a fresh query, so the paging changes
             // below affect only the copy. Order is not carried over, so the export does not reuse
             // the grid's sort.
             query = new ResourceSearchQuery
             {
-                PageSize = query.PageSize,
-                SecondLanguageValueFilter = query.SecondLanguageValueFilter,
-                SecondLanguage = query.SecondLanguage,
+                Count = query.Count,
+                DestinationFilter = query.DestinationFilter,
+                DestinationLanguage = query.DestinationLanguage,
                 PrimaryFilter = query.PrimaryFilter,
-                StringFilter = query.StringFilter,
-                FirstLanguageValueFilter = query.FirstLanguageValueFilter,
-                FirstLanguage = query.FirstLanguage,
-                PageNumber = query.PageNumber
+                ResourceNameFilter = query.ResourceNameFilter,
+                SourceFilter = query.SourceFilter,
+                SourceLanguage = query.SourceLanguage,
+                StartAt = query.StartAt
             };
             Language firstLanguage = null;
             Language sevondLanguage = null;
@@ -389,8 +394,8 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 // Languages are looked up again in the current list so their names can go into the
                 // file name and CSV. A language missing from that list causes one of the
                 // exceptions below.
-                firstLanguage = allLanguages.FirstOrDefault(l => l.Identity == query.FirstLanguage.Identity);
-                sevondLanguage = allLanguages.FirstOrDefault(l => l.Identity == query.SecondLanguage.Identity);
+                firstLanguage = allLanguages.FirstOrDefault(l => l.Id == query.SourceLanguage.Id);
+                sevondLanguage = allLanguages.FirstOrDefault(l => l.Id == query.DestinationLanguage.Id);
             }
             catch (Exception exception)
             {
@@ -398,25 +403,25 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             }
             if (firstLanguage == null)
             {
-                throw new QuaroRoPluginException(_localizationService.GetResource("Error,language.first.notfound"));
+                throw new ResourceTranslatorException(_localizationService.GetResource("Error,language.first.notfound"));
             }
             if (sevondLanguage == null)
             {
-                throw new QuaroRoPluginException(_localizationService.GetResource("Error,language.second.notfound"));
+                throw new ResourceTranslatorException(_localizationService.GetResource("Error,language.second.notfound"));
             }
 
             // A full export asks for a single page holding all records. Otherwise the page the
             // grid last showed is exported.
             if (!onlyCurrentPage)
             {
-                query.PageNumber = Constants.ONLY_PAGE;
-                query.PageSize = Constants.ALL_RECORDS;
+                query.StartAt = Constants.ONLY_PAGE;
+                query.Count = Constants.ALL_RECORDS;
             }
-            var searchResult = _resourceTranslatorService.Search(query);
-            if (!searchResult)
+            var searchResult = _resourceTranslatorService.SearchResources(query);
+            if (!searchResult.IsSuccessful)
             {
-                Logger.Warning(searchResult.Message);
-                throw new QuaroRoPluginException(searchResult.Message);
+                Logger.Warning(searchResult.ErrorMessage);
+                throw new ResourceTranslatorException(searchResult.ErrorMessage);
             }
             // The file name joins both language names and the current local time down to
             // milliseconds.
@@ -425,7 +430,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             {
                 FirstLanguage = firstLanguage,
                 SecondLanguage = sevondLanguage,
-	            SearchResult = searchResult.Content
+	            Result = searchResult.Content
             };
             var csvSettings = new CsvSettings
             {
@@ -434,10 +439,10 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             };
             // The CSV is built from the search result together with both languages and the chosen
             // delimiter.
-            var toCsvResult = new CsvResourcesResult(ControllerContext.HttpContext, Logger, settings, csvSettings);
+            var toCsvResult = new CsvResourcesResult(ServiceFactory.CreateBlobService(), Logger, settings, csvSettings);
             try
             {
-                var stream = toCsvResult.GetStream();
+                var stream = toCsvResult.WriteFile();
                 // The file is sent as a generic binary download under the file name built above.
                 return File(stream, Constants.APPLICATION_OCTET_STREAM, fileName);
             }
@@ -449,6 +454,52 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             }
         }
 
+        /// <summary>
+        /// Reads a file in the layout GetAsCsv writes (a header row, then the resource name, the
+        /// destination value and the source value on each row) and saves each row's values in the
+        /// two languages, the same way UpdateTranslateResource saves an edited row.
+        /// </summary>
+        [HttpPost]
+        public IActionResult ImportResources(IFormFile importFile,
+            [FromForm] int sourceLanguageId,
+            [FromForm] int destinationLanguageId,
+            [FromForm] int delimiter = 0)
+        {
+            if (!_permissionService.Authorize(ResourceTranslatorPluginPermissions.AccessTranslationPlugin))
+                return AccessDeniedKendoGridJson();
+
+            if (importFile == null)
+                return Json(new { Errors = _localizationService.GetResource(PluginStringResources.ErrorInvalidQuery) });
+
+            var failedResources = new List<string>();
+            var total = 0;
+            var configuration = new CsvConfiguration(CultureInfo.CurrentCulture)
+            {
+                Delimiter = ConvertDelimiterToString(delimiter)
+            };
+            using (var reader = new StreamReader(importFile.OpenReadStream()))
+            using (var parser = new CsvParser(reader, configuration))
+            {
+                // The first row holds the headers.
+                parser.Read();
+                while (parser.Read())
+                {
+                    var row = parser.Record;
+                    var result = UpdateStringResource(row[0], row[2], sourceLanguageId);
+                    if (result.IsSuccessful)
+                        result = UpdateStringResource(row[0], row[1], destinationLanguageId);
+                    if (!result.IsSuccessful)
+                    {
+                        failedResources.Add(row[0]);
+                        continue;
+                    }
+                    total++;
+                }
+            }
+
+            return Json(new { Errors = failedResources.Any() ? string.Join(", ", failedResources) : null, Total = total });
+        }
+
         #endregion
 
 
@@ -458,13 +509,13 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
         {
             // Only the identity is set. The service is given the target language by identity
             // alone.
-            var language = new Language { Identity = IdentityConvertor.ToIdentity(languageId) };
+            var language = new Language { Id = IdentityConvertor.ToIdentity(languageId) };
             var translatedResource = new LocaleStringResource
             {
                 ResourceName = resourceName,
                 ResourceValue = newValue,
             };
-            return _resourceTranslatorService.UpdateStringResource(language, translatedResource);
+            return _resourceTranslatorService.UpdateResource(language, translatedResource);
         }
              
         #region private methods
@@ -476,11 +527,13 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 case ShowMatchCondition.All:
                     return PrimaryFilter.All;
                 case ShowMatchCondition.Same:
-                    return PrimaryFilter.SameValues;
+                    return PrimaryFilter.Same;
+                // The first language's resource is not translated when the second language's value
+                // is missing, which the service filters as SecondResourceNotTranslated.
                 case ShowMatchCondition.FirstResourceNotTranslated:
-                    return PrimaryFilter.MissingSecondLanguageValue;
+                    return PrimaryFilter.SecondResourceNotTranslated;
                 case ShowMatchCondition.SecondResourceNotTranslated:
-                    return PrimaryFilter.MissingFirstLanguageValue;
+                    return PrimaryFilter.FirstResourceNotTranslated;
             }
             // A match condition not listed above has no primary filter and ends the request with
             // an exception.
@@ -488,16 +541,15 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
         }
 
         /// <summary>
-        /// None maps to a single space and Punctuations to Constants.PUNCTUATIONS. WhiteSpace and
-        /// any unknown value use the list separator of the current thread culture, for example ","
-        /// under en-US.
+        /// Comma and Semicolon map to their character. CurrentCulture and any unknown value use the
+        /// list separator of the current thread culture, for example "," under en-US.
         /// </summary>
         private static string ConvertDelimiterToString(int delimiter)
         {
-            if (delimiter == (int) Delimiters.None)
-                return Constants.SINGLE_SPACE.ToString();
-            if (delimiter == (int) Delimiters.Punctuations)
-                return Constants.PUNCTUATIONS;
+            if (delimiter == (int) Delimiters.Comma)
+                return Constants.COMMA;
+            if (delimiter == (int) Delimiters.Semicolon)
+                return Constants.SEMICOLON;
             return Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
         }
         
@@ -513,15 +565,15 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             {
                 if (string.Equals(item.Field, "resourceName"))
                 {
-                    query.StringFilter = ConvertoToSearchFilter(item);
+                    query.ResourceNameFilter = ConvertoToSearchFilter(item);
                 }
                 else if (string.Equals(item.Field, "firstResource"))
                 {
-                    query.FirstLanguageValueFilter = ConvertoToSearchFilter(item);
+                    query.SourceFilter = ConvertoToSearchFilter(item);
                 }
                 else if (string.Equals(item.Field, "secondResource"))
                 {
-                    query.SecondLanguageValueFilter = ConvertoToSearchFilter(item);
+                    query.DestinationFilter = ConvertoToSearchFilter(item);
                 }
             }
         }
@@ -531,13 +583,16 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             // The value is trimmed, so "  abc " is searched as "abc".
             var filters = new SearchFilter
             {
-                FilterValue = filter.Value.Trim(),
+                Value = filter.Value?.ToString().Trim(),
             };
-            // Only the operation equal to Constants.CONTAINS gives a substring match. Every other
-            // operation, including null, gives an exact match.
-            filters.MatchOperation = !Constants.CONTAINS.Equals(filter.Operation) ? 
-                                        MatchOperation.Equal : 
-                                        MatchOperation.Contains;
+            // Constants.CONTAINS gives a substring match and Constants.STARTS_WITH a prefix match.
+            // Any other operation, including null, is not supported.
+            if (Constants.CONTAINS.Equals(filter.Operator))
+                filters.Operation = MatchOperation.Contains;
+            else if (Constants.STARTS_WITH.Equals(filter.Operator))
+                filters.Operation = MatchOperation.StartWith;
+            else
+                throw new NotSupportedFilterException(_localizationService.GetResource(PluginStringResources.ErrorNotSupportedFilter));
             return filters;
         }
 

@@ -32,6 +32,93 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Implementation
         }
 
         /// <summary>
+        /// Pairs the entries of the two languages by resource name (an entry missing in one
+        /// language gives a row with an empty value on that side), filters the pairs, counts them,
+        /// orders them and returns the requested page.
+        /// </summary>
+        public SearchResult Search(RepositorySearchFilter filter)
+        {
+            var sourceLanguageId = _identityConvertor.FromIdentity(filter.SourceLanguage.Id);
+            var destinationLanguageId = _identityConvertor.FromIdentity(filter.DestinationLanguage.Id);
+
+            var sourceResources = _lsrRepository.Table.Where(r => r.LanguageId == sourceLanguageId).ToList();
+            var destinationResources = _lsrRepository.Table.Where(r => r.LanguageId == destinationLanguageId).ToList();
+
+            // Resource names are compared without case, as the platform looks them up.
+            var destinationByName = new Dictionary<string, LocaleStringResource>(StringComparer.OrdinalIgnoreCase);
+            foreach (var resource in destinationResources)
+            {
+                if (!destinationByName.ContainsKey(resource.ResourceName))
+                    destinationByName.Add(resource.ResourceName, resource);
+            }
+
+            var sourceNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            var rows = new List<TranslatedStringResourceWithId>();
+            foreach (var resource in sourceResources)
+            {
+                if (!sourceNames.Add(resource.ResourceName))
+                    continue;
+                destinationByName.TryGetValue(resource.ResourceName, out var destination);
+                rows.Add(new TranslatedStringResourceWithId
+                {
+                    Id = resource.Id,
+                    Name = resource.ResourceName,
+                    Value = resource.ResourceValue,
+                    DestinationResourceValue = destination?.ResourceValue
+                });
+            }
+
+            foreach (var destination in destinationByName.Values)
+            {
+                if (sourceNames.Contains(destination.ResourceName))
+                    continue;
+                rows.Add(new TranslatedStringResourceWithId
+                {
+                    Id = destination.Id,
+                    Name = destination.ResourceName,
+                    DestinationResourceValue = destination.ResourceValue
+                });
+            }
+
+            IEnumerable<TranslatedStringResourceWithId> query = rows;
+            if (HasValue(filter.NameFilter))
+                query = query.Where(r => IsMatch(r.Name, filter.NameFilter));
+            if (HasValue(filter.SourceFilter?.Filter))
+                query = query.Where(r => IsMatch(r.Value, filter.SourceFilter.Filter));
+            if (filter.SourceFilter != null && filter.SourceFilter.ValueIsEmpty)
+                query = query.Where(r => string.IsNullOrEmpty(r.Value));
+            if (HasValue(filter.DestinationFilter?.Filter))
+                query = query.Where(r => IsMatch(r.DestinationResourceValue, filter.DestinationFilter.Filter));
+            if (filter.DestinationFilter != null && filter.DestinationFilter.ValueIsEmpty)
+                query = query.Where(r => string.IsNullOrEmpty(r.DestinationResourceValue));
+            if (filter.OnlySameValues)
+                query = query.Where(r => !string.IsNullOrEmpty(r.Value) && string.Equals(r.Value, r.DestinationResourceValue));
+
+            var filtered = query.ToList();
+            var page = Order(filtered, filter.Order ?? new ResultOrder()).Skip(filter.StartAt);
+            if (filter.Take > 0)
+                page = page.Take(filter.Take);
+
+            var result = new SearchResult { TotalCount = filtered.Count };
+            result.Resources.AddRange(page);
+            return result;
+        }
+
+        private static bool HasValue(SearchFilter searchFilter)
+        {
+            return searchFilter != null && !string.IsNullOrEmpty(searchFilter.Value);
+        }
+
+        private static bool IsMatch(string value, SearchFilter searchFilter)
+        {
+            if (value == null)
+                return false;
+            return searchFilter.Operation == MatchOperation.StartWith
+                ? value.StartsWith(searchFilter.Value, StringComparison.OrdinalIgnoreCase)
+                : value.IndexOf(searchFilter.Value, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
         /// The null check runs once, when the expression is built, so the lambda ignores its
         /// parameter and yields the same constant for every row.
         /// </summary>
@@ -49,12 +136,11 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Implementation
         /// </summary>
         private IQueryable<TranslatedStringResourceWithId> Order(IQueryable<TranslatedStringResourceWithId> query, ResultOrder order)
         {
-            switch (order.OrderColumn)
+            switch (order.OrderBy)
             {
-                // Default and ResourceName both sort by the translated text in Value.
-                case OrderBy.Default:
-                case OrderBy.ResourceName:
-                    if (order.OrderDirection == OrderDirection.Descending)
+                // Value sorts by the source text.
+                case OrderBy.Value:
+                    if (order.OrderDirection == OrderDirection.Desc)
                     {
                         var param = Expression.Parameter(typeof(TranslatedStringResourceWithId), "p");
                         // The getter is taken from TranslatedStringResource; Expression.Property
@@ -72,9 +158,9 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Implementation
                         return query.OrderBy(lambda);
                     }
                     
-                // ResourceKey sorts by the entry key in Name.
-                case OrderBy.ResourceKey:
-                    if (order.OrderDirection == OrderDirection.Descending)
+                // Name sorts by the entry key.
+                case OrderBy.Name:
+                    if (order.OrderDirection == OrderDirection.Desc)
                     {
                         var param = Expression.Parameter(typeof(TranslatedStringResourceWithId), "p");
                         var body = Expression.Property(param, typeof(TranslatedStringResource).GetProperty("Name").GetGetMethod());
@@ -89,10 +175,27 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Implementation
                         return query.OrderBy(lambda);
                     }
                     
-                // Any other column value falls back to sorting by Id, so an unknown column still
-                // returns ordered results rather than throwing.
+                // DestinationValue sorts by the destination text.
+                case OrderBy.DestinationValue:
+                    if (order.OrderDirection == OrderDirection.Desc)
+                    {
+                        var param = Expression.Parameter(typeof(TranslatedStringResourceWithId), "p");
+                        var body = Expression.Property(param, typeof(TranslatedStringResource).GetProperty("DestinationResourceValue").GetGetMethod());
+                        var lambda = Expression.Lambda<Func<TranslatedStringResourceWithId, string>>(body, param);
+                        return query.OrderByDescending(lambda);
+                    }
+                    else
+                    {
+                        var param = Expression.Parameter(typeof(TranslatedStringResourceWithId), "p");
+                        var body = Expression.Property(param, typeof(TranslatedStringResource).GetProperty("DestinationResourceValue").GetGetMethod());
+                        var lambda = Expression.Lambda<Func<TranslatedStringResourceWithId, string>>(body, param);
+                        return query.OrderBy(lambda);
+                    }
+
+                // Default and any other column value fall back to sorting by Id, so an unknown
+                // column still returns ordered results rather than throwing.
                 default:
-                    if (order.OrderDirection == OrderDirection.Descending)
+                    if (order.OrderDirection == OrderDirection.Desc)
                     {
                         var param = Expression.Parameter(typeof(TranslatedStringResourceWithId), "p");
                         var body = Expression.Property(param, typeof(TranslatedStringResourceWithId).GetProperty("Id").GetGetMethod());
@@ -118,21 +221,24 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Implementation
         /// </summary>
         private IEnumerable<TranslatedStringResourceWithId> Order(IEnumerable<TranslatedStringResourceWithId> query, ResultOrder order)
         {
-            switch (order.OrderColumn)
+            switch (order.OrderBy)
             {
-                case OrderBy.Default:
-                case OrderBy.ResourceName:
+                case OrderBy.Value:
                     // LINQ to Objects sorting is stable, so entries with equal values keep their
                     // incoming order.
-                    return order.OrderDirection == OrderDirection.Descending ?
+                    return order.OrderDirection == OrderDirection.Desc ?
                         query.OrderByDescending(f => f.Value) :
                         query.OrderBy(f => f.Value);
-                case OrderBy.ResourceKey:
-                    return order.OrderDirection == OrderDirection.Descending ?
+                case OrderBy.Name:
+                    return order.OrderDirection == OrderDirection.Desc ?
                         query.OrderByDescending(f => f.Name) :
                         query.OrderBy(f => f.Name);
+                case OrderBy.DestinationValue:
+                    return order.OrderDirection == OrderDirection.Desc ?
+                        query.OrderByDescending(f => f.DestinationResourceValue) :
+                        query.OrderBy(f => f.DestinationResourceValue);
                 default:
-                    return order.OrderDirection == OrderDirection.Descending ?
+                    return order.OrderDirection == OrderDirection.Desc ?
                         query.OrderByDescending(f => f.Id) :
                         query.OrderBy(f => f.Id);
             }

@@ -23,21 +23,21 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Results
         {
             string[] headers = new string[3];
             headers[0] = "ResourceName";
-            headers[1] = _resourceSettings.TargetLanguage.Name;
-            headers[2] = _resourceSettings.SourceLanguage.Name;
+            headers[1] = _resourceSettings.SecondLanguage.Name;
+            headers[2] = _resourceSettings.FirstLanguage.Name;
 
             return headers;
         }
 
         protected override IEnumerable<string[]> GetLineValues()
         {
-            SearchResult result = _resourceSettings.SearchResult;
+            SearchResult result = _resourceSettings.Result;
 
             // Rows are produced lazily, one per filtered resource; an empty filtered result gives
             // a file with headers only.
-            foreach (TranslatedStringResource resource in result.FilteredResult)
+            foreach (TranslatedStringResource resource in result.Resources)
             {
-                yield return new string[] {resource.Name, resource.ResourceValue, resource.RawResourceValue};
+                yield return new string[] {resource.Name, resource.DestinationResourceValue, resource.Value};
             }
         }
     }

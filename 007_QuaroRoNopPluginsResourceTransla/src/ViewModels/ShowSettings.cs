@@ -1,4 +1,3 @@
-using QuaroRo.Plugins.Core.ViewModels;
 using Nop.Web.Framework;
 using Nop.Web.Framework.Mvc;
 

@@ -55,5 +55,14 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.ViewModels {
         public Delimiters Delimiter { get; set; }
 
         public List<SelectListItem> Delimiters { get; set; }
+
+        /// <summary>
+        /// Labels of the resource filter and of the sort.
+        /// </summary>
+        public string StringResourceFilter { get; set; }
+
+        public string StringResourceSort { get; set; }
+
+        public bool IsRTL { get; set; }
     }
 }

@@ -29,5 +29,19 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.ViewModels
         public string Delete { get; set; }
 
         public string ErrorSameLanguages { get; set; }
+
+        public string StringResourceFilter { get; set; }
+
+        public string ImportResourcesUrl { get; set; }
+
+        public string OperationSuccess { get; set; }
+
+        public string OperationFail { get; set; }
+
+        public string InteractionSuccess { get; set; }
+
+        public string InteractionFail { get; set; }
+
+        public string NothingFound { get; set; }
     }
 }
