@@ -23,10 +23,29 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         /// </summary>
         protected override void SetupResources()
         {
-            // String resources are registered before the labels, which take the library code and
-            // plugin system name from the string resources class.
-            ZonableShippingStringResources.SetupResources(this);
-            ZonableShippingLabelsResources.SetupResources(this, ZonableShippingStringResources.LibraryCode, ZonableShippingStringResources.PluginSystemName);
+            // The library's resources are registered first, then the labels of this plugin.
+            base.SetupResources();
+            AddResource(ZonableShippingStringResources.LabelConfigurator, "Zonable shipping");
+            // Keys of the library that the admin pages of this plugin show and the library does not
+            // register.
+            AddResource(ZonableStringResources.TitleId, "ID");
+            AddResource(ZonableStringResources.LabelShippingProviderName, "Name");
+            AddResource(ZonableStringResources.LabelIsActive, "Active");
+            AddResource(ZonableStringResources.LabelStores, "Stores");
+            AddResource(ZonableStringResources.TitleDeliveryDate, "Delivery dates");
+            AddResource(ZonableStringResources.LabelFreeDelivery, "Free delivery from");
+            AddResource(ZonableStringResources.LabelMinAmount, "Minimum order subtotal");
+            AddResource(ZonableStringResources.LabelPercentageOfItemTotal, "Percent of items total");
+            AddResource(ZonableStringResources.LabelPrice, "Price");
+            AddResource(ZonableStringResources.LabelRegoins, "Regions");
+            AddResource(ZonableStringResources.TitleWeights, "Weights");
+            AddResource(ZonableStringResources.TitleCountry, "Country");
+            AddResource(ZonableStringResources.TitleProvinceOrState, "State / province");
+            AddResource(ZonableStringResources.TitleZipCode, "Zip / postal code");
+            AddResource(ZonableStringResources.TextAddZoneAndWeightFirstly, "Add a zone and a weight first.");
+            AddResource(ZonableStringResources.SuccessMessageDeliveryDatesAdded, "The delivery dates have been added.");
+            AddResource(ZonableStringResources.SuccessMessageShippingProviderAdded, "The shipping provider has been added.");
+            AddResource(ZonableStringResources.SuccessMessageShippingProviderEdited, "The shipping provider has been updated.");
         }
     }
 

@@ -31,8 +31,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Components
 			// that id or this line fails.
 			var baseMeasureWeightSystemKeyword = _measureService.GetMeasureWeightById(_measureSettings.BaseWeightId).SystemKeyword;
 
-			const string viewKey = "ZonableShipping/Views/Components/Weight.cshtml";
-			var viewModel = new WeightViewModel { MeasureWeighSystemKeyword = baseMeasureWeightSystemKeyword };
+			const string viewKey = "~/ZonableShipping/Views/Components/Weight.cshtml";
+			var viewModel = new WeightViewModel { MeasureName = baseMeasureWeightSystemKeyword };
 			return View(viewKey, viewModel);
 		}
 	}

@@ -25,7 +25,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Components
 		public IViewComponentResult Invoke(int zoneId)
 		{
 			// The view path is fixed, so the widget renders Zones.cshtml for any zone.
-			const string viewKey = "ZonableShipping/Views/Components/Zones.cshtml";
+			const string viewKey = "~/ZonableShipping/Views/Components/Zones.cshtml";
 			var viewModel = new ZoneRegionViewModel
 			{
 				ZoneId = zoneId

@@ -1,14 +1,10 @@
 using QuaroRo.Nop.Core.Controllers;
-using QuaroRo.Nop.Plugins.ZonableShipping.Extensions;
-using QuaroRo.Nop.Plugins.ZonableShipping.Extensions.Mapping;
 using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
 using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels;
 using QuaroRo.Plugins.Core;
-using QuaroRo.Plugins.Core.Constants;
-using QuaroRo.Plugins.Core.Extensions;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Models;
-using QuaroRo.Plugins.ZonableShipping.Extensions;
+using QuaroRo.Plugins.ZonableShipping;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using Microsoft.AspNetCore.Mvc;
@@ -37,46 +33,47 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
         {
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
             {
-                var accessDeniedMsg = localizationService.Value(CoreStringResources.ExceptionNotSufficientPermissions);
-                return AccessDeniedView(accessDeniedMsg);
+                var accessDeniedMsg = localizationService.GetResource(CoreStringResources.ExceptionNotSufficientPermissions);
+                return ErrorForKendoGridJson(accessDeniedMsg);
             }
 
             var viewModel = new UIValuesZoneEditor();
-            viewModel.EditorFormDeliveryDatesSelectorLabelText = Url.Action(
-                "GetZoneDeliveryDates",
+            viewModel.GetUrlAvailableRegions = Url.Action(
+                nameof(GetZoneAvailableRegions),
                 "ZonableShipping",
                 new
                 {
                     area = AreaNames.Admin,
                     zoneId = zoneId,
                 });
-            viewModel.EditorFormDeliveryDatesSelectorListText = Url.Action(
-                "GetZoneTimeSlots",
+            viewModel.GetZoneRegions = Url.Action(
+                nameof(GetZoneRegions),
                 "ZonableShipping",
                 new
                 {
                     area = AreaNames.Admin,
                     zoneId = zoneId,
                 });
-            viewModel.EditorFormDeliveryDatesSelectorHint = Url.Action(
-                "EditZoneTimeSlots",
+            viewModel.AddZoneRegion = Url.Action(
+                nameof(AddZoneRegion),
                 "ZonableShipping",
                 new
                 {
                     area = AreaNames.Admin,
                     zoneId = zoneId,
                 });
-            viewModel.EditorFormTimeSlotsSelectorLabelText = Url.Action(
-                "GetDeliveryDates",
+            viewModel.RemoveZoneRegion = Url.Action(
+                nameof(DeleteZoneRegion),
                 "ZonableShipping",
                 new
                 {
                     area = AreaNames.Admin,
+                    zoneId = zoneId,
                 });
 
-            viewModel.EditorFormTimeSlotsListListText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_Form_TimeSlotsSelector_ListText);
-            viewModel.EditorFormTimeSlotShortHint = localizationService.Value(ZonableShippingLocalizationStrings.Editor_Form_TimeSlotSelector_Hint);
-            viewModel.EditorFormTimeSlotFromTimeLabelText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_Form_TimeSlotSelector_FromTime_Label);
+            viewModel.LabelCountry = localizationService.GetResource(ZonableStringResources.TitleCountry);
+            viewModel.LabelProvince = localizationService.GetResource(ZonableStringResources.TitleProvinceOrState);
+            viewModel.LabelZip = localizationService.GetResource(ZonableStringResources.TitleZipCode);
             AddCommonLabels(viewModel);
 
             return Json(viewModel);
@@ -84,14 +81,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
         private void AddCommonLabels(UIValuesCommon viewModel)
         {
-            viewModel.ProgressSavingDataText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_ProgressSavingDataText);
-            viewModel.ValidationFormIncompleteText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_ValidationFormIncompleteText);
-            viewModel.ValidationOneDateAtLeastRequired = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_ValidationOneDateAtLeastRequired);
-            viewModel.ConfirmDeleteText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_ConfirmDeleteText);
-            viewModel.ConfirmUnsavedChangesMsgText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_DialogText_ConfirmUnsavedChanges);
-            viewModel.ConfirmUnsavedChangesYesText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_DialogText_ConfirmUnsavedChanges_Yes);
-            viewModel.ConfirmUnsavedChangesNoText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_DialogText_ConfirmUnsavedChanges_No);
-            viewModel.ConfirmUnsavedChangesCancelText = localizationService.Value(ZonableShippingLocalizationStrings.Editor_UI_DialogText_ConfirmUnsavedChanges_Cancel);
+            viewModel.LabelId = localizationService.GetResource(ZonableStringResources.TitleId);
+            viewModel.LabelName = localizationService.GetResource(ZonableStringResources.LabelShippingProviderName);
+            viewModel.LabelIsActive = localizationService.GetResource(ZonableStringResources.LabelIsActive);
+            viewModel.Stores = localizationService.GetResource(ZonableStringResources.LabelStores);
+            viewModel.EditButton = localizationService.GetResource("Admin.Common.Edit");
+            viewModel.DeleteButton = localizationService.GetResource("Admin.Common.Delete");
+            viewModel.CancelButton = localizationService.GetResource("Admin.Common.Cancel");
+            viewModel.UpdateButton = localizationService.GetResource("Admin.Common.Update");
         }
 
         #endregion
@@ -105,14 +102,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var viewModel = new DataSourceResult();
             var result = zonableShippingService.GetDeliveryDates();
-            if (result.IsSuccess)
+            if (result.IsSuccessful)
             {
                 viewModel.Data = result.Content.Select(ToDeliveryDatesViewModel);
                 viewModel.Total = result.Content.Count();
             }
             else
             {
-                viewModel.Errors = result.ErorrMessage;
+                viewModel.Errors = result.ErrorMessage;
             }
 
             return Json(viewModel);
@@ -128,13 +125,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             if (deliveryDateId != 0)
             {
-                var result = zonableShippingService.GetDeliveryDates(x => x.Id == deliveryDateId);
-                if (result.IsSuccess)
+                var result = zonableShippingService.GetDeliveryDate(IdentityConvertor.ToIdentity(deliveryDateId));
+                if (result.IsSuccessful)
                 {
-                    viewModel = result.Content.ToViewModel();
+                    viewModel = ToDeliveryDatesViewModel(result.Content);
                     AddLocales(languageService, viewModel.Locales, (locale, languageId) =>
                     {
-                        locale.Name = localizationService.GetLocalized(result.Content, x => x.Name, languageId);
+                        locale.Name = localizationItemService.GetLocalized(result.Content, x => x.Name, languageId);
                     });
                 }
             }
@@ -159,12 +156,12 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 Name = viewModel.Name,
             };
 
-            var result = zonableShippingService.Save<DeliveryDates>(dbDeliveryDates);
+            var result = zonableShippingService.AddDeliveryDate(dbDeliveryDates);
 
-            if (result.IsSuccess)
+            if (result.IsSuccessful)
             {
                 SaveLocalizedNames(dbDeliveryDates, viewModel);
-                notificationService.SuccessNotification(localizationService.Value(ZonableShippingLocalizationStrings.Admin_Message_Update_Success));
+                notificationService.SuccessNotification(localizationService.GetResource(ZonableStringResources.SuccessMessageDeliveryDatesAdded));
 
                 ModelState.Clear();
                 ViewBag.RefreshPage = true;
@@ -173,7 +170,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 AddLocales(languageService, viewModel.Locales);
             }
             else
-                notificationService.ErrorNotification(result.ErorrMessage);
+                notificationService.ErrorNotification(result.ErrorMessage);
 
             return View(viewModel);
         }
@@ -183,17 +180,22 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
                 return AccessDeniedView();
 
-            var dataResult = zonableShippingService.GetDeliveryDates(x => x.Id == deliveryDatesId);
+            var dataResult = zonableShippingService.GetDeliveryDate(IdentityConvertor.ToIdentity(deliveryDatesId));
             DeliveryDatesViewModel viewModel;
-            if (!dataResult.IsSuccess)
+            if (!dataResult.IsSuccessful)
             {
                 viewModel = new DeliveryDatesViewModel();
-                notificationService.ErrorNotification(dataResult.ErorrMessage);
+                notificationService.ErrorNotification(dataResult.ErrorMessage);
+                AddLocales(languageService, viewModel.Locales);
             }
             else
+            {
                 viewModel = ToDeliveryDatesViewModel2(dataResult.Content);
-
-            AddLocales(languageService, viewModel.Locales);
+                AddLocales(languageService, viewModel.Locales, (locale, languageId) =>
+                {
+                    locale.Name = localizationItemService.GetLocalized(dataResult.Content, x => x.Name, languageId);
+                });
+            }
 
             return View(viewModel);
         }

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Nop.Web.Framework;
 using QuaroRo.Plugins.Core;
-using QuaroRo.Plugins.Core.Infrastructure;
 using Nop.Services.Messages;
 using Nop.Services.Security;
 using Nop.Web.Framework.Mvc.Filters;
@@ -44,28 +43,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             
             var deliveryDatesEntry = new DeliveryDates()
             {
-                    StoreId = GetActiveStoreId(),
-                    Name = model.Name,
-                    Monday = model.Monday,
-                    Tuesday = model.Tuesday,
-                    Wednesday = model.Wednesday,
-                    Thursday = model.Thursday,
-                    Friday = model.Friday,
-                    Saturday = model.Saturday,
-                    Sunday = model.Sunday,
-                    NextDayEnabled = model.NextDayEnabled,
-                    DayOfMonth = model.DayOfMonth,
-                    TimeExpression = model.TimeExpression,
-                    ExcludedDates = model.ExcludedDates,
-                    MaxPeriods = model.MaxPeriods,
-                    ValueType = model.ValueType,
-                    OptionType = model.OptionType
+                    Id = IdentityConvertor.ToIdentity(model.Id),
+                    Name = model.Name
                 };
 
             var operationResult =
-                zonableShippingService.SaveDeliveryDate(deliveryDatesEntry);
+                zonableShippingService.UpdateDeliveryDate(deliveryDatesEntry);
 
-            if (operationResult.Success)
+            if (operationResult.IsSuccessful)
             {
                 // Runs only after a successful save, so localized names attach to the entry just
                 // stored; a failed save leaves no orphaned translations.
@@ -101,7 +86,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             }
             catch (Exception ex)
             {
-                Log.Error(nameof(SaveLocalizedNames), ex);
+                Logger.Error(nameof(SaveLocalizedNames), ex);
             }
         }
 
@@ -120,10 +105,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedDataTablesJson();
             }
             
-            // Deletion is keyed by the active store and the schedule name, not by an id, so only
-            // the name from the posted model matters.
-            var operationResult = zonableShippingService.DeleteDeliveryDates(GetActiveStoreId(), model.Name);
-            if (operationResult.Success)
+            // Deletion is keyed by the id of the posted model.
+            var operationResult = zonableShippingService.DeleteDeliveryDate(IdentityConvertor.ToIdentity(model.Id));
+            if (operationResult.IsSuccessful)
             {
                 // An empty JSON object signals success to the grid; on failure the error message
                 // is wrapped as a string value instead.
@@ -141,8 +125,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             }
             
             var result = new DataSourceResult();
-            var operationContentResult = zonableShippingService.GetAllShippingProviders();
-            if (operationContentResult.Success)
+            var operationContentResult = zonableShippingService.GetShippingProviders();
+            if (operationContentResult.IsSuccessful)
             {
                 // If the service call fails, the grid gets an empty result with no data and total
                 // zero rather than an error.
@@ -164,12 +148,40 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
             
-            var storeService = GetService<IStoreService>();
+            var storeService = ServiceFactory.CreateStoreService();
             var model = new ShippingProviderViewModel()
             {
-                Stores = storeService.GetAllStores().Select(x => new SelectListItem(){ Value = x.Id.ToString(), Text = x.Name}).ToList()
+                AvailableStores = storeService.GetAllStores().Select(x => new SelectListItem(){ Value = IdentityConvertor.FromIdentity(x.Id).ToString(), Text = x.Name}).ToList()
             };
             return View(model);
+        }
+
+        [HttpPost]
+        [AdminAntiForgery(false)]
+        public IActionResult AddShippingProvider(ShippingProviderViewModel model)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedView();
+            }
+
+            if (!ModelState.IsValid)
+            {
+                model.AvailableStores = ToStoreSelectList(model.SelectedStoreIds);
+                return View(model);
+            }
+
+            var shippingProvider = ToShippingProvider(model);
+            var operationResult = zonableShippingService.AddShippingProvider(shippingProvider);
+            if (!operationResult.IsSuccessful)
+            {
+                notificationService.ErrorNotification(operationResult.ErrorMessage, false);
+                model.AvailableStores = ToStoreSelectList(model.SelectedStoreIds);
+                return View(model);
+            }
+
+            // The edit page shows the "added" message when isNewlyAdded is set.
+            return RedirectToAction(nameof(EditShippingProvider), new { shippingProviderId = IdentityConvertor.FromIdentity(shippingProvider.Id), isNewlyAdded = true });
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using QuaroRo.Nop.Core.Controllers;
 using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
@@ -12,6 +13,7 @@ using Nop.Services.Messages;
 using Nop.Services.Security;
 using Nop.Web.Framework.Mvc.Filters;
 using QuaroRo.Plugins.Core;
+using QuaroRo.Plugins.ZonableShipping;
 using Microsoft.AspNetCore.Mvc.Rendering;
 
 namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
@@ -27,51 +29,80 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var model = new ShippingProviderViewModel();
 
-            var providerOp = zonableShippingService.LoadShippingProvider(_identifierService.GetIdentity(shippingProviderId));
+            var providerOp = zonableShippingService.GetShippingProvider(IdentityConvertor.ToIdentity(shippingProviderId));
 
-            var storeService = StoreService;
+            var storeService = ServiceFactory.CreateStoreService();
 
             model.PrimaryCurrencySymbol = GetPrimaryCurrencySymbol();
 
-            if (providerOp.IsSuccessful())
+            if (providerOp.IsSuccessful)
             {
-                model.Id = _identifierService.GetIdentityValue(providerOp.Content.Identity);
+                model.Id = IdentityConvertor.FromIdentity(providerOp.Content.Id);
                 model.Name = providerOp.Content.Name;
-                model.Description = providerOp.Content.Description;
+                model.IsActive = providerOp.Content.IsActive;
 
                 var allowedIdentities = storeService
                     .LoadStoresAvialbleTo(providerOp.Content)
-                    .Select(s => s.Identity);
+                    .Select(s => s.Id);
 
                 model.SelectedStoreIds = allowedIdentities
-                    .Select(i => _identifierService.GetIdentityValue(i))
+                    .Select(i => IdentityConvertor.FromIdentity(i))
                     .ToList();
 
                 model.AvailableStores = storeService
-                    .LoadAllStores()
+                    .GetAllStores()
                     .Select(s =>
                     {
-                        var item = QuaroRoStoreDropdownViewModelMapper.GenerateFromStore(s).FormSelectListItem();
-                        item.Selected = allowedIdentities.Contains(s.Identity);
+                        var item = new SelectListItem { Value = IdentityConvertor.FromIdentity(s.Id).ToString(), Text = s.Name };
+                        item.Selected = allowedIdentities.Contains(s.Id);
                         return item;
                     })
                     .ToList();
 
                 if (isNewlyAdded)
                 {
-                    notificationService.SuccessNotification(localizationService.GetFirstOrNameIfNotFound("Admin.Plugins.QuaroRo.ZonableShipping.ShippingProviderAdded"), false);
+                    notificationService.SuccessNotification(localizationService.GetResource(ZonableStringResources.SuccessMessageShippingProviderAdded), false);
                 }
             }
             else
             {
                 model.AvailableStores = storeService
-                    .LoadAllStores()
-                    .Select(s => QuaroRoStoreDropdownViewModelMapper.GenerateFromStore(s).FormSelectListItem())
+                    .GetAllStores()
+                    .Select(s => new SelectListItem { Value = IdentityConvertor.FromIdentity(s.Id).ToString(), Text = s.Name })
                     .ToList();
                 
-                notificationService.ErrorNotification(providerOp.Message, false);
+                notificationService.ErrorNotification(providerOp.ErrorMessage, false);
             }
             return View(model);
+        }
+
+        [HttpPost]
+        [AdminAntiForgery(false)]
+        public IActionResult EditShippingProvider(ShippingProviderViewModel model)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return AccessDeniedView();
+            }
+
+            if (!ModelState.IsValid)
+            {
+                model.PrimaryCurrencySymbol = GetPrimaryCurrencySymbol();
+                model.AvailableStores = ToStoreSelectList(model.SelectedStoreIds);
+                return View(model);
+            }
+
+            var updateProviderOp = zonableShippingService.UpdateShippingProvider(ToShippingProvider(model));
+            if (!updateProviderOp.IsSuccessful)
+            {
+                notificationService.ErrorNotification(updateProviderOp.ErrorMessage, false);
+                model.PrimaryCurrencySymbol = GetPrimaryCurrencySymbol();
+                model.AvailableStores = ToStoreSelectList(model.SelectedStoreIds);
+                return View(model);
+            }
+
+            notificationService.SuccessNotification(localizationService.GetResource(ZonableStringResources.SuccessMessageShippingProviderEdited), false);
+            return RedirectToAction(nameof(EditShippingProvider), new { shippingProviderId = model.Id });
         }
 
         [HttpPost]
@@ -83,15 +114,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
 
-            var removeProvideOp = zonableShippingService.Delete(_identifierService.GetIdentity(shippingProviderViewModel.Id));
+            var removeProvideOp = zonableShippingService.DeleteShippingProvider(IdentityConvertor.ToIdentity(shippingProviderViewModel.Id));
 
-            if (removeProvideOp.IsSuccessful())
+            if (removeProvideOp.IsSuccessful)
             {
                 return Ok();
             }
             else
             {
-                return Json(CreateStringValue(removeProvideOp.Message));
+                return Json(CreateStringValue(removeProvideOp.ErrorMessage));
             }
 
         }
@@ -105,28 +136,32 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var resultModel = new DataSourceResult();
 
-            var identity = _identifierService.GetIdentity(shippingProviderId);
+            var identity = IdentityConvertor.ToIdentity(shippingProviderId);
 
-            var zonesOp = zonableShippingService.LoadProviderZones(identity);
+            var zonesOp = zonableShippingService.GetZones(identity);
 
-            var deliveryDates = zonableShippingService.LoadAllDeliveryDates();
+            var deliveryDates = zonableShippingService.GetDeliveryDates();
 
-            var zoneRegions = zonableShippingService.LoadProviderZoneRegions(identity);
+            var zoneRegions = zonableShippingService.GetZoneRegionsByProvider(identity);
 
-            var regionService = RegionService;
+            var regionService = ServiceFactory.CreateRegionService();
 
-            var regionLookup = regionService.GenerateRegionsLookUp();
+            var regionLookup = regionService.GetAllProvinces().ToDictionary(x => x.Id);
 
-            var countryLookup = regionService.GenerateCountriesLookUp();
+            var countryLookup = regionService.GetAllCountries().ToDictionary(x => x.Id);
 
-            if (zonesOp.IsSuccessful())
+            if (zonesOp.IsSuccessful)
             {
-                resultModel.DataSource = zonesOp.Content
+                resultModel.Data = zonesOp.Content
                     .Select(z => new ZoneShortViewModel()
                     {
-                        Id = z.Identity,
-                        CountryRegionPairCaptions = z.CountryRegionPairs.Select(p => GenerateRegionCaption(z, countryLookup, regionLookup)).ToList(),
-                        RateCaptions = z.Rates.GenerateRateCaptions()
+                        Id = IdentityConvertor.FromIdentity(z.Id),
+                        Name = z.Name,
+                        FreeDeliveryThreshold = FormatPrice(z.FreeShippingTreshhold),
+                        MinimumOrderSubtotal = FormatPrice(z.MinimumOrderSubtotal),
+                        PercentageOfOrderPrice = FormatPrice(z.PercentageOfOrderPrice),
+                        DeliveryDates = deliveryDates.Content.FirstOrDefault(d => d.Id == z.DeliveryDatesId)?.Name,
+                        Regions = string.Join(", ", zoneRegions.Content.Where(p => p.ZoneId == z.Id).Select(p => GenerateRegionCaption(p, countryLookup, regionLookup)))
                     })
                     .ToList();
 
@@ -134,12 +169,21 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             }
             else
             {
-                resultModel.ErrorMessage = zonesOp.Message;
+                resultModel.Errors = zonesOp.ErrorMessage;
             }
 
             return Json(resultModel);
         }
 
+
+        /// <summary>
+        /// One region as text: country, then province and zip codes when the region has them.
+        /// </summary>
+        private string GenerateRegionCaption(ZoneRegion region, Dictionary<Identity, QuaroRo.Plugins.Core.Models.Country> countries, Dictionary<Identity, QuaroRo.Plugins.Core.Models.Province> provinces)
+        {
+            var readable = ToReadableZoneRegionViewModel(region, countries, provinces);
+            return string.Join(" ", new[] { readable.CountryName, readable.ProvinceName, readable.ZipPostalCode }.Where(x => !string.IsNullOrEmpty(x)));
+        }
 
         public IActionResult AddProviderZone(int shippingProviderId)
         {
@@ -150,9 +194,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var model = new ZoneViewModel { ShippingProviderId = shippingProviderId };
 
-            AddDeliveryDates2(model.AvailableDeliveryDates, Identity.Empty);
+            AddDeliveryDates2(model.DeliveryDates, Identity.Empty);
 
-            model.PrimaryCurrencySymbol = GetPrimaryCurrencySymbol();
+            model.Currency = GetPrimaryCurrencySymbol();
 
             return View(model);
         }
@@ -166,7 +210,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
 
-            zone.PrimaryCurrencySymbol = GetPrimaryCurrencySymbol();
+            zone.Currency = GetPrimaryCurrencySymbol();
 
             if (!ModelState.IsValid)
             {
@@ -176,15 +220,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             var zoneModel = ToZone(zone);
 
             var addZoneOp = zonableShippingService.AddZone(zoneModel);
-            if (!addZoneOp.IsSuccessful())
+            if (!addZoneOp.IsSuccessful)
             {
-                notificationService.ErrorNotification(addZoneOp.Message, false);
-                AddDeliveryDates2(zone.AvailableDeliveryDates, _identifierService.GetIdentity(zone.ShippingProviderId));
+                notificationService.ErrorNotification(addZoneOp.ErrorMessage, false);
+                AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
                 return View(zone);
             }
             else
             {
-                return RedirectToAction(nameof(EditProviderZone), new { zoneId = _identifierService.GetIdentityValue(zoneModel.Identity), isNewlyAdded = true });
+                return RedirectToAction(nameof(EditProviderZone), new { zoneId = IdentityConvertor.FromIdentity(zoneModel.Id), isRedirect = true });
             }
         }
     }

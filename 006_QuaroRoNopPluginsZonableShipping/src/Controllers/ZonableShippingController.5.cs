@@ -3,6 +3,7 @@ using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
 using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels;
 using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using DelegateBinding;
@@ -13,22 +14,12 @@ using Nop.Services.Messages;
 using Nop.Web.Framework.Controllers;
 using Nop.Web.Framework.Mvc.Filters;
 using System;
+using System.Linq;
 
 namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 {
-    [AuthorizeAdmin]
-    [Area("Admin")]
     public partial class ZonableShippingController : BaseQuaroRoController
     {
-        #region Dependencies
-
-        private readonly QuaroRo.Plugins.ZonableShipping.Interfaces.Services.IZonableShippingService zonableShippingService;
-        private readonly global::Nop.Services.Security.IPermissionService permissionService;
-        private readonly INotificationService notificationService;
-        private readonly QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationService localizationService;
-
-        #endregion Dependencies
-
         #region Methods
 
         /// <summary>
@@ -44,18 +35,18 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             // The result's Content is used below even when the lookup fails. The error message is
             // only queued as a notification and does not stop the view from rendering.
-            var operation = zonableShippingService.GetZoneById(IdentityFactory.Create(zoneId));
+            var operation = zonableShippingService.GetZone(IdentityConvertor.ToIdentity(zoneId));
             ZoneViewModel model = ToZoneViewModel(operation.Content);
 
-            if (!operation.IsSuccess)
-                notificationService.ErrorNotification(operation.Message, false);
+            if (!operation.IsSuccessful)
+                notificationService.ErrorNotification(operation.ErrorMessage, false);
             if (isRedirect)
                 ViewData[EmbeddedStrings.ReadString(5013)] = true;
 
             // The delivery-date list is built from the loaded zone's ProviderId, so it always
             // needs operation.Content to be set.
-            AddDeliveryDates2(model.AvailableDeliveryDates, operation.Content.ProviderId);
-            model.CurrencySymbol = GetPrimaryCurrencySymbol();
+            AddDeliveryDates2(model.DeliveryDates, operation.Content.ShippingProviderId);
+            model.Currency = GetPrimaryCurrencySymbol();
 
             return View(model);
         }
@@ -70,18 +61,18 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
                 return AccessDeniedView();
 
-            ViewData[EmbeddedStrings.ReadString(5266)] = Url.Action(EmbeddedStrings.ReadString(5562), EmbeddedStrings.ReadString(1065), new { area = EmbeddedStrings.ReadString(1054), zoneId = zone.ZoneId });
+            ViewData[EmbeddedStrings.ReadString(5266)] = Url.Action(EmbeddedStrings.ReadString(5562), EmbeddedStrings.ReadString(1065), new { area = EmbeddedStrings.ReadString(1054), zoneId = zone.Id });
 
-            zone.CurrencySymbol = GetPrimaryCurrencySymbol();
-            AddDeliveryDates2(zone.AvailableDeliveryDates, IdentityFactory.Create(zone.ProviderId));
+            zone.Currency = GetPrimaryCurrencySymbol();
+            AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
 
             if (!ModelState.IsValid)
                 return View(zone);
             else
             {
-                OperationResult operation = zonableShippingService.SaveZone(ToZone(zone));
-                if (!operation.IsSuccess)
-                    notificationService.ErrorNotification(operation.Message, true);
+                OperationResult operation = zonableShippingService.UpdateZone(ToZone(zone));
+                if (!operation.IsSuccessful)
+                    notificationService.ErrorNotification(operation.ErrorMessage, true);
                 else
                 {
                     ViewData[EmbeddedStrings.ReadString(5013)] = true;
@@ -100,14 +91,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
                 return AccessDeniedView();
 
-            var resultOperation = zonableShippingService.DeleteZone(IdentityFactory.Create(zone.ZoneId));
+            var resultOperation = zonableShippingService.DeleteZone(IdentityConvertor.ToIdentity(zone.Id));
 
             // A successful delete returns an empty 200. A failure also returns 200, carrying a
             // JSON object with Message, so the client has to look at the body to tell them apart.
-            if (resultOperation.IsSuccess)
+            if (resultOperation.IsSuccessful)
                 return Ok();
             else
-                return Json(new { resultOperation.Message });
+                return Json(new { Message = resultOperation.ErrorMessage });
         }
 
         [HttpPost, AdminAntiForgery]
@@ -118,22 +109,55 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             ZoneRegion model = new ZoneRegion()
             {
-                ZoneId = IdentityFactory.Create(viewModel.ZoneId),
-                CountryId = IdentityFactory.Create(viewModel.CountryId),
-                ProvinceId = viewModel.ProvinceId > 0 ? IdentityFactory.Create(viewModel.ProvinceId) : null,
-                ZoneRegionId = viewModel.ZoneRegionId
+                ZoneId = IdentityConvertor.ToIdentity(viewModel.ZoneId),
+                CountryId = IdentityConvertor.ToIdentity(viewModel.CountryId),
+                ProvinceId = viewModel.ProvinceId > 0 ? IdentityConvertor.ToIdentity(viewModel.ProvinceId) : null
             };
 
-            var operation = zonableShippingService.SaveZoneRegion(model);
-            if (operation.IsSuccess)
+            var operation = zonableShippingService.AddZoneRegion(model);
+            if (operation.IsSuccessful)
             {
                 // After a save, the full country/province list of the zone is returned so the
                 // client can redraw it. A failure returns 400 with Message.
-                ZoneCountriesAndProvincesViewModel countryProvinceModel = PrepareZoneCountryAndProvinceViewModel(IdentityFactory.Create(viewModel.ZoneId));
+                ZoneCountriesAndProvincesViewModel countryProvinceModel = PrepareZoneCountryAndProvinceViewModel(IdentityConvertor.ToIdentity(viewModel.ZoneId));
                 return Json(countryProvinceModel);
             }
             else
-                return BadRequest(new { Message = operation.Message });
+                return BadRequest(new { Message = operation.ErrorMessage });
+        }
+
+        /// <summary>
+        /// The countries, each with its provinces, that can still be added to the zone: a country
+        /// the zone holds as a whole is left out, and so is a province the zone already holds.
+        /// </summary>
+        private ZoneCountriesAndProvincesViewModel PrepareZoneCountryAndProvinceViewModel(Identity zoneId)
+        {
+            var viewModel = new ZoneCountriesAndProvincesViewModel();
+            var zoneRegions = zonableShippingService.GetZoneRegions(zoneId);
+            if (!zoneRegions.IsSuccessful)
+            {
+                viewModel.Error = zoneRegions.ErrorMessage;
+                return viewModel;
+            }
+
+            var regionService = ServiceFactory.CreateRegionService();
+            foreach (var country in regionService.GetAllCountries())
+            {
+                var countryRegions = zoneRegions.Content.Where(r => r.CountryId == country.Id).ToList();
+                if (countryRegions.Any(r => r.ProvinceId == null))
+                    continue;
+
+                var countryViewModel = new ZoneCountryViewModel { Id = IdentityConvertor.FromIdentity(country.Id), Name = country.Name };
+                foreach (var province in regionService.GetProvinces(country.Id))
+                {
+                    if (countryRegions.Any(r => r.ProvinceId == province.Id))
+                        continue;
+                    countryViewModel.Provinces.Add(new ZoneProvinceViewModel { Id = IdentityConvertor.FromIdentity(province.Id), Name = province.Name });
+                }
+                viewModel.Countries.Add(countryViewModel);
+            }
+
+            return viewModel;
         }
 
         #endregion

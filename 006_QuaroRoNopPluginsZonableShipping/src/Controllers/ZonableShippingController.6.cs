@@ -32,24 +32,24 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedKendoGridJson();
             }
             var result = new DataSourceResult();
-            var zoneRegionsOperation = zonableShippingService.GetZoneRegions(GetEndpointId(), zoneId);
+            var zoneRegionsOperation = zonableShippingService.GetZoneRegions(IdentityConvertor.ToIdentity(zoneId));
             if (zoneRegionsOperation.IsSuccessful)
             {
-                var regionService = EngineContext.Current.Resolve<IRegionService>();
+                var regionService = ServiceFactory.CreateRegionService();
                 // Country and province lists are loaded only after a successful lookup, so a
                 // failed call reports its message without resolving the region service.
-                var countriesDictionary = regionService.GetCountries().ToDictionary(c => c.Identity);
-                var provincesDictionary = regionService.GetProvinces().ToDictionary(p => p.Identity);
+                var countriesDictionary = regionService.GetAllCountries().ToDictionary(c => c.Id);
+                var provincesDictionary = regionService.GetAllProvinces().ToDictionary(p => p.Id);
                 // The dictionaries are keyed by Identity so each region's country and province
                 // names are looked up once per row instead of by searching the full lists.
                 // ToDictionary throws if two countries or two provinces share an Identity.
-                result.Data = zoneRegionsOperation.Content.Select(zoneRegion => new ReadableZoneRegionViewModel(zoneRegion, countriesDictionary, provincesDictionary)).OrderBy(r => r.Country).ToList();
+                result.Data = zoneRegionsOperation.Content.Select(zoneRegion => ToReadableZoneRegionViewModel(zoneRegion, countriesDictionary, provincesDictionary)).OrderBy(r => r.CountryName).ToList();
                 // Total is the count of regions the service returned, not of rows after mapping;
                 // both counts are equal because Select yields one view model per region.
                 result.Total = zoneRegionsOperation.Content.Count;
             }
             else {
-                result.ErrorMessage = zoneRegionsOperation.Message;
+                result.Errors = zoneRegionsOperation.ErrorMessage;
             }
 
             return Json(result);
@@ -63,11 +63,11 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
             // Only the Id of the posted region is used; the other fields of the model are ignored.
-            var operation = zonableShippingService.DeleteZoneRegion(GetEndpointId(), zoneRegion.Id);
+            var operation = zonableShippingService.DeleteZoneRegion(IdentityConvertor.ToIdentity(zoneRegion.Id));
             if (operation.IsSuccessful)
                 return new NullJsonResult();
             else
-                return Json(new { Errors = operation.Message });
+                return Json(new { Errors = operation.ErrorMessage });
         }
 
         public IActionResult GetZoneAvailableRegions(int zoneId)
@@ -76,7 +76,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             {
                 return AccessDeniedKendoGridJson();
             }
-            var result = GetZoneCountriesAndProvincesViewModel(GetEndpointId(), zoneId);
+            var result = PrepareZoneCountryAndProvinceViewModel(IdentityConvertor.ToIdentity(zoneId));
 
             return Json(result);
         }
@@ -90,16 +90,16 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedKendoGridJson();
             }
             var result = new DataSourceResult();
-            var weightsOperation = zonableShippingService.GetProviderWeights(GetEndpointId(), shippingProviderId);
+            var weightsOperation = zonableShippingService.GetWeights(IdentityConvertor.ToIdentity(shippingProviderId));
             if (weightsOperation.IsSuccessful)
             {
-                // Rows are sorted by TransactionWeight before conversion, so the grid lists price
+                // Rows are sorted by the upper limit To before conversion, so the grid lists price
                 // brackets from lightest to heaviest whatever order the service returns.
-                result.Data = weightsOperation.Content.OrderBy(w => w.TransactionWeight).Select(ConvertWeight).ToList();
+                result.Data = weightsOperation.Content.OrderBy(w => w.To).Select(ConvertWeight).ToList();
                 result.Total = weightsOperation.Content.Count;
             }
             else
-                result.ErrorMessage = weightsOperation.Message;
+                result.Errors = weightsOperation.ErrorMessage;
 
             return Json(result);
         }
@@ -113,17 +113,40 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 // the client cannot tell the two cases apart.
                 return Json(new SimpleJsonResult()
                 {
-                    Message = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                    Error = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
                 });
             }
-            // Unlike the other actions, this call passes no endpoint id; the weight is built from
-            // the posted model alone.
-            var operation = zonableShippingService.AddWeight(ToWeight(viewModel));
+            // The weight is built from the posted model alone.
+            var operation = zonableShippingService.AddWeights(ToWeight(viewModel));
             if (!operation.IsSuccessful)
             {
                 return Json(new SimpleJsonResult()
                 {
-                    Message = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                    Error = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                });
+            }
+            return Json(new SimpleJsonResult());
+        }
+
+        /// <summary>
+        /// Changes the upper limit of a weight bracket; answers like AddProviderWeight.
+        /// </summary>
+        [HttpPost]
+        public JsonResult EditProviderWeight([FromBody]WeightViewModel viewModel)
+        {
+            if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
+            {
+                return Json(new SimpleJsonResult()
+                {
+                    Error = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
+                });
+            }
+            var operation = zonableShippingService.UpdateWieghts(ToWeight(viewModel));
+            if (!operation.IsSuccessful)
+            {
+                return Json(new SimpleJsonResult()
+                {
+                    Error = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
                 });
             }
             return Json(new SimpleJsonResult());
@@ -136,11 +159,11 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             {
                 return AccessDeniedKendoGridJson();
             }
-            var operation = zonableShippingService.DeleteWeight(GetEndpointId(), weight.Id);
+            var operation = zonableShippingService.DeleteWeight(IdentityConvertor.ToIdentity(weight.Id));
             if (operation.IsSuccessful)
                 return Json(new { });
             else
-                return Json(new { ErrorMessage = operation.Message });
+                return Json(new { ErrorMessage = operation.ErrorMessage });
         }
         #endregion
     }

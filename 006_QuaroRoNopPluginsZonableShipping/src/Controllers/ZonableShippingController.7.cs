@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Mvc;
 using Nop.Services.Security;
-using Nop.Services.Directory;
-using Nop.Core.Domain.Directory;
 using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
@@ -44,42 +42,42 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             header.Value = localizationService.GetResource("Validated");
             columns.Add(header);
 
-            var zonesResult = zonableShippingService.GetZones(IdentityProvider.GetIdentity(shippingProviderId));
-            if (zonesResult.CorrectResultStatus)
+            var zonesResult = zonableShippingService.GetZones(IdentityConvertor.ToIdentity(shippingProviderId));
+            if (zonesResult.IsSuccessful)
             {
                 foreach (var zone in zonesResult.Content)
                 {
                     columns = model.Columns;
                     header = new Column();
-                    header.Header = GetLocalizedText(zone.Identity);
+                    header.Header = GetLocalizedText(zone.Id);
                     header.Value = zone.Name;
                     columns.Add(header);
                 }
             }
 
-            var weightsResult = zonableShippingService.GetWeighst(IdentityProvider.GetIdentity(shippingProviderId));
+            var weightsResult = zonableShippingService.GetWeights(IdentityConvertor.ToIdentity(shippingProviderId));
 
-            var stringWeightMeasure = measureService.GetWeightMeasureString();
-            if (weightsResult.CorrectResultStatus)
+            var stringWeightMeasure = measureService.GetWeightMeasure();
+            if (weightsResult.IsSuccessful)
             {
-                var result = zonableShippingService.GetZonesWeightsPrices(IdentityProvider.GetIdentity(shippingProviderId));
+                var result = zonableShippingService.GetZoneWeightPrices(IdentityConvertor.ToIdentity(shippingProviderId));
                 // Rows are sorted by ascending weight value, whatever order the service returns
                 // them in.
-                foreach (var weight in weightsResult.Content.OrderBy(i => i.Value))
+                foreach (var weight in weightsResult.Content.OrderBy(i => i.To))
                 {
                     Row row = new Row();
-                    row.ClassValue = IdentityProvider.GetId(weight.Identity);
+                    row.ClassValue = IdentityConvertor.FromIdentity(weight.Id);
                     // The label drops trailing zeros. For example, 2.50 with "kg" gives "2.5 kg",
                     // and 2.00 gives "2 kg".
-                    row.Title = FormatPriceLabel(weight.Value, stringWeightMeasure);
+                    row.Title = FormatPriceLabel(weight.To, stringWeightMeasure);
 
                     // Each cell is tagged with its zone header text in Value. The client can then
                     // match a cell to its column by zone rather than by position.
-                    var data = result.Content.Where(r => r.Weight.Identity == weight.Identity);
+                    var data = result.Content.Where(r => r.WeightId == weight.Id);
                     foreach (var o in data)
                     {
                         var cell = new Cell();
-                        cell.Value = GetLocalizedText(o.ZoneIdentity);
+                        cell.Value = GetLocalizedText(o.ZoneId);
                         var price = o.Price;
                         cell.Text = price.ToString();
                         row.Cells.Add(cell);
@@ -101,11 +99,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
                 return AccessDeniedDataTablesJson();
 
-            var requestIdentity = IdentityProvider.GetIdentity(Request.Form[""].ToString().ToInt());
-            var providerIdentity = IdentityProvider.GetIdentity(shippingProviderId);
+            // The weight bracket of the edited row is posted as weightId (Row.ClassValue).
+            int.TryParse(Request.Form["weightId"].ToString(), out var weightId);
+            var requestIdentity = IdentityConvertor.ToIdentity(weightId);
+            var providerIdentity = IdentityConvertor.ToIdentity(shippingProviderId);
 
             var zones = zonableShippingService.GetZones(providerIdentity);
-            if (zones.CorrectResultStatus)
+            if (zones.IsSuccessful)
             {
                 var zonePrices = new List<UpdateZonePrice>();
                 foreach (var zone in zones.Content)
@@ -113,7 +113,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     // Each zone's price is read from the form field named with the same format as
                     // the grid's column header, so posted names line up with the columns built in
                     // GetProviderPrices.
-                    var str = Request.Form[GetLocalizedText(zone.Identity)].ToString();
+                    var str = Request.Form[GetLocalizedText(zone.Id)].ToString();
                     var dec = decimal.MinusOne;
                     // If parsing fails, TryParse sets dec to 0, so an unparsable or empty field is
                     // stored as a zero price rather than -1.
@@ -124,10 +124,10 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     zonePrices.Add(new UpdateZonePrice
                     {
                         Price = dec,
-                        ZoneIdentity = zone.Identity
+                        ZoneId = zone.Id
                     });
                 }
-                var result = zonableShippingService.Edit(providerIdentity, requestIdentity, zonePrices);
+                var result = zonableShippingService.UpdateZoneWeightPrices(providerIdentity, requestIdentity, zonePrices);
             }
             return Json(new object());
         }
@@ -170,42 +170,39 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             return string.Format(Columns.HeaderZoneFormat, arg);
         }
 
-        private int ParseNumber(string key)
-        {
-            return key.Replace(MethodController.SeparatorString, string.Empty).ToInt();
-        }
-
         private ReadableZoneRegionViewModel ToReadableZoneRegionViewModel(ZoneRegion region, Dictionary<Identity, Country> countriesIdentities, Dictionary<Identity, Province> provincesIdentities)
         {
             var data = new ReadableZoneRegionViewModel();
-            data.Id = IdentityProvider.GetId(region.Identity);
+            data.Id = IdentityConvertor.FromIdentity(region.Id);
             // The country must be present in the dictionary, or the indexer throws
             // KeyNotFoundException.
-            data.CountryName = countriesIdentities[region.CountryIdentity].Name;
-            data.ZipPostalCode = region.ZipPostalCode;
+            data.CountryName = countriesIdentities[region.CountryId].Name;
+            data.ZipPostalCode = region.AllowedZipCodes;
             // The province is looked up only when the region has one, and then it must be present
             // in the dictionary too.
-            if (region.ProvinceIdentity != null)
-                data.ProvinceName = provincesIdentities[region.ProvinceIdentity].Name;
+            if (region.ProvinceId != null)
+                data.ProvinceName = provincesIdentities[region.ProvinceId].Name;
             return data;
         }
 
         private DeliveryDatesViewModel ToDeliveryDatesViewModel2(DeliveryDates source)
         {
             var data = new DeliveryDatesViewModel();
-            data.Id = IdentityProvider.GetId(source.Identity);
-            data.NextDayDelivery = source.NextDayDelivery;
+            data.Id = IdentityConvertor.FromIdentity(source.Id);
+            data.Name = source.Name;
             return data;
         }
 
         private ZoneViewModel ToZoneViewModel(Zone source)
         {
             var data = new ZoneViewModel();
-            data.Id = IdentityProvider.GetId(source.Identity);
+            data.Id = IdentityConvertor.FromIdentity(source.Id);
             data.Name = source.Name;
-            data.FreeShippingSubTotalAmount = source.FreeShippingSubTotalAmount;
-            data.BillingPriceGreaterPercent = source.BillingPriceGreaterPercent;
-            data.BillingPriceLessPercent = source.BillingPriceLessPercent;
+            data.FreeDeliveryThreshold = source.FreeShippingTreshhold;
+            data.PercentageOfOrderPrice = source.PercentageOfOrderPrice;
+            data.MinimumOrderSubtotal = source.MinimumOrderSubtotal;
+            data.ShippingProviderId = IdentityConvertor.FromIdentity(source.ShippingProviderId);
+            data.DeliveryDateId = IdentityConvertor.FromIdentity(source.DeliveryDatesId);
             return data;
         }
         #endregion

@@ -20,9 +20,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 		{
 			WeightViewModel model = new WeightViewModel();
 
-			model.Id = IdentityService.ToInt(weight.Id);
-			model.ZoneId = IdentityService.ToInt(weight.ZoneId);
-			model.Value = weight.Value;
+			model.Id = IdentityConvertor.FromIdentity(weight.Id);
+			model.ShippingProviderId = IdentityConvertor.FromIdentity(weight.ShippingProviderId);
+			model.WeightUpTo = weight.To;
 
 			return model;
 		}
@@ -31,14 +31,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 		{
 			ShippingProviderShortViewModel model = new ShippingProviderShortViewModel();
 
-			model.Id = IdentityService.ToInt(shippingProvider.Id);
-			model.IsStatic = shippingProvider.IsStatic;
+			model.Id = IdentityConvertor.FromIdentity(shippingProvider.Id);
+			model.IsActive = shippingProvider.IsActive;
 			model.Name = shippingProvider.Name;
 
 			// A provider with no store list gets an empty string, never null; names are joined
 			// with a comma and no space.
-			if (shippingProvider.Stores != null)
-				model.StoreNames = string.Join(',', shippingProvider.Stores.Select(x => x.Name).ToArray());
+			if (shippingProvider.AvailableToStores != null)
+				model.StoreNames = string.Join(',', shippingProvider.AvailableToStores.Select(x => x.Name).ToArray());
 			else
 				model.StoreNames = string.Empty;
 
@@ -55,13 +55,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
 			// Form ids are ints while stored entities use Identity; every id passes through
 			// IdentityService in both directions.
-			zone.Id = IdentityService.ToIdentity(viewModel.Id);
-			zone.Countries = viewModel.Countries;
-			zone.Provinces = viewModel.Provinces;
-			zone.ExcludeCountries = viewModel.ExcludeCountries;
-			zone.ExcludeProvinces = viewModel.ExcludeProvinces;
-			zone.ShippingProviderId = IdentityService.ToIdentity(viewModel.ShippingProviderId);
-			zone.DeliveryDatesId = IdentityService.ToIdentity(viewModel.DeliveryDatesId);
+			zone.Id = IdentityConvertor.ToIdentity(viewModel.Id);
+			zone.Name = viewModel.Name;
+			zone.FreeShippingTreshhold = viewModel.FreeDeliveryThreshold;
+			zone.MinimumOrderSubtotal = viewModel.MinimumOrderSubtotal;
+			zone.PercentageOfOrderPrice = viewModel.PercentageOfOrderPrice;
+			zone.ShippingProviderId = IdentityConvertor.ToIdentity(viewModel.ShippingProviderId);
+			zone.DeliveryDatesId = IdentityConvertor.ToIdentity(viewModel.DeliveryDateId);
 
 			return zone;
 		}
@@ -74,11 +74,40 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
 			Weight weight = new Weight();
 
-			weight.Id = IdentityService.ToIdentity(weightViewModel.Id);
-			weight.ZoneId = IdentityService.ToIdentity(weightViewModel.ZoneId);
-			weight.Value = weightViewModel.Value;
+			weight.Id = IdentityConvertor.ToIdentity(weightViewModel.Id);
+			weight.ShippingProviderId = IdentityConvertor.ToIdentity(weightViewModel.ShippingProviderId);
+			weight.To = weightViewModel.WeightUpTo;
 
 			return weight;
+		}
+
+		/// <summary>
+		/// The stores are the ones whose ids the form selected.
+		/// </summary>
+		private ShippingProvider ToShippingProvider(ShippingProviderViewModel viewModel)
+		{
+			ShippingProvider shippingProvider = new ShippingProvider();
+
+			shippingProvider.Id = IdentityConvertor.ToIdentity(viewModel.Id);
+			shippingProvider.Name = viewModel.Name;
+			shippingProvider.IsActive = viewModel.IsActive;
+			shippingProvider.AvailableToStores = ServiceFactory.CreateStoreService().GetAllStores()
+				.Where(s => viewModel.SelectedStoreIds.Contains(IdentityConvertor.FromIdentity(s.Id)))
+				.ToList();
+
+			return shippingProvider;
+		}
+
+		private List<SelectListItem> ToStoreSelectList(List<int> selectedStoreIds)
+		{
+			return ServiceFactory.CreateStoreService().GetAllStores()
+				.Select(s => new SelectListItem
+				{
+					Text = s.Name,
+					Value = IdentityConvertor.FromIdentity(s.Id).ToString(),
+					Selected = selectedStoreIds.Contains(IdentityConvertor.FromIdentity(s.Id))
+				})
+				.ToList();
 		}
 
 		private void AddDeliveryDates2(List<SelectListItem> selectList, Identity selectedId)
@@ -87,13 +116,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
 			// When the lookup fails, the list is left unchanged and no error is raised, so the
 			// drop-down shows only what the caller put in it.
-			if(maybeDeliveryDates.IsSuccess())
-				foreach(var deliveryDates in maybeDeliveryDates.Content())
+			if(maybeDeliveryDates.IsSuccessful)
+				foreach(var deliveryDates in maybeDeliveryDates.Content)
 				{
 					selectList.Add( new SelectListItem 
 					{
 						Text = deliveryDates.Name,	
-						Value = deliveryDates.Id.ToString(),
+						Value = IdentityConvertor.FromIdentity(deliveryDates.Id).ToString(),
 						Selected = deliveryDates.Id == selectedId
 					});
 
@@ -104,7 +133,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
 		private ShippingProviderShortViewModel ConvertShippingProvider(ShippingProvider shippingProvider) => ToShippingProviderShortViewModel(shippingProvider);
 
-		private int ResolveIdentityValue(Identity identity) => IdentityService.ToInt(identity);
+		private int ResolveIdentityValue(Identity identity) => IdentityConvertor.FromIdentity(identity);
 
 		private WeightViewModel ConvertWeight(Weight weight) => ToWeightViewModel(weight);
 

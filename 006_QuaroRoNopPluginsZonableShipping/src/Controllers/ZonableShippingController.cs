@@ -15,10 +15,9 @@ using Nop.Services.Directory;
 using Nop.Core.Domain.Directory;
 using Nop.Services.Messages;
 using Nop.Web.Framework.Mvc.Filters;
-using QuaroRo.Plugins.ZonableShipping.Helpers;
+using QuaroRo.Plugins.ZonableShipping;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
-using QuaroRo.Plugins.ZonableShipping.Entities;
-using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels.Measures;
+using Nop.Web.Framework;
 
 namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 {
@@ -27,7 +26,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
     public partial class ZonableShippingController : BaseQuaroRoController
     {
         private readonly IZonableShippingService zonableShippingService;
-        private readonly ILanguageService languageService;
+        private readonly global::Nop.Services.Localization.ILanguageService languageService;
         private readonly IPermissionService permissionService;
         private readonly ICurrencyService currencyService;
         private readonly CurrencySettings currencySettings;
@@ -44,7 +43,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
               ISettingService settingService,
               IZonableShippingServiceFactory serviceFactory,
               IIdentityConvertor<int> identityConvertor,
-              ILanguageService nopLanguageService,
+              global::Nop.Services.Localization.ILanguageService nopLanguageService,
               IPermissionService permissionService,
               ICurrencyService currencyService,
               CurrencySettings currencySettings,
@@ -59,22 +58,26 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             // Plugin services come from the factory rather than from constructor injection. The
             // two lookups below use the base class's ServiceFactory property instead of the
             // parameter.
-            zonableShippingService = serviceFactory.GetService<IZonableShippingService>();
-            measureService = serviceFactory.GetService<QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces.IMeasureService>();
-            localizationService = ServiceFactory.GetService<QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationService>();
-            localizationItemService = ServiceFactory.GetService<ILocalizationItemService>();
+            zonableShippingService = serviceFactory.CreateZonableShippingService();
+            measureService = serviceFactory.CreateMeasureService();
+            localizationService = ServiceFactory.CreateLocalizationService();
+            localizationItemService = ServiceFactory.CreateLocalizationItemService();
+        }
+
+        /// <summary>
+        /// The configuration page route of the plugin points here; it shows the Index page.
+        /// </summary>
+        public IActionResult Configure()
+        {
+            return RedirectToAction(nameof(Index));
         }
 
         public IActionResult Index()
         {
-            // Runs before the view model is built so string resources are in place when the page
-            // renders.
-            LoadStringRessourceInDebug();
-
             ConfiguratorViewModel viewModel = new ConfiguratorViewModel();
             // The page receives only the address of its data endpoint and fetches links and labels
             // from there afterwards.
-            viewModel.UiValuesUrl = Url.Action("", "", new { area = "", provider = "" });
+            viewModel.UiValuesUrl = Url.Action(nameof(GetUiValues), "ZonableShipping", new { area = AreaNames.Admin });
             return View(viewModel);
         }
 
@@ -92,18 +95,18 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 // A failed check still answers with JSON in the grid error shape rather than a
                 // redirect or status page, because the caller is a script expecting data, not a
                 // page.
-                return ErrorForKendoGridJson(this, message);
+                return ErrorForKendoGridJson(message);
             }
 
             UIValuesConfiguration viewModel = new UIValuesConfiguration();
-            viewModel.ReadProvidersUrl = Url.Action("", "", new { area = "" });
-            viewModel.CreateProviderUrl = Url.Action("", "", new { area = "" });
-            viewModel.DeliveryDatesUrl = Url.Action("", "", new { area = "", deliveryDates = "" });
-            viewModel.UpdateProviderUrl = Url.Action("", "", new { area = "" });
-            viewModel.DeleteProviderUrl = Url.Action("", "", new { area = "" });
-            viewModel.ReadMeasuresUrl = Url.Action("", "", new { area = "" });
-            viewModel.EditProviderUrl = Url.Action("", "", new { area = "", zonableShippingProviderId = "" });
-            viewModel.EditProviderZonesUrl = Url.Action("", "", new { area = "", zonableShippingProviderId = "" });
+            viewModel.GetUrlShippingProvider = Url.Action(nameof(GetShippingProviders), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.AddUrlShippingProvider = Url.Action(nameof(AddShippingProvider), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.GetUrlDeliveryDates = Url.Action(nameof(GetDeliveryDates), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.AddUrlDeliveryDates = Url.Action(nameof(AddDeliveryDates), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.EditUrlDeliveryDates = Url.Action(nameof(EditDeliveryDates), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.DeleteUrlDeliveryDates = Url.Action(nameof(DeleteDeliveryDates), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.EditUrlShippingProvider = Url.Action(nameof(EditShippingProvider), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.DeleteUrlShippingProvider = Url.Action(nameof(DeleteShippingProvider), "ZonableShipping", new { area = AreaNames.Admin });
 
             // Shared labels are added after the action links so the returned object carries both
             // links and translated labels in one response.
@@ -116,7 +119,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!permissionService.Authorize(ZonableShippingPluginPermissions.AccessZonableShippingPlugin))
             {
                 string message = localizationService.GetResource(CoreStringResources.ExceptionNotSufficientPermissions);
-                return ErrorForKendoGridJson(this, message);
+                return ErrorForKendoGridJson(message);
             }
 
             // The symbol is looked up once and reused by the three rate labels below, so they
@@ -126,29 +129,28 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             UIValuesShippingProvider viewModel = new UIValuesShippingProvider();
             // Actions tied to one provider carry its id as a route value, so each generated link
             // stays bound to the provider being edited.
-            viewModel.GetProviderUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
-            viewModel.UpdateProviderUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
-            // Here the route value is an empty placeholder, and the client fills in the actual
-            // zone.
-            viewModel.EditZoneUrl = Url.Action("", "", new { area = "", zone = "" });
-            viewModel.ListZonesUrl = Url.Action("", "", new { area = "" });
-            // Each rate label is a translated text combined with the primary currency symbol
+            viewModel.GetUrlProviderZones = Url.Action(nameof(GetProviderZones), "ZonableShipping", new { area = AreaNames.Admin, shippingProviderId = zonableShippingProviderId });
+            viewModel.AddUrlProviderZone = Url.Action(nameof(AddProviderZone), "ZonableShipping", new { area = AreaNames.Admin, shippingProviderId = zonableShippingProviderId });
+            // Here no zone is given, and the client adds the actual zone id.
+            viewModel.EditUrlProviderZone = Url.Action(nameof(EditProviderZone), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.DeleteUrlProviderZone = Url.Action(nameof(DeleteProviderZone), "ZonableShipping", new { area = AreaNames.Admin });
+            // Each amount label is a translated text combined with the primary currency symbol
             // through a format string.
-            viewModel.WeightRateLabel = string.Format("", localizationService.GetResource(""), primaryCurrencySymbol);
-            viewModel.PriceRateLabel = string.Format("", localizationService.GetResource(""), primaryCurrencySymbol);
-            viewModel.FixedRateLabel = string.Format("", localizationService.GetResource(""), primaryCurrencySymbol);
-            viewModel.ZoneLabel = localizationService.GetResource("");
-            viewModel.CountryLabel = localizationService.GetResource("");
-            viewModel.StateProvinceLabel = localizationService.GetResource("");
-            viewModel.ZipCodeLabel = localizationService.GetResource("");
-            viewModel.ReadRatesUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
-            viewModel.SaveRatesUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
-            viewModel.EditRateUrl = Url.Action("", "", new { area = "", zone = "" });
-            viewModel.ListDeliveryDatesUrl = Url.Action("", "", new { area = "" });
-            viewModel.DeliveryDateLabel = localizationService.GetResource("");
-            viewModel.CarrierLabel = localizationService.GetResource("");
-            viewModel.ReadZonesUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
-            viewModel.SaveZonesUrl = Url.Action("", "", new { area = "", zonableShippingProviderId });
+            viewModel.LabelMinimalOrderAmount = string.Format("{0} ({1})", localizationService.GetResource(ZonableStringResources.LabelMinAmount), primaryCurrencySymbol);
+            viewModel.LabelFreeDeliveryThreshold = string.Format("{0} ({1})", localizationService.GetResource(ZonableStringResources.LabelFreeDelivery), primaryCurrencySymbol);
+            viewModel.LabelPrice = string.Format("{0} ({1})", localizationService.GetResource(ZonableStringResources.LabelPrice), primaryCurrencySymbol);
+            viewModel.LabelPercentOfItemsTotal = localizationService.GetResource(ZonableStringResources.LabelPercentageOfItemTotal);
+            viewModel.LabelRegions = localizationService.GetResource(ZonableStringResources.LabelRegoins);
+            viewModel.LabelDeliveryDates = localizationService.GetResource(ZonableStringResources.TitleDeliveryDate);
+            viewModel.LabelWeight = localizationService.GetResource(ZonableStringResources.TitleWeights);
+            viewModel.LabelWeightUpTo = localizationService.GetResource(ZonableStringResources.LabelWeightUpTo);
+            viewModel.GridNoZoneOrWeightMessage = localizationService.GetResource(ZonableStringResources.TextAddZoneAndWeightFirstly);
+            viewModel.GetUrlProviderWeights = Url.Action(nameof(GetProviderWeights), "ZonableShipping", new { area = AreaNames.Admin, shippingProviderId = zonableShippingProviderId });
+            viewModel.AddUrlProviderWeight = Url.Action(nameof(AddProviderWeight), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.EditUrlProviderWeight = Url.Action(nameof(EditProviderWeight), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.DeleteUrlProviderWeight = Url.Action(nameof(DeleteProviderWeight), "ZonableShipping", new { area = AreaNames.Admin });
+            viewModel.GetUrlProviderPrices = Url.Action(nameof(GetProviderPrices), "ZonableShipping", new { area = AreaNames.Admin, shippingProviderId = zonableShippingProviderId });
+            viewModel.EditUrlProviderPrice = Url.Action(nameof(EditProviderPrices), "ZonableShipping", new { area = AreaNames.Admin, shippingProviderId = zonableShippingProviderId });
 
             AddCommonLabels(viewModel);
             return Json(viewModel);

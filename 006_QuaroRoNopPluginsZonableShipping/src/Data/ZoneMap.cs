@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using QuaroRo.Nop.Plugins.ZonableShipping.Models;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Nop.Data.Mapping;

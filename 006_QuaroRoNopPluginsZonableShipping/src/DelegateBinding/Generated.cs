@@ -112,43 +112,6 @@ namespace DelegateBinding
     }
 }
 
-namespace QuaroRo.Plugins.ZonableShipping.Instalation
-{
-    public class ZonableShippingCustomerActivityTypes : global::QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes
-    {
-        /// <summary>
-        ///     Default constructor
-        /// </summary>
-        public ZonableShippingCustomerActivityTypes()
-        {
-        }
-
-        /// <summary>
-        /// Builds a new list on each call with one activity type. Callers may change the list
-        /// without affecting other callers.
-        /// </summary>
-        public virtual global::System.Collections.Generic.List<global::QuaroRo.Plugins.Core.Models.CustomerActivityType> GetSupportedActivityTypes()
-        {
-            var r = DelegateBinding.SingletonHolder087.Invoke();
-            var customerActivityTypes = r;
-
-            var item1 = DelegateBinding.SharedHolder065.Invoke();
-            // Every field is set before the item is added, so the list never holds a partly filled
-            // entry.
-            DelegateBinding.SingletonHolder42.InvokeOn(item1, DelegateBinding.EmbeddedStrings.ReadString(611));
-            DelegateBinding.InstanceHolder0452.InvokeOn(item1, DelegateBinding.EmbeddedData.ReadInt32(232) != 0);
-            DelegateBinding.InstanceHolder1102.InvokeOn(item1, DelegateBinding.SingletonHolder055.Invoke());
-            DelegateBinding.InstanceHolder048.InvokeOn(customerActivityTypes, item1);
-            return r;
-        }
-
-        /// <summary>
-        /// The system name is read from the string resource on each access. Because the string is
-        /// interned, the same instance comes back every time.
-        /// </summary>
-        public static string SystemNameEdit => DelegateBinding.EmbeddedStrings.ReadString(674);
-    }
-}
 namespace DelegateBinding
 {
     /// <summary>
@@ -333,6 +296,61 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         {
             // Every access throws, so hosts must not rely on a tracker from this method.
             get { throw DelegateBinding.SharedHolder053.Invoke(); }
+        }
+
+        /// <summary>
+        ///  Gets available shipping options
+        /// </summary>
+        /// <param name="getShippingOptionRequest">A request for getting shipping options</param>
+        /// <returns>Represents a response of getting shipping rate options</returns>
+        public global::Nop.Services.Shipping.GetShippingOptionResponse GetShippingOptions(global::Nop.Services.Shipping.GetShippingOptionRequest getShippingOptionRequest)
+        {
+            if (getShippingOptionRequest == null)
+                throw new System.ArgumentNullException(nameof(getShippingOptionRequest));
+
+            var response = new global::Nop.Services.Shipping.GetShippingOptionResponse();
+
+            if (getShippingOptionRequest.Items == null || !System.Linq.Enumerable.Any(getShippingOptionRequest.Items))
+            {
+                response.AddError("No shipment items");
+                return response;
+            }
+
+            if (getShippingOptionRequest.ShippingAddress?.CountryId == null)
+            {
+                response.AddError("Shipping address is not set");
+                return response;
+            }
+
+            // The request is put in the library's terms: the address as identities, the weight of
+            // the items and the subtotal of the cart.
+            var deliveryRequest = new global::QuaroRo.Plugins.ZonableShipping.Models.DeliveryRequest
+            {
+                CountryId = _identityConvertor.ToIdentity(getShippingOptionRequest.ShippingAddress.CountryId.Value),
+                ProvinceId = getShippingOptionRequest.ShippingAddress.StateProvinceId.HasValue ? _identityConvertor.ToIdentity(getShippingOptionRequest.ShippingAddress.StateProvinceId.Value) : null,
+                ZipCode = getShippingOptionRequest.ShippingAddress.ZipPostalCode,
+                Weight = _shippingService.GetTotalWeight(getShippingOptionRequest, ignoreFreeShippedItems: true),
+                OrderSubTotal = System.Linq.Enumerable.Sum(getShippingOptionRequest.Items, item => _priceCalculationService.GetSubTotal(item.ShoppingCartItem))
+            };
+
+            var deliveryOptions = _serviceFactory.CreateZonableShippingService().GetDeliveryOpetions(deliveryRequest);
+            if (!deliveryOptions.IsSuccessful)
+            {
+                response.AddError(deliveryOptions.ErrorMessage);
+                return response;
+            }
+
+            foreach (var deliveryOption in deliveryOptions.Content)
+            {
+                response.ShippingOptions.Add(new global::Nop.Services.Shipping.ShippingOption
+                {
+                    Name = deliveryOption.ShippingProviderName,
+                    Description = deliveryOption.DeliveryDates?.Name,
+                    Rate = deliveryOption.Price
+                });
+            }
+
+            return response;
         }
 
         /// <summary>

@@ -77,19 +77,41 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
 
         public ShippingProvider GetShippingProvider(Identity shippingProviderId)
         {
-            var shippingProvider = _repositoryShippingProvider.GetById(_identityConverter.ConvertToImplementationIdentity(shippingProviderId));
+            var shippingProvider = _repositoryShippingProvider.GetById(_identityConverter.FromIdentity(shippingProviderId));
             return MapToDomainModel(shippingProvider);
         }
 
         public List<ShippingProvider> GetShippingProviders()
         {
-            return _repositoryShippingProvider.Table.Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryShippingProvider.Table.AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
         }
 
         public List<ShippingProvider> GetActiveShippingProviders()
         {
             // Only providers flagged active are returned.
             return _repositoryShippingProvider.Table.Where(x => x.IsActive).Select(MapToDomainModel).ToList();
+        }
+
+        public void UpdateShippingProvider(ShippingProvider shippingProvider)
+        {
+            var shippingProviderEntity = _repositoryShippingProvider.GetById(_identityConverter.FromIdentity(shippingProvider.Id));
+            shippingProviderEntity.Name = shippingProvider.Name;
+            shippingProviderEntity.IsActive = shippingProvider.IsActive;
+            _repositoryShippingProvider.Update(shippingProviderEntity);
+        }
+
+        /// <summary>
+        /// The provider's prices, zone regions, zones and weights are deleted first, since they
+        /// refer to it.
+        /// </summary>
+        public void DeleteShippingProvider(Identity shippingProviderId)
+        {
+            var id = _identityConverter.FromIdentity(shippingProviderId);
+            _repositoryPrice.Delete(_repositoryPrice.Table.Where(x => x.ShippingProviderId == id).ToList());
+            _repositoryZoneRegion.Delete(_repositoryZoneRegion.Table.Where(x => x.ShippingProviderId == id).ToList());
+            _repositoryZone.Delete(_repositoryZone.Table.Where(x => x.ShippingProviderId == id).ToList());
+            _repositoryWeight.Delete(_repositoryWeight.Table.Where(x => x.ShippingProviderId == id).ToList());
+            _repositoryShippingProvider.Delete(_repositoryShippingProvider.GetById(id));
         }
 
 
@@ -107,19 +129,24 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         }
         public void UpdateDeliveryDate(DeliveryDates deliveryDates)
         {
-            var deliveryDatesEntity = _repositoryDeliveryDates.GetById(_identityConverter.ConvertToImplementationIdentity(deliveryDates.Id));
+            var deliveryDatesEntity = _repositoryDeliveryDates.GetById(_identityConverter.FromIdentity(deliveryDates.Id));
             deliveryDatesEntity.Name = deliveryDates.Name;
             _repositoryDeliveryDates.Update(deliveryDatesEntity);
         }
 
         public DeliveryDates GetDeliveryDate(Identity id)
         {
-            var deliveryDates = _repositoryDeliveryDates.GetById(_identityConverter.ConvertToImplementationIdentity(id));
+            var deliveryDates = _repositoryDeliveryDates.GetById(_identityConverter.FromIdentity(id));
             return MapToDomainModel(deliveryDates);
         }
         public List<DeliveryDates> GetDeliveryDates()
         {
-            return _repositoryDeliveryDates.Table.Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryDeliveryDates.Table.AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
+        }
+
+        public void DeleteDeliveryDate(Identity deliveryDatesId)
+        {
+            _repositoryDeliveryDates.Delete(_repositoryDeliveryDates.GetById(_identityConverter.FromIdentity(deliveryDatesId)));
         }
 
         #endregion
@@ -131,37 +158,45 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         {
             var zoneEntity = new Models.ZonableShippingZone();
             zoneEntity.Name = zone.Name;
-            zoneEntity.WithPackingCoast = zone.WithPackingCoast;
-            zoneEntity.PackingCoast = zone.PackingCoast;
-            zoneEntity.BorjCoast = zone.BorjCoast;
-            // The calculation method is stored as an id and goes through the same converter as the
+            zoneEntity.PercentageOfOrderPrice = zone.PercentageOfOrderPrice;
+            zoneEntity.FreeShippingTreshhold = zone.FreeShippingTreshhold;
+            zoneEntity.MinimumOrderSubtotal = zone.MinimumOrderSubtotal;
+            // The delivery dates are stored as an id and go through the same converter as the
             // other ids.
-            zoneEntity.UseSystemCalculationMethod = _identityConverter.ConvertToImplementationIdentity(zone.UseSystemCalculationMethod);
-            zoneEntity.ShippingProviderId = _identityConverter.ConvertToImplementationIdentity(zone.ShippingProviderId);
+            zoneEntity.DeliveryDatesId = _identityConverter.FromIdentity(zone.DeliveryDatesId);
+            zoneEntity.ShippingProviderId = _identityConverter.FromIdentity(zone.ShippingProviderId);
             _repositoryZone.Insert(zoneEntity);
             zone.Id = new Identity(zoneEntity.Id.ToString());
         }
 
         /// <summary>
-        /// Copies name, packing and coast settings and the calculation method. The shipping
-        /// provider is not copied, so a zone stays with the provider it was created under.
+        /// Copies name, order rules and delivery dates. The shipping provider is not copied, so a
+        /// zone stays with the provider it was created under.
         /// </summary>
         public void UpdateZone(Zone zone)
         { 
-            var zoneEntity =  _repositoryZone.GetById(_identityConverter.ConvertToImplementationIdentity(zone.Id));
+            var zoneEntity =  _repositoryZone.GetById(_identityConverter.FromIdentity(zone.Id));
             zoneEntity.Name = zone.Name;
-            zoneEntity.WithPackingCoast = zone.WithPackingCoast;
-            zoneEntity.PackingCoast = zone.PackingCoast;
-            zoneEntity.BorjCoast = zone.BorjCoast;
+            zoneEntity.PercentageOfOrderPrice = zone.PercentageOfOrderPrice;
+            zoneEntity.FreeShippingTreshhold = zone.FreeShippingTreshhold;
+            zoneEntity.MinimumOrderSubtotal = zone.MinimumOrderSubtotal;
             
-            zoneEntity.UseSystemCalculationMethod = _identityConverter.ConvertToImplementationIdentity(zone.UseSystemCalculationMethod);
+            zoneEntity.DeliveryDatesId = _identityConverter.FromIdentity(zone.DeliveryDatesId);
             
             _repositoryZone.Update(zoneEntity);
          
         }
+
+        /// <summary>
+        /// The zone's prices and regions go with it (cascade).
+        /// </summary>
+        public void DeleteZone(Identity zoneId)
+        {
+            _repositoryZone.Delete(_repositoryZone.GetById(_identityConverter.FromIdentity(zoneId)));
+        }
         public Zone GetZone(Identity id)
         {
-            var entity  = _repositoryZone.GetById(_identityConverter.ConvertToImplementationIdentity(id));
+            var entity  = _repositoryZone.GetById(_identityConverter.FromIdentity(id));
             return MapToDomainModel(entity);
         }
         
@@ -171,12 +206,12 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         /// </summary>
         public Zone GetZoneByName(Identity shippingProviderId, string zoneName)
         {
-            var entity = _repositoryZone.Table.FirstOrDefault(x=>  x.ShippingProviderId ==  _identityConverter.ConvertToImplementationIdentity(shippingProviderId) && x.Name == zoneName);
+            var entity = _repositoryZone.Table.FirstOrDefault(x=>  x.ShippingProviderId ==  _identityConverter.FromIdentity(shippingProviderId) && x.Name == zoneName);
             return MapToDomainModel(entity);
         }
         public List<Zone> GetZones(Identity shippingProviderId)
         {
-            return _repositoryZone.Table.Where(x=> x.ShippingProviderId == this._identityConverter.ConvertToImplementationIdentity(shippingProviderId)).Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryZone.Table.Where(x=> x.ShippingProviderId == this._identityConverter.FromIdentity(shippingProviderId)).AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
         }
 
 
@@ -189,7 +224,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         {
             var weightEntity = new Models.ZonableShippingWeight();
             weightEntity.To = weight.To;
-            weightEntity.ShippingProviderId = _identityConverter.ConvertToImplementationIdentity(weight.ShippingProviderId);
+            weightEntity.ShippingProviderId = _identityConverter.FromIdentity(weight.ShippingProviderId);
             _repositoryWeight.Insert(weightEntity);
             weight.Id = new Identity(weightEntity.Id.ToString());
         }
@@ -199,14 +234,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         /// </summary>
         public void UpdateWieght(Weight weight)
         {
-            var weightEntity = _repositoryWeight.GetById(_identityConverter.ConvertToImplementationIdentity(weight.Id));
+            var weightEntity = _repositoryWeight.GetById(_identityConverter.FromIdentity(weight.Id));
             weightEntity.To = weight.To;
             _repositoryWeight.Update(weightEntity);
         }
 
         public Weight GetWeight(Identity weightId)
         {
-            var weight = _repositoryWeight.GetById(_identityConverter.ConvertToImplementationIdentity(weightId));
+            var weight = _repositoryWeight.GetById(_identityConverter.FromIdentity(weightId));
             return MapToDomainModel(weight);
         }
 
@@ -216,12 +251,20 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         /// </summary>
         public Weight GetWeightByUpperLimit(Identity shippingProviderId, decimal to)
         {
-            var weightEntity = _repositoryWeight.Table.FirstOrDefault(x => x.ShippingProviderId == _identityConverter.ConvertToImplementationIdentity(shippingProviderId) && x.To == to);
+            var weightEntity = _repositoryWeight.Table.FirstOrDefault(x => x.ShippingProviderId == _identityConverter.FromIdentity(shippingProviderId) && x.To == to);
             return MapToDomainModel(weightEntity);
         }
         public List<Weight> GetWeights(Identity shippingProviderId)
         {
-            return _repositoryWeight.Table.Where(x => x.ShippingProviderId == _identityConverter.ConvertToImplementationIdentity(shippingProviderId)).Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryWeight.Table.Where(x => x.ShippingProviderId == _identityConverter.FromIdentity(shippingProviderId)).AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
+        }
+
+        /// <summary>
+        /// The bracket's prices go with it (cascade).
+        /// </summary>
+        public void DeleteWeight(Identity weightId)
+        {
+            _repositoryWeight.Delete(_repositoryWeight.GetById(_identityConverter.FromIdentity(weightId)));
         }
 
         #endregion
@@ -231,35 +274,40 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         public void AddZoneRegion(ZoneRegion zoneRegion)
         {
             var zoneRegionEntity = new Models.ZonableShippingZoneRegion();
-            zoneRegionEntity.ShippingProviderId = _identityConverter.ConvertToImplementationIdentity(zoneRegion.ShippingProviderId);
-            zoneRegionEntity.ZoneId = _identityConverter.ConvertToImplementationIdentity(zoneRegion.ZoneId);
-            zoneRegionEntity.CountryId = _identityConverter.ConvertToImplementationIdentity(zoneRegion.CountryId);
+            zoneRegionEntity.ShippingProviderId = _identityConverter.FromIdentity(zoneRegion.ShippingProviderId);
+            zoneRegionEntity.ZoneId = _identityConverter.FromIdentity(zoneRegion.ZoneId);
+            zoneRegionEntity.CountryId = _identityConverter.FromIdentity(zoneRegion.CountryId);
             // A missing region is stored as null rather than converted, so the row carries only a
             // country.
-            zoneRegionEntity.RegionId = zoneRegion.RegionId == null ? new Nullable<int>() : _identityConverter.ConvertToImplementationIdentity(zoneRegion.RegionId);
-            zoneRegionEntity.BorjCoast = zoneRegion.BorjCoast;
+            zoneRegionEntity.ProvinceId = zoneRegion.ProvinceId == null ? new Nullable<int>() : _identityConverter.FromIdentity(zoneRegion.ProvinceId);
+            zoneRegionEntity.AllowedZipCodes = zoneRegion.AllowedZipCodes;
             _repositoryZoneRegion.Insert(zoneRegionEntity);
             // Unlike the other add methods, this id goes back through the converter rather than a
             // string-built Identity.
-            zoneRegion.Id = _identityConverter.ConvertToDomainIdentity(zoneRegionEntity.Id);
+            zoneRegion.Id = _identityConverter.ToIdentity(zoneRegionEntity.Id);
+        }
+
+        public void DeleteZoneRegion(Identity zoneRegionId)
+        {
+            _repositoryZoneRegion.Delete(_repositoryZoneRegion.GetById(_identityConverter.FromIdentity(zoneRegionId)));
         }
        
 
         public ZoneRegion GetZoneRegion(Identity zoneRegionId)
         {
-            return MapToDomainModel(_repositoryZoneRegion.GetById(_identityConverter.ConvertToImplementationIdentity(zoneRegionId)));
+            return MapToDomainModel(_repositoryZoneRegion.GetById(_identityConverter.FromIdentity(zoneRegionId)));
         }
 
         public List<ZoneRegion> GetZoneRegions(Identity zoneId)
         {
-            return _repositoryZoneRegion.Table.Where(x => x.ZoneId == _identityConverter.ConvertToImplementationIdentity(zoneId)).Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryZoneRegion.Table.Where(x => x.ZoneId == _identityConverter.FromIdentity(zoneId)).AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
         }
 
         public List<ZoneRegion> GetZoneRegionsByProvider(Identity shippingProviderId)
         {
            
-            var query = _repositoryZoneRegion.Table.Where(x => x.ShippingProviderId ==  _identityConverter.ConvertToImplementationIdentity(shippingProviderId));
-            return query.Select(x => MapToDomainModel(x)).ToList(); 
+            var query = _repositoryZoneRegion.Table.Where(x => x.ShippingProviderId ==  _identityConverter.FromIdentity(shippingProviderId));
+            return query.AsEnumerable().Select(x => MapToDomainModel(x)).ToList(); 
         }
 
         /// <summary>
@@ -267,14 +315,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         /// </summary>
         public List<ZoneRegion> GetZoneRegionsForProvider(Identity shippingProviderId, Identity countryId)
         {
-            var query = _repositoryZoneRegion.Table.Where(x => x.ShippingProviderId == _identityConverter.ConvertToImplementationIdentity(shippingProviderId)
-               &&  x.CountryId == _identityConverter.ConvertToImplementationIdentity(countryId));
-            return query.Select(x => MapToDomainModel(x)).ToList();
+            var query = _repositoryZoneRegion.Table.Where(x => x.ShippingProviderId == _identityConverter.FromIdentity(shippingProviderId)
+               &&  x.CountryId == _identityConverter.FromIdentity(countryId));
+            return query.AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
         }
 
         public List<ZoneRegion> GetZoneRegionsByCountry(Identity countryId)
         {
-            var query = _repositoryZoneRegion.Table.Where(x => x.CountryId == _identityConverter.ConvertToImplementationIdentity(countryId));
+            var query = _repositoryZoneRegion.Table.Where(x => x.CountryId == _identityConverter.FromIdentity(countryId));
             return query.Select(MapToDomainModel).ToList();
         }
 
@@ -284,16 +332,16 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
 
         public ZoneWeightPrice GetZoneWeightPrice(Identity zoneWeightPriceId)
         {
-             var id = _identityConverter.ConvertToImplementationIdentity(zoneWeightPriceId);
+             var id = _identityConverter.FromIdentity(zoneWeightPriceId);
             return MapToDomainModel(_repositoryPrice.GetById(id));
         }
         
 		/// <summary>
-		/// Filters by provider, but the mapped price does not carry the provider id.
+		/// Filters by provider; the mapped price carries the provider id.
 		/// </summary>
 		public List<ZoneWeightPrice> GetZoneWeightPrices(Identity shippingProviderId)
         {
-            return _repositoryPrice.Table.Where(x => x.ShippingProviderId == _identityConverter.ConvertToImplementationIdentity(shippingProviderId)).Select(x => MapToDomainModel(x)).ToList();
+            return _repositoryPrice.Table.Where(x => x.ShippingProviderId == _identityConverter.FromIdentity(shippingProviderId)).AsEnumerable().Select(x => MapToDomainModel(x)).ToList();
         }
 
 
@@ -309,8 +357,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
             ,List<UpdateZonePrice> prices
             )
         {
-            var shippingProviderIdConvert = this._identityConverter.ConvertToImplementationIdentity(shippingProviderId);
-            var weightIdConvert = _identityConverter.ConvertToImplementationIdentity(weightId);
+            var shippingProviderIdConvert = this._identityConverter.FromIdentity(shippingProviderId);
+            var weightIdConvert = _identityConverter.FromIdentity(weightId);
             var oldAdded = _repositoryPrice.Table.Where(x => x.ShippingProviderId == shippingProviderIdConvert
             && x.WeightId == weightIdConvert).ToList();
             var toAdd = new List<Models.ZonableShippingZoneWeightPrice>();
@@ -320,8 +368,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
             {
                 // Only a positive price is stored. Zero or a negative value means "no price for
                 // this zone" and is never inserted.
-                var needToInclude = item.Value > 0;
-                var itemZoneId = _identityConverter.ConvertToImplementationIdentity(item.ZoneId);  
+                var needToInclude = item.Price > 0;
+                var itemZoneId = _identityConverter.FromIdentity(item.ZoneId);  
                 // Matches on zone alone, because the rows were already narrowed to this provider
                 // and bracket. If a zone appears twice in the list, the second entry finds no row,
                 // since the first entry removed it, and is treated as new.
@@ -333,7 +381,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
                     {
                         toAdd.Add(new Models.ZonableShippingZoneWeightPrice()
                         {
-                            Value = item.Value,
+                            Price = item.Price,
                             ZoneId = itemZoneId,
                             WeightId = weightIdConvert,
                             ShippingProviderId = shippingProviderIdConvert
@@ -345,12 +393,12 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
                 {
                     // An unchanged price causes no write. The row still goes through the removal
                     // below, so it survives the delete sweep.
-                    if (oldFound.Value != item.Value)
+                    if (oldFound.Price != item.Price)
                     {
                         //update.
                         if (needToInclude)
                         {
-                            oldFound.Value = item.Value;
+                            oldFound.Price = item.Price;
                             toUpdate.Add(oldFound);
                         }
                         else
@@ -389,13 +437,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
             if (entity == null)
                 return null;
             var domainModel = new ZoneRegion();
-            domainModel.Id = _identityConverter.ConvertToDomainIdentity(entity.Id);
-            domainModel.CountryId = _identityConverter.ConvertToDomainIdentity( entity.CountryId);
+            domainModel.Id = _identityConverter.ToIdentity(entity.Id);
+            domainModel.CountryId = _identityConverter.ToIdentity( entity.CountryId);
             // A stored null region maps back to a null region id.
-            domainModel.RegionId = entity.RegionId.HasValue ? _identityConverter.ConvertToDomainIdentity( entity.RegionId.Value):null;
-            domainModel.BorjCoast = entity.BorjCoast;
-            domainModel.ShippingProviderId = _identityConverter.ConvertToDomainIdentity(entity.ShippingProviderId);
-            domainModel.ZoneId = _identityConverter.ConvertToDomainIdentity(entity.ZoneId);
+            domainModel.ProvinceId = entity.ProvinceId.HasValue ? _identityConverter.ToIdentity( entity.ProvinceId.Value):null;
+            domainModel.AllowedZipCodes = entity.AllowedZipCodes;
+            domainModel.ShippingProviderId = _identityConverter.ToIdentity(entity.ShippingProviderId);
+            domainModel.ZoneId = _identityConverter.ToIdentity(entity.ZoneId);
            return domainModel;
         }
 
@@ -404,10 +452,11 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
             if (entity == null)
                 return null;
             ZoneWeightPrice domainModel = new ZoneWeightPrice();
-            domainModel.Id = _identityConverter.ConvertToDomainIdentity(entity.Id);
-            domainModel.Value = entity.Value;
-            domainModel.ZoneId = _identityConverter.ConvertToDomainIdentity(entity.ZoneId);
-            domainModel.WeightId = _identityConverter.ConvertToDomainIdentity(entity.WeightId);
+            domainModel.Id = _identityConverter.ToIdentity(entity.Id);
+            domainModel.Price = entity.Price;
+            domainModel.ZoneId = _identityConverter.ToIdentity(entity.ZoneId);
+            domainModel.WeightId = _identityConverter.ToIdentity(entity.WeightId);
+            domainModel.ShippingProviderId = _identityConverter.ToIdentity(entity.ShippingProviderId);
             return domainModel;
         }
         private Zone MapToDomainModel(Models.ZonableShippingZone entity)
@@ -415,13 +464,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
             if (entity == null)
                 return null;
             Zone domainModel = new Zone();
-            domainModel.Id = _identityConverter.ConvertToDomainIdentity(entity.Id);
+            domainModel.Id = _identityConverter.ToIdentity(entity.Id);
             domainModel.Name = entity.Name;
-            domainModel.BorjCoast = entity.BorjCoast;
-            domainModel.UseSystemCalculationMethod = _identityConverter.ConvertToDomainIdentity( entity.UseSystemCalculationMethod);
-            domainModel.WithPackingCoast = entity.WithPackingCoast;
-            domainModel.PackingCoast = entity.PackingCoast;
-            domainModel.ShippingProviderId = _identityConverter.ConvertToDomainIdentity(entity.ShippingProviderId);
+            domainModel.PercentageOfOrderPrice = entity.PercentageOfOrderPrice;
+            domainModel.FreeShippingTreshhold = entity.FreeShippingTreshhold;
+            domainModel.MinimumOrderSubtotal = entity.MinimumOrderSubtotal;
+            domainModel.DeliveryDatesId = _identityConverter.ToIdentity( entity.DeliveryDatesId);
+            domainModel.ShippingProviderId = _identityConverter.ToIdentity(entity.ShippingProviderId);
             return domainModel;
         }
         /// <summary>

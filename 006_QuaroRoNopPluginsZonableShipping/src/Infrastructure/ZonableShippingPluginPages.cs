@@ -27,8 +27,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         {
             var routeInfo = new PageRoute();
 
-            routeInfo.Controller = "ZonableShipping";
-            routeInfo.Action = "Configure";
+            routeInfo.ControllerName = "ZonableShipping";
+            routeInfo.ActionName = "Configure";
             var routeValues = new RouteValueDictionary()
             {
                 {"area", AreaNames.Admin }
@@ -36,7 +36,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
 
             routeValues.Add("pluginDescriptorSystemName", ShippingPluginDescriptor.Instance.SystemName);
 
-            routeInfo.SetArea(routeValues);
+            routeInfo.RouteValues = routeValues;
 
             return routeInfo;
         }

@@ -2,7 +2,9 @@ using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Nop.Plugins.ZonableShipping.Data;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
+using QuaroRo.Plugins.ZonableShipping.Instalation;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Repositories;
+using QuaroRo.Plugins.ZonableShipping.Models;
 using Nop.Services.Security;
 
 namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
@@ -68,16 +70,16 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         {
             // Translations are removed while the records still exist, since they are looked up
             // from each record.
-            var records = _repository.GetAllDeliveryDates();
+            var records = _repository.GetDeliveryDates();
             foreach (var record in records)
             {
-                _localizationItemService.DeleteItemLocalizations(record);
+                _localizationItemService.DeleteItemLocalizations<DeliveryDates>(record.Id);
             }
 
-            var providers = _repository.GetAllShippingProviders();
+            var providers = _repository.GetShippingProviders();
             foreach (var item in providers)
             {
-                _localizationItemService.DeleteItemLocalizations(item);
+                _localizationItemService.DeleteItemLocalizations<ShippingProvider>(item.Id);
                 // Called for each provider so its store limits are written again during uninstall.
                 _storeService.SaveLimits(item);
             }            
@@ -85,7 +87,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
 
         public override IPluginResources GetPluginResources()
         {
-            return _resourceService.GetPluginResources();
+            return new ZonableShippingPluginResources(_resourceService);
+        }
+
+        /// <summary>
+        /// The activity types the plugin logs under.
+        /// </summary>
+        public override ICustomerActivityTypes GetActivityTypes()
+        {
+            return new ZonableShippingCustomerActivityTypes();
         }
     }
 }

@@ -74,8 +74,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
             // factory must not outlive the request it was created in.
             _currentContext = new CurrentContext()
             {
-                CurrentStore = nopStoreContext.CurrentStore,
-                Customer = workContext.CurrentCustomer
+                CurrentDomain = nopStoreContext.CurrentStore.Url,
+                CurrentUser = workContext.CurrentCustomer.Username,
+                StoreId = new QuaroRo.Nop.Core.Services.IdentityConvertor().ToIdentity(nopStoreContext.CurrentStore.Id)
             };            
         }
 
@@ -111,9 +112,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         public override QuaroRo.Plugins.Core.Interfaces.Platform.ISetupService CreateSetupService()
         {
             return new ZonableShippingQuaroRoSetupService(base.CreatePlugin(ShippingPluginDescriptor.Instance), 
-                GetCustomerActivityService(),
-                GetLocalizationService(),
-                GetPermissionService(),
+                CreateCustomerActivityService(),
+                CreateLocalizationService(),
+                CreatePermissionService(),
                 CreatePluginPermissions(),
                 CreateResourceService(),
                 _repository, 
@@ -128,15 +129,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         /// </summary>
         public QuaroRo.Plugins.ZonableShipping.Interfaces.Services.IZonableShippingService CreateZonableShippingService()
         {
-            return new Services.ZonableShippingService(base.CreatePlugin(ShippingPluginDescriptor.Instance),
-                GetLocalizationService(),
+            return new QuaroRo.Plugins.ZonableShipping.Services.ZonableShippingService(base.CreatePlugin(ShippingPluginDescriptor.Instance),
+                CreateLocalizationService(),
                 _repository,
-                GetCustomerActivityService(),
-                CreateCommonService(),
-                CreateMeasureService(),
+                CreateCustomerActivityService(),
+                CreateLogger(),
+                CreateRegionService(),
                 CreateStoreService(),
                 _currentContext,
-                CreateValidator());
+                CreateLicenseService());
         }
     }
 }

@@ -3,8 +3,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.ViewModels
     public class ConfiguratorViewModel
     {
         /// <summary>
-        /// Link the configure screen sends the admin to for setup.
+        /// Address the configure screen loads its links and labels from.
         /// </summary>
-        public string SetupUrl { get; set; }
+        public string UiValuesUrl { get; set; }
     }
 }

@@ -19,7 +19,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.ViewModels.Validators
         /// </summary>
         public DeliveryDatesValidator(IZonableShippingServiceFactory serviceFactory, IDbContext dbContext)
         {
-            var localizationService = serviceFactory.GetLocalizationService();
+            var localizationService = serviceFactory.CreateLocalizationService();
 
             // NotEmpty rejects null, an empty string and whitespace-only names.
             RuleFor(x => x.Name).NotEmpty()

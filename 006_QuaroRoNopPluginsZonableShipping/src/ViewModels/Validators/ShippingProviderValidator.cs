@@ -17,7 +17,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.ViewModels.Validators
         /// </summary>
         public ShippingProviderValidator(IZonableShippingServiceFactory serviceFactory)
         {
-            var localizationService = serviceFactory.GetLocalizationService();
+            var localizationService = serviceFactory.CreateLocalizationService();
 
             // A blank or whitespace-only provider name fails with the shared "name cannot be
             // empty" resource.

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class InstanceHolder007
+    {
+        /// <summary>
+        /// Sets the node's title.
+        /// </summary>
+        internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
+            => node.Title = value;
+    }
+}

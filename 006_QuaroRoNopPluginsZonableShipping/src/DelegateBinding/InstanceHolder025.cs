@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class InstanceHolder025
+    {
+        /// <summary>
+        /// A new, empty route value dictionary.
+        /// </summary>
+        internal static global::Microsoft.AspNetCore.Routing.RouteValueDictionary Invoke()
+            => new global::Microsoft.AspNetCore.Routing.RouteValueDictionary();
+    }
+}

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class InstanceHolder067
+    {
+        /// <summary>
+        /// A new localization service from the factory.
+        /// </summary>
+        internal static global::QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationService InvokeOn(global::QuaroRo.Nop.Core.Interfaces.ICoreServiceFactory serviceFactory)
+            => serviceFactory.CreateLocalizationService();
+    }
+}

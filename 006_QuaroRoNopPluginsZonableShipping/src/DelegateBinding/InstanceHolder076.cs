@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class InstanceHolder076
+    {
+        /// <summary>
+        /// Sets the node's route values.
+        /// </summary>
+        internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, global::Microsoft.AspNetCore.Routing.RouteValueDictionary value)
+            => node.RouteValues = value;
+    }
+}

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class SharedHolder053
+    {
+        /// <summary>
+        /// The exception thrown where the method offers no shipment tracker.
+        /// </summary>
+        internal static global::System.Exception Invoke()
+            => new global::System.NotImplementedException();
+    }
+}

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class SingletonHolder045
+    {
+        /// <summary>
+        /// The text of a resource in the working language.
+        /// </summary>
+        internal static string InvokeOn(global::QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationService localizationService, string resourceName)
+            => localizationService.GetResource(resourceName);
+    }
+}

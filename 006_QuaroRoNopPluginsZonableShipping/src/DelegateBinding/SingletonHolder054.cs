@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class SingletonHolder054
+    {
+        /// <summary>
+        /// The store location the web helper gives.
+        /// </summary>
+        internal static string InvokeOn(global::Nop.Core.IWebHelper webHelper, bool? useSsl)
+            => webHelper.GetStoreLocation(useSsl);
+    }
+}

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class SingletonHolder1092
+    {
+        /// <summary>
+        /// Adds a node to a list of nodes.
+        /// </summary>
+        internal static void InvokeOn(global::System.Collections.Generic.IList<global::Nop.Web.Framework.Menu.SiteMapNode> nodes, global::Nop.Web.Framework.Menu.SiteMapNode node)
+            => nodes.Add(node);
+    }
+}

@@ -1,0 +1,11 @@
+namespace DelegateBinding
+{
+    internal sealed class SingletonHolder87
+    {
+        /// <summary>
+        /// Sets the node's system name.
+        /// </summary>
+        internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
+            => node.SystemName = value;
+    }
+}
