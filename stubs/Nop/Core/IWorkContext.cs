@@ -10,9 +10,9 @@ namespace Nop.Core
     public interface IWorkContext
     {
         /// <summary>
-        /// Gets or sets the current customer
+        /// Gets the current customer
         /// </summary>
-        Customer CurrentCustomer { get; set; }
+        Customer CurrentCustomer { get; }
 
         /// <summary>
         /// Gets or sets the current working language

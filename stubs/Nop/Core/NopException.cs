@@ -11,9 +11,5 @@ namespace Nop.Core
         public NopException(string message) : base(message)
         {
         }
-
-        public NopException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
     }
 }

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.TestHost;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Hosting;
 using Nop.Core;
 using Nop.Core.Data;
 using Nop.Data;
@@ -21,14 +23,12 @@ namespace QuaroRo.Tests.NopCore
     {
         public const string SystemName = "QuaroRo.Test";
 
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "nopcore-" + Guid.NewGuid().ToString("N"));
+        private readonly TemporaryDatabase _database = new TemporaryDatabase("nopcore-");
         private readonly NopObjectContext _context;
 
         public NopCoreDatabase()
         {
-            Directory.CreateDirectory(_folder);
-            _context = new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>()
-                .UseSqlite($"Data Source={Path.Combine(_folder, "nop.db")}").Options);
+            _context = _database.CreateContext();
             _context.Database.EnsureCreated();
 
             Languages = new List<global::Nop.Core.Domain.Localization.Language>
@@ -43,8 +43,8 @@ namespace QuaroRo.Tests.NopCore
                 new global::Nop.Core.Domain.Stores.Store { Name = "Second", Url = "http://second.test/", DisplayOrder = 2 }
             });
 
-            PluginFolder = Path.Combine(_folder, "Plugins", SystemName);
-            var pluginsInfo = new PluginsInfo(Path.Combine(_folder, "plugins.json"));
+            PluginFolder = Path.Combine(_database.Folder, "Plugins", SystemName);
+            var pluginsInfo = new PluginsInfo(Path.Combine(_database.Folder, "plugins.json"));
             pluginsInfo.PluginDescriptors.Add(new PluginDescriptor
             {
                 SystemName = SystemName,
@@ -72,8 +72,38 @@ namespace QuaroRo.Tests.NopCore
         public void Dispose()
         {
             _context.Dispose();
+            _database.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A temporary folder for the host's SQLite file; disposing clears the connection pools and removes the folder.
+    /// </summary>
+    internal sealed class TemporaryDatabase : IDisposable
+    {
+        public TemporaryDatabase(string prefix) => Folder = Directory.CreateTempSubdirectory(prefix).FullName;
+
+        public string Folder { get; }
+
+        public string ConnectionString => $"Data Source={Path.Combine(Folder, "nop.db")}";
+
+        public NopObjectContext CreateContext() => new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>().UseSqlite(ConnectionString).Options);
+
+        /// <summary>
+        /// The host program on the test server, with the folder as content root and its database in App_Data.
+        /// </summary>
+        public IHost BuildHost() => global::Nop.Web.Program.CreateHostBuilder(new[]
+            {
+                "--contentRoot", Folder,
+                "--Nop:DataConnectionString", "Data Source=" + Path.Combine(Folder, "App_Data", "Nop.db")
+            })
+            .ConfigureWebHost(webBuilder => webBuilder.UseTestServer())
+            .Build();
+
+        public void Dispose()
+        {
             SqliteConnection.ClearAllPools();
-            Directory.Delete(_folder, true);
+            Directory.Delete(Folder, true);
         }
     }
 

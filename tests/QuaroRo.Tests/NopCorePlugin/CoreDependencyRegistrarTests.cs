@@ -1,14 +1,12 @@
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.TestHost;
-using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using Nop.Services.Plugins;
 using QuaroRo.Nop.Core.Services;
 using QuaroRo.Plugins.Core.Base;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
+using QuaroRo.Tests.NopCore;
 using Xunit;
 
 namespace QuaroRo.Tests.NopCorePlugin
@@ -23,36 +21,20 @@ namespace QuaroRo.Tests.NopCorePlugin
         [Fact]
         public async Task HostStart_RegistersCoreServices_AndListsTheHiddenOrderError()
         {
-            var contentRoot = Directory.CreateTempSubdirectory("quaroro-core-").FullName;
-            try
+            using var database = new TemporaryDatabase("quaroro-core-");
+            using var host = database.BuildHost();
+            await host.StartAsync();
+
+            using (var scope = host.Services.CreateScope())
             {
-                using (var host = global::Nop.Web.Program.CreateHostBuilder(new[]
-                    {
-                        "--contentRoot", contentRoot,
-                        "--Nop:DataConnectionString", "Data Source=" + Path.Combine(contentRoot, "App_Data", "Nop.db")
-                    })
-                    .ConfigureWebHost(webBuilder => webBuilder.UseTestServer())
-                    .Build())
-                {
-                    await host.StartAsync();
-
-                    using (var scope = host.Services.CreateScope())
-                    {
-                        Assert.IsType<IdentityConvertor>(scope.ServiceProvider.GetRequiredService<IIdentityConvertor<int>>());
-                        Assert.IsType<ResourceService>(scope.ServiceProvider.GetRequiredService<IResourceService>());
-                    }
-
-                    var core = host.Services.GetRequiredService<PluginsInfo>().PluginDescriptors.Single(d => d.SystemName == "QuaroRo.Nop.Plugins.Core");
-                    Assert.Contains("QuaroRoStartup: NotSupportedException: QuaroRo.Nop.Plugins.Core's hidden data is not shipped", core.Error);
-
-                    await host.StopAsync();
-                }
+                Assert.IsType<IdentityConvertor>(scope.ServiceProvider.GetRequiredService<IIdentityConvertor<int>>());
+                Assert.IsType<ResourceService>(scope.ServiceProvider.GetRequiredService<IResourceService>());
             }
-            finally
-            {
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(contentRoot, true);
-            }
+
+            var core = host.Services.GetRequiredService<PluginsInfo>().PluginDescriptors.Single(d => d.SystemName == "QuaroRo.Nop.Plugins.Core");
+            Assert.Contains("QuaroRoStartup: NotSupportedException: QuaroRo.Nop.Plugins.Core's hidden data is not shipped", core.Error);
+
+            await host.StopAsync();
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using Microsoft.EntityFrameworkCore;
 using Nop.Core.Domain.Localization;
 using Nop.Data;
 using QuaroRo.Nop.Core.Services;
@@ -10,6 +8,7 @@ using QuaroRo.Nop.Plugins.PropertyTranslator.Implementation;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.PropertyTranslator;
 using QuaroRo.Plugins.PropertyTranslator.Models;
+using QuaroRo.Tests.NopCore;
 using Xunit;
 using Language = QuaroRo.Plugins.Core.Models.Language;
 using NopLanguage = Nop.Core.Domain.Localization.Language;
@@ -21,13 +20,13 @@ namespace QuaroRo.Tests.NopPropertyTranslator
     /// </summary>
     public sealed class PropertyTranslatorRepositoryTests : IDisposable
     {
-        private readonly string _path = Path.Combine(Path.GetTempPath(), $"property-translator-{Guid.NewGuid():N}.db");
+        private readonly TemporaryDatabase _database = new TemporaryDatabase("property-translator-");
         private readonly NopObjectContext _context;
         private readonly PropertyTranslatorRepository _repository;
 
         public PropertyTranslatorRepositoryTests()
         {
-            _context = new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>().UseSqlite($"Data Source={_path}").Options);
+            _context = _database.CreateContext();
             _context.Database.EnsureCreated();
             _context.Set<NopLanguage>().AddRange(new NopLanguage { Id = 1, Name = "English" }, new NopLanguage { Id = 2, Name = "Deutsch" });
             _context.Set<LocalizedProperty>().AddRange(
@@ -42,8 +41,8 @@ namespace QuaroRo.Tests.NopPropertyTranslator
 
         public void Dispose()
         {
-            _context.Database.EnsureDeleted();
             _context.Dispose();
+            _database.Dispose();
         }
 
         private static LocalizedProperty Property(int languageId, string group, int entityId, string key, string value) => new LocalizedProperty
@@ -114,7 +113,7 @@ namespace QuaroRo.Tests.NopPropertyTranslator
             _repository.InsertResource(new EntityProperties { EntityId = new Identity("2"), Group = "Product", Name = "Name" },
                 new LocaleResource { LanguageId = new Identity("2"), Text = "Tisch" });
 
-            using var check = new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>().UseSqlite($"Data Source={_path}").Options);
+            using var check = _database.CreateContext();
             Assert.Equal(new[] { "2.1.Name=Sessel", "1.2.Name=Table", "2.2.Name=Tisch", "2.3.Name=Lampe" }, check.Set<LocalizedProperty>()
                 .Where(p => p.LocaleKeyGroup == "Product" && p.LocaleKey == "Name")
                 .OrderBy(p => p.EntityId).ThenBy(p => p.LanguageId).Select(p => $"{p.LanguageId}.{p.EntityId}.{p.LocaleKey}={p.LocaleValue}").ToArray());

@@ -5,11 +5,10 @@ using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.TestHost;
-using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using Nop.Core.Domain.Localization;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Installation;
+using QuaroRo.Tests.NopCore;
 using Xunit;
 
 namespace QuaroRo.Tests.NopResourceTranslator
@@ -26,73 +25,57 @@ namespace QuaroRo.Tests.NopResourceTranslator
         [Fact]
         public async Task SearchExportImport_RoundTripsTheRows()
         {
-            var contentRoot = Directory.CreateTempSubdirectory("quaroro-translator-").FullName;
-            try
+            using var database = new TemporaryDatabase("quaroro-translator-");
+            Directory.CreateDirectory(Path.Combine(database.Folder, "App_Data"));
+            File.WriteAllText(Path.Combine(database.Folder, "App_Data", "plugins.json"), "[\"QuaroRo.Nop.Plugins.ResourceTranslator\"]");
+            using var host = database.BuildHost();
+            await host.StartAsync();
+            using (var scope = host.Services.CreateScope())
             {
-                Directory.CreateDirectory(Path.Combine(contentRoot, "App_Data"));
-                File.WriteAllText(Path.Combine(contentRoot, "App_Data", "plugins.json"), "[\"QuaroRo.Nop.Plugins.ResourceTranslator\"]");
-                using (var host = global::Nop.Web.Program.CreateHostBuilder(new[]
-                    {
-                        "--contentRoot", contentRoot,
-                        "--Nop:DataConnectionString", "Data Source=" + Path.Combine(contentRoot, "App_Data", "Nop.db")
-                    })
-                    .ConfigureWebHost(webBuilder => webBuilder.UseTestServer())
-                    .Build())
-                {
-                    await host.StartAsync();
-                    using (var scope = host.Services.CreateScope())
-                    {
-                        scope.ServiceProvider.GetRequiredService<global::Nop.Services.Security.IPermissionService>().InstallPermissions(new ResourceTranslatorPluginPermissions());
-                        var localization = scope.ServiceProvider.GetRequiredService<global::Nop.Services.Localization.ILocalizationService>();
-                        foreach (var (language, name, value) in new[] { (1, "Test.Quote", "Say \"hi\"; now"), (2, "Test.Quote", "Sag \"hallo\""), (1, "Test.OnlyEn", "English only"), (2, "Test.Plain", "Nur") })
-                            localization.InsertLocaleStringResource(new LocaleStringResource { LanguageId = language, ResourceName = name, ResourceValue = value });
-                    }
-
-                    var client = host.GetTestClient();
-                    var search = await client.PostAsync("/Admin/ResourceTranslator/GetResources", new StringContent(
-                        "{\"SourceLanguageId\":1,\"DestinationLanguageId\":2,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10," +
-                        "\"filter\":{\"filters\":[{\"field\":\"resourceName\",\"operator\":\"startswith\",\"value\":\"Test.\"}]}}", Encoding.UTF8, "application/json"));
-                    using (var found = JsonDocument.Parse(await search.Content.ReadAsStringAsync()))
-                        Assert.Equal(3, found.RootElement.GetProperty("total").GetInt32());
-
-                    var csv = await client.GetByteArrayAsync("/Admin/ResourceTranslator/GetAsCsv?delimiter=2&onlyCurrentPage=false");
-                    Assert.Equal(new[]
-                    {
-                        "ResourceName;Deutsch;English",
-                        "Test.Quote;\"Sag \"\"hallo\"\"\";\"Say \"\"hi\"\"; now\"",
-                        "Test.OnlyEn;;\"English only\"",
-                        "Test.Plain;Nur;"
-                    }, Encoding.UTF8.GetString(csv).TrimStart('\uFEFF').Split('\n').Select(line => line.TrimEnd('\r')).Where(line => line.Length > 0));
-
-                    var import = await client.PostAsync("/Admin/ResourceTranslator/ImportResources", new MultipartFormDataContent
-                    {
-                        { new ByteArrayContent(csv), "importFile", "resources.csv" },
-                        { new StringContent("1"), "sourceLanguageId" },
-                        { new StringContent("2"), "destinationLanguageId" },
-                        { new StringContent("2"), "delimiter" }
-                    });
-                    using (var imported = JsonDocument.Parse(await import.Content.ReadAsStringAsync()))
-                    {
-                        Assert.Equal(JsonValueKind.Null, imported.RootElement.GetProperty("errors").ValueKind);
-                        Assert.Equal(3, imported.RootElement.GetProperty("total").GetInt32());
-                    }
-
-                    using (var scope = host.Services.CreateScope())
-                    {
-                        var localization = scope.ServiceProvider.GetRequiredService<global::Nop.Services.Localization.ILocalizationService>();
-                        Assert.Equal("Sag \"hallo\"", localization.GetLocaleStringResourceByName("Test.Quote", 2, false).ResourceValue);
-                        Assert.Null(localization.GetLocaleStringResourceByName("Test.OnlyEn", 2, false));
-                        Assert.Null(localization.GetLocaleStringResourceByName("Test.Plain", 1, false));
-                    }
-
-                    await host.StopAsync();
-                }
+                scope.ServiceProvider.GetRequiredService<global::Nop.Services.Security.IPermissionService>().InstallPermissions(new ResourceTranslatorPluginPermissions());
+                var localization = scope.ServiceProvider.GetRequiredService<global::Nop.Services.Localization.ILocalizationService>();
+                foreach (var (language, name, value) in new[] { (1, "Test.Quote", "Say \"hi\"; now"), (2, "Test.Quote", "Sag \"hallo\""), (1, "Test.OnlyEn", "English only"), (2, "Test.Plain", "Nur") })
+                    localization.InsertLocaleStringResource(new LocaleStringResource { LanguageId = language, ResourceName = name, ResourceValue = value });
             }
-            finally
+
+            var client = host.GetTestClient();
+            var search = await client.PostAsync("/Admin/ResourceTranslator/GetResources", new StringContent(
+                "{\"SourceLanguageId\":1,\"DestinationLanguageId\":2,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10," +
+                "\"filter\":{\"filters\":[{\"field\":\"resourceName\",\"operator\":\"startswith\",\"value\":\"Test.\"}]}}", Encoding.UTF8, "application/json"));
+            using (var found = JsonDocument.Parse(await search.Content.ReadAsStringAsync()))
+                Assert.Equal(3, found.RootElement.GetProperty("total").GetInt32());
+
+            var csv = await client.GetByteArrayAsync("/Admin/ResourceTranslator/GetAsCsv?delimiter=2&onlyCurrentPage=false");
+            Assert.Equal(new[]
             {
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(contentRoot, true);
+                "ResourceName;Deutsch;English",
+                "Test.Quote;\"Sag \"\"hallo\"\"\";\"Say \"\"hi\"\"; now\"",
+                "Test.OnlyEn;;\"English only\"",
+                "Test.Plain;Nur;"
+            }, Encoding.UTF8.GetString(csv).TrimStart('\uFEFF').Split('\n').Select(line => line.TrimEnd('\r')).Where(line => line.Length > 0));
+
+            var import = await client.PostAsync("/Admin/ResourceTranslator/ImportResources", new MultipartFormDataContent
+            {
+                { new ByteArrayContent(csv), "importFile", "resources.csv" },
+                { new StringContent("1"), "sourceLanguageId" },
+                { new StringContent("2"), "destinationLanguageId" },
+                { new StringContent("2"), "delimiter" }
+            });
+            using (var imported = JsonDocument.Parse(await import.Content.ReadAsStringAsync()))
+            {
+                Assert.Equal(JsonValueKind.Null, imported.RootElement.GetProperty("errors").ValueKind);
+                Assert.Equal(3, imported.RootElement.GetProperty("total").GetInt32());
             }
+
+            using (var scope = host.Services.CreateScope())
+            {
+                var localization = scope.ServiceProvider.GetRequiredService<global::Nop.Services.Localization.ILocalizationService>();
+                Assert.Equal("Sag \"hallo\"", localization.GetLocaleStringResourceByName("Test.Quote", 2, false).ResourceValue);
+                Assert.Null(localization.GetLocaleStringResourceByName("Test.OnlyEn", 2, false));
+                Assert.Null(localization.GetLocaleStringResourceByName("Test.Plain", 1, false));
+            }
+
+            await host.StopAsync();
         }
     }
 }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
 using Nop.Core.Domain.Localization;
 using Nop.Data;
 using QuaroRo.Nop.Core.Services;
@@ -11,6 +8,7 @@ using QuaroRo.Nop.Plugins.ResourceTranslator;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Implementation;
 using QuaroRo.Plugins.ResourceTranslator;
 using QuaroRo.Plugins.ResourceTranslator.Models;
+using QuaroRo.Tests.NopCore;
 using Xunit;
 
 namespace QuaroRo.Tests.NopResourceTranslator
@@ -21,16 +19,14 @@ namespace QuaroRo.Tests.NopResourceTranslator
     /// </summary>
     public sealed class ResourceTranslatorRepositoryTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "translator-" + Guid.NewGuid().ToString("N"));
+        private readonly TemporaryDatabase _database = new TemporaryDatabase("translator-");
         private readonly NopObjectContext _context;
         private readonly ResourceTranslatorRepository _repository;
         private readonly IdentityConvertor _convertor = new IdentityConvertor();
 
         public ResourceTranslatorRepositoryTests()
         {
-            Directory.CreateDirectory(_folder);
-            _context = new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>()
-                .UseSqlite($"Data Source={Path.Combine(_folder, "nop.db")}").Options);
+            _context = _database.CreateContext();
             _context.Database.EnsureCreated();
             var languages = new EfRepository<Language>(_context);
             languages.Insert(new[] { new Language { Name = "English", UniqueSeoCode = "en" }, new Language { Name = "Deutsch", UniqueSeoCode = "de" } });
@@ -106,8 +102,7 @@ namespace QuaroRo.Tests.NopResourceTranslator
         public void Dispose()
         {
             _context.Dispose();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(_folder, true);
+            _database.Dispose();
         }
     }
 }

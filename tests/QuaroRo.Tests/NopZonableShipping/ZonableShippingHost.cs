@@ -4,7 +4,6 @@ using System.IO;
 using Autofac;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Caching.Memory;
 using Nop.Core;
@@ -40,6 +39,8 @@ using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Repositories;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.ZonableShipping.Services;
+using QuaroRo.Tests.Core;
+using QuaroRo.Tests.NopCore;
 
 namespace QuaroRo.Tests.NopZonableShipping
 {
@@ -50,20 +51,19 @@ namespace QuaroRo.Tests.NopZonableShipping
     /// </summary>
     internal sealed class ZonableShippingHost : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "zonable-" + Guid.NewGuid().ToString("N"));
+        private readonly TemporaryDatabase _database = new TemporaryDatabase("zonable-");
         private readonly IContainer _container;
 
         public ZonableShippingHost()
         {
-            Directory.CreateDirectory(_folder);
-            var connectionString = $"Data Source={Path.Combine(_folder, "nop.db")}";
+            var connectionString = _database.ConnectionString;
             var builder = new ContainerBuilder();
             builder.Register(c => new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>().UseLazyLoadingProxies().UseSqlite(connectionString).Options)).AsSelf().As<IDbContext>().InstancePerLifetimeScope();
             builder.Register(c => new ZonableShippingObjectContext(new DbContextOptionsBuilder<ZonableShippingObjectContext>().UseLazyLoadingProxies().UseSqlite(connectionString).Options)).AsSelf().InstancePerLifetimeScope();
             builder.RegisterGeneric(typeof(EfRepository<>)).As(typeof(IRepository<>)).InstancePerLifetimeScope();
             builder.RegisterInstance(new MemoryCacheManager(new MemoryCache(new MemoryCacheOptions()))).As<IStaticCacheManager>();
             builder.RegisterInstance(new HttpContextAccessor()).As<IHttpContextAccessor>();
-            builder.RegisterInstance(new PluginService(new PluginsInfo(Path.Combine(_folder, "plugins.json")), null)).As<IPluginService>();
+            builder.RegisterInstance(new PluginService(new PluginsInfo(Path.Combine(_database.Folder, "plugins.json")), null)).As<IPluginService>();
             foreach (var (type, service) in new[]
             {
                 (typeof(WebWorkContext), typeof(IWorkContext)), (typeof(WebStoreContext), typeof(IStoreContext)), (typeof(WebHelper), typeof(IWebHelper)),
@@ -132,25 +132,8 @@ namespace QuaroRo.Tests.NopZonableShipping
         {
             Scope.Dispose();
             _container.Dispose();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(_folder, true);
+            _database.Dispose();
         }
-    }
-
-    /// <summary>
-    /// The licensed plugin of the tests: the core plugin counts as installed.
-    /// </summary>
-    internal sealed class LicensedPlugin : QuaroRo.Plugins.Core.Interfaces.Platform.IPlugin
-    {
-        public bool IsCorePluginInstalled() => true;
-
-        public void InstallCoreIfNot()
-        {
-        }
-
-        public string GetCurrentDomain() => "localhost";
-
-        public bool IsLicenseActive() => true;
     }
 
     /// <summary>
@@ -178,11 +161,11 @@ namespace QuaroRo.Tests.NopZonableShipping
         }
 
         IZonableShippingService IZonableShippingServiceFactory.CreateZonableShippingService() =>
-            new ZonableShippingService(new LicensedPlugin(), CreateLocalizationService(), _repository, CreateCustomerActivityService(), CreateLogger(),
+            new ZonableShippingService(new FixedLicensePlugin(true), CreateLocalizationService(), _repository, CreateCustomerActivityService(), CreateLogger(),
                 CreateRegionService(), CreateStoreService(), new CurrentContext { CurrentUser = "admin", StoreId = new QuaroRo.Plugins.Core.Models.Identity("1") }, CreateLicenseService());
 
         public override ISetupService CreateSetupService() =>
-            new ZonableShippingQuaroRoSetupService(new LicensedPlugin(), CreateCustomerActivityService(), CreateLocalizationService(), CreatePermissionService(),
+            new ZonableShippingQuaroRoSetupService(new FixedLicensePlugin(true), CreateCustomerActivityService(), CreateLocalizationService(), CreatePermissionService(),
                 CreatePluginPermissions(), CreateResourceService(), _repository, CreateLocalizationItemService(), CreateStoreService(), _context);
     }
 

@@ -7,6 +7,7 @@ using QuaroRo.Plugins.PropertyTranslator;
 using QuaroRo.Plugins.PropertyTranslator.Installation;
 using QuaroRo.Plugins.PropertyTranslator.Interfaces;
 using QuaroRo.Plugins.PropertyTranslator.Models;
+using QuaroRo.Tests.Core;
 using Xunit;
 
 namespace QuaroRo.Tests.PropertyTranslator
@@ -14,10 +15,10 @@ namespace QuaroRo.Tests.PropertyTranslator
     public class PropertyTranslatorServiceTests
     {
         private readonly Repository _repository = new();
-        private readonly List<string> _activities = new();
+        private readonly KeywordActivities _activities = new();
 
-        private PropertyTranslatorService<Resource> Service() => new TestService(_repository, new Localization(), new Activities(_activities),
-            new Plugin(), new Logger(), new Languages("1", "2"));
+        private PropertyTranslatorService<Resource> Service() => new TestService(_repository, new EchoLocalization(), _activities,
+            new FixedLicensePlugin(false), new SilentLogger(), new FixedLanguages("1", "2"));
 
         private static UpdateLocales Update(params (string Language, string Text)[] locales) => new UpdateLocales
         {
@@ -38,8 +39,8 @@ namespace QuaroRo.Tests.PropertyTranslator
             Assert.True(result.IsSuccessful);
             Assert.Equal(new[] { "Update 2 Sessel", "Delete 3", "Insert 4 Silla" }, _repository.Writes);
             Assert.Equal("5 Product Name", _repository.Query);
-            Assert.Equal(3, _activities.Count);
-            Assert.All(_activities, a => Assert.Equal(PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst, a));
+            Assert.Equal(3, _activities.Keywords.Count);
+            Assert.All(_activities.Keywords, a => Assert.Equal(PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst, a));
         }
 
         [Fact]
@@ -114,53 +115,6 @@ namespace QuaroRo.Tests.PropertyTranslator
             public void InsertResource(EntityProperties entity, LocaleResource r) => Writes.Add($"Insert {r.LanguageId.GetId()} {r.Text}");
             public void UpdateResource(EntityProperties entity, LocaleResource r, Resource db) => Writes.Add($"Update {db.LanguageId.GetId()} {r.Text}");
             public void DeleteResource(EntityProperties entity, LocaleResource r, Resource db) => Writes.Add($"Delete {db.LanguageId.GetId()}");
-        }
-
-        private class Localization : ILocalizationService
-        {
-            public string GetResource(string resourceName) => resourceName;
-            public LocaleStringResource GetResource(Language language, string resourceName) => throw new NotSupportedException();
-            public void InsertResource(Language language, LocaleStringResource r) => throw new NotSupportedException();
-            public void UpdateResource(Language language, LocaleStringResource r) => throw new NotSupportedException();
-            public void InstallResource(LocaleStringResource localResource) => throw new NotSupportedException();
-            public void UninstallResource(string resourceName) => throw new NotSupportedException();
-            public List<LocaleStringResource> GetAllResources(Language language) => throw new NotSupportedException();
-        }
-
-        private class Languages : ILanguageService
-        {
-            private readonly string[] _ids;
-            public Languages(params string[] ids) => _ids = ids;
-            public List<Language> GetAllLanguages() => _ids.Select(id => new Language { Id = new Identity(id) }).ToList();
-            public List<Language> GetActiveLanguages() => GetAllLanguages();
-        }
-
-        private class Activities : ICustomerActivityService
-        {
-            private readonly List<string> _keywords;
-            public Activities(List<string> keywords) => _keywords = keywords;
-            public void InsertActivity(string systemKeyword, string resourceName, params object[] commentParams) => _keywords.Add(systemKeyword);
-            public void InsertActivityTypes(QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes types) => throw new NotSupportedException();
-            public void RemoveActivityTypes(QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes types) => throw new NotSupportedException();
-        }
-
-        private class Plugin : IPlugin
-        {
-            public bool IsLicenseActive() => false;
-            public bool IsCorePluginInstalled() => true;
-            public void InstallCoreIfNot() { }
-            public string GetCurrentDomain() => "localhost";
-        }
-
-        private class Logger : ILogger
-        {
-            public void Debug(string message) { }
-            public void Info(string message) { }
-            public void Warning(string message) { }
-            public void Error(string message) { }
-            public void Error(string message, Exception exp) { }
-            public void Fatal(string message) { }
-            public void Fatal(string message, Exception exp) { }
         }
     }
 }

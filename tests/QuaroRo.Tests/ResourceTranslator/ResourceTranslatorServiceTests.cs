@@ -8,6 +8,7 @@ using QuaroRo.Plugins.ResourceTranslator;
 using QuaroRo.Plugins.ResourceTranslator.Installation;
 using QuaroRo.Plugins.ResourceTranslator.Interfaces;
 using QuaroRo.Plugins.ResourceTranslator.Models;
+using QuaroRo.Tests.Core;
 using Xunit;
 
 namespace QuaroRo.Tests.ResourceTranslator
@@ -21,8 +22,8 @@ namespace QuaroRo.Tests.ResourceTranslator
 
         private static Language NewLanguage(string id, string code) => new Language { Id = new Identity(id), UniqueSeoCode = code };
 
-        private ResourceTranslatorService Service(bool licensed) => new TestService(_repository, _localization, new Activities(),
-            new Plugin(licensed), new Logger(), new Languages(_en, _ru));
+        private ResourceTranslatorService Service(bool licensed) => new TestService(_repository, _localization, new KeywordActivities(),
+            new FixedLicensePlugin(licensed), new SilentLogger(), new FixedLanguages(_en, _ru));
 
         private ResourceSearchQuery Query(Language source, Language destination, int count = 10) =>
             new ResourceSearchQuery { SourceLanguage = source, DestinationLanguage = destination, Count = count };
@@ -108,54 +109,14 @@ namespace QuaroRo.Tests.ResourceTranslator
             }
         }
 
-        private class Localization : ILocalizationService
+        private class Localization : EchoLocalization
         {
             public readonly Dictionary<(string, string), LocaleStringResource> Stored = new();
             public readonly List<string> Writes = new();
 
-            public string GetResource(string resourceName) => resourceName;
-            public LocaleStringResource GetResource(Language language, string resourceName) => Stored.GetValueOrDefault((language.Id.GetId(), resourceName));
-            public void InsertResource(Language language, LocaleStringResource r) => Writes.Add($"Insert {language.Id.GetId()} {r.ResourceName}={r.ResourceValue}");
-            public void UpdateResource(Language language, LocaleStringResource r) => Writes.Add($"Update {language.Id.GetId()} {r.ResourceName}={r.ResourceValue}");
-            public void InstallResource(LocaleStringResource localResource) => throw new NotSupportedException();
-            public void UninstallResource(string resourceName) => throw new NotSupportedException();
-            public List<LocaleStringResource> GetAllResources(Language language) => throw new NotSupportedException();
-        }
-
-        private class Languages : ILanguageService
-        {
-            private readonly Language[] _languages;
-            public Languages(params Language[] languages) => _languages = languages;
-            public List<Language> GetAllLanguages() => _languages.Select(l => NewLanguage(l.Id.GetId(), l.UniqueSeoCode)).ToList();
-            public List<Language> GetActiveLanguages() => GetAllLanguages();
-        }
-
-        private class Activities : ICustomerActivityService
-        {
-            public void InsertActivity(string systemKeyword, string resourceName, params object[] commentParams) { }
-            public void InsertActivityTypes(QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes types) => throw new NotSupportedException();
-            public void RemoveActivityTypes(QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes types) => throw new NotSupportedException();
-        }
-
-        private class Plugin : IPlugin
-        {
-            private readonly bool _licensed;
-            public Plugin(bool licensed) => _licensed = licensed;
-            public bool IsLicenseActive() => _licensed;
-            public bool IsCorePluginInstalled() => true;
-            public void InstallCoreIfNot() { }
-            public string GetCurrentDomain() => "localhost";
-        }
-
-        private class Logger : ILogger
-        {
-            public void Debug(string message) { }
-            public void Info(string message) { }
-            public void Warning(string message) { }
-            public void Error(string message) { }
-            public void Error(string message, Exception exp) { }
-            public void Fatal(string message) { }
-            public void Fatal(string message, Exception exp) { }
+            public override LocaleStringResource GetResource(Language language, string resourceName) => Stored.GetValueOrDefault((language.Id.GetId(), resourceName));
+            public override void InsertResource(Language language, LocaleStringResource r) => Writes.Add($"Insert {language.Id.GetId()} {r.ResourceName}={r.ResourceValue}");
+            public override void UpdateResource(Language language, LocaleStringResource r) => Writes.Add($"Update {language.Id.GetId()} {r.ResourceName}={r.ResourceValue}");
         }
     }
 }

@@ -9,6 +9,7 @@ using QuaroRo.Plugins.ZonableShipping;
 using QuaroRo.Plugins.ZonableShipping.Instalation;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using QuaroRo.Plugins.ZonableShipping.Services;
+using QuaroRo.Tests.Core;
 using Xunit;
 
 namespace QuaroRo.Tests.ZonableShipping
@@ -25,8 +26,8 @@ namespace QuaroRo.Tests.ZonableShipping
             _service = Create(licensed: true);
         }
 
-        private ZonableShippingService Create(bool licensed) => new ZonableShippingService(new TestPlugin(licensed), new TestLocalization(),
-            _repository, _activities, new TestLogger(), null, _stores, new TestContext(), null);
+        private ZonableShippingService Create(bool licensed) => new ZonableShippingService(new FixedLicensePlugin(licensed), new EchoLocalization(),
+            _repository, _activities, new SilentLogger(), null, _stores, new TestContext(), null);
 
         private static Identity Id(string id) => id == null ? null : new Identity(id);
 
@@ -243,31 +244,11 @@ namespace QuaroRo.Tests.ZonableShipping
             Assert.Contains("hidden data is not shipped", e.Message);
         }
 
-        private class TestPlugin(bool licensed) : IPlugin
-        {
-            public bool IsLicenseActive() => licensed;
-            public bool IsCorePluginInstalled() => true;
-            public void InstallCoreIfNot() { }
-            public string GetCurrentDomain() => "shop.test";
-        }
-
         private class TestContext : ICurrentContext
         {
             public string CurrentUser => "admin";
             public string CurrentDomain => "shop.test";
             public Identity StoreId => new Identity("1");
-        }
-
-        /// <summary>Gives back the resource name, so failures show their message key.</summary>
-        private class TestLocalization : ILocalizationService
-        {
-            public string GetResource(string resourceName) => resourceName;
-            public LocaleStringResource GetResource(Language language, string name) => throw new NotImplementedException();
-            public void InstallResource(LocaleStringResource resource) => throw new NotImplementedException();
-            public void UninstallResource(string name) => throw new NotImplementedException();
-            public void InsertResource(Language language, LocaleStringResource resource) => throw new NotImplementedException();
-            public List<LocaleStringResource> GetAllResources(Language language) => throw new NotImplementedException();
-            public void UpdateResource(Language language, LocaleStringResource resource) => throw new NotImplementedException();
         }
 
         /// <summary>Formats each activity with the text the plugin registers for it, as the host does.</summary>
@@ -290,17 +271,6 @@ namespace QuaroRo.Tests.ZonableShipping
             public IList<Store> GetAllStores() => throw new NotImplementedException();
             public void SaveLimits<TItem>(TItem item) where TItem : Item, IStoreMapped => _limits[item.Id] = item.AvailableToStores.ToList();
             public IList<Store> LoadStoresAvialbleTo<TItem>(TItem item) where TItem : Item => _limits.TryGetValue(item.Id, out var stores) ? stores : new List<Store>();
-        }
-
-        private class TestLogger : ILogger
-        {
-            public void Debug(string message) { }
-            public void Info(string message) { }
-            public void Warning(string message) { }
-            public void Error(string message) { }
-            public void Error(string message, Exception exp) { }
-            public void Fatal(string message) { }
-            public void Fatal(string message, Exception exp) { }
         }
     }
 }

@@ -19,12 +19,5 @@ namespace Nop.Core.Caching
         /// </summary>
         /// <param name="cacheTime">Cache time in minutes</param>
         void Set(string key, object data, int cacheTime);
-
-        void Remove(string key);
-
-        /// <summary>
-        /// Removes the items whose key starts with the prefix
-        /// </summary>
-        void RemoveByPrefix(string prefix);
     }
 }

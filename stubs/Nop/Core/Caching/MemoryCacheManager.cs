@@ -1,7 +1,5 @@
 // Stand-in for the host (Nop.*): IStaticCacheManager over the ASP.NET Core memory cache.
 using System;
-using System.Collections.Concurrent;
-using System.Linq;
 using Microsoft.Extensions.Caching.Memory;
 
 namespace Nop.Core.Caching
@@ -14,7 +12,6 @@ namespace Nop.Core.Caching
         private const int DefaultCacheTime = 60;
 
         private readonly IMemoryCache _memoryCache;
-        private static readonly ConcurrentDictionary<string, bool> _allKeys = new ConcurrentDictionary<string, bool>();
 
         public MemoryCacheManager(IMemoryCache memoryCache)
         {
@@ -38,20 +35,7 @@ namespace Nop.Core.Caching
             if (data == null)
                 return;
 
-            _allKeys.TryAdd(key, true);
             _memoryCache.Set(key, data, TimeSpan.FromMinutes(cacheTime));
-        }
-
-        public virtual void Remove(string key)
-        {
-            _memoryCache.Remove(key);
-            _allKeys.TryRemove(key, out _);
-        }
-
-        public virtual void RemoveByPrefix(string prefix)
-        {
-            foreach (var key in _allKeys.Keys.Where(k => k.StartsWith(prefix, StringComparison.InvariantCultureIgnoreCase)).ToList())
-                Remove(key);
         }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for the host (Nop.*): resolves services from the host container.
-using System;
-
 namespace Nop.Core.Infrastructure
 {
     /// <summary>
@@ -12,7 +10,5 @@ namespace Nop.Core.Infrastructure
         /// Resolve dependency (from the current request's scope when there is one)
         /// </summary>
         T Resolve<T>() where T : class;
-
-        object Resolve(Type type);
     }
 }

@@ -16,13 +16,5 @@ namespace Nop.Data.Mapping
         public virtual void Configure(EntityTypeBuilder<TEntity> builder)
         {
         }
-
-        /// <summary>
-        /// Apply this mapping configuration
-        /// </summary>
-        public virtual void ApplyConfiguration(ModelBuilder modelBuilder)
-        {
-            modelBuilder.ApplyConfiguration(this);
-        }
     }
 }

@@ -7,7 +7,6 @@ namespace Nop.Services.Messages
     public enum NotifyType
     {
         Success,
-        Error,
-        Warning
+        Error
     }
 }

@@ -28,12 +28,6 @@ namespace Nop.Services.Plugins
             Customer customer = null, int storeId = 0, string group = null) where TPlugin : class, IPlugin;
 
         /// <summary>
-        /// Get plugins
-        /// </summary>
-        IEnumerable<TPlugin> GetPlugins<TPlugin>(LoadPluginsMode loadMode = LoadPluginsMode.InstalledOnly,
-            Customer customer = null, int storeId = 0, string group = null) where TPlugin : class, IPlugin;
-
-        /// <summary>
         /// Gets the plugin instance of a descriptor: resolved from the container, or created with the container's services
         /// </summary>
         TPlugin GetPluginInstance<TPlugin>(PluginDescriptor pluginDescriptor) where TPlugin : class, IPlugin;

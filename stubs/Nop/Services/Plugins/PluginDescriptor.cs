@@ -71,10 +71,5 @@ namespace Nop.Services.Plugins
         {
             return ManifestFile;
         }
-
-        public override string ToString()
-        {
-            return FriendlyName;
-        }
     }
 }

@@ -52,12 +52,6 @@ namespace Nop.Services.Plugins
                 .FirstOrDefault(descriptor => descriptor.SystemName.Equals(systemName, StringComparison.InvariantCultureIgnoreCase));
         }
 
-        public virtual IEnumerable<TPlugin> GetPlugins<TPlugin>(LoadPluginsMode loadMode = LoadPluginsMode.InstalledOnly,
-            Customer customer = null, int storeId = 0, string group = null) where TPlugin : class, IPlugin
-        {
-            return GetPluginDescriptors<TPlugin>(loadMode, customer, storeId, group).Select(GetPluginInstance<TPlugin>).ToList();
-        }
-
         public virtual TPlugin GetPluginInstance<TPlugin>(PluginDescriptor pluginDescriptor) where TPlugin : class, IPlugin
         {
             var instance = _serviceProvider.GetService(pluginDescriptor.PluginType)

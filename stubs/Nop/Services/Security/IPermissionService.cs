@@ -1,5 +1,4 @@
 // Stand-in for the host (Nop.*): checks and installs permissions.
-using Nop.Core.Domain.Customers;
 using Nop.Core.Domain.Security;
 
 namespace Nop.Services.Security
@@ -18,11 +17,6 @@ namespace Nop.Services.Security
         /// Authorize the current customer by the permission's system name
         /// </summary>
         bool Authorize(string permissionRecordSystemName);
-
-        /// <summary>
-        /// Authorize a customer: true when one of the customer's active roles is mapped to the permission
-        /// </summary>
-        bool Authorize(string permissionRecordSystemName, Customer customer);
 
         /// <summary>
         /// Install permissions (and grant the default ones)

@@ -1,6 +1,5 @@
 // Stand-in for the host (Nop.*): the shipping options (or errors) a shipping method returns.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Nop.Services.Shipping
 {
@@ -24,11 +23,6 @@ namespace Nop.Services.Shipping
         /// Gets or sets errors
         /// </summary>
         public IList<string> Errors { get; set; }
-
-        /// <summary>
-        /// Gets a value indicating whether the response is successful
-        /// </summary>
-        public bool Success => !Errors.Any();
 
         /// <summary>
         /// Add error

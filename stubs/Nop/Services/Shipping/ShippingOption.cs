@@ -7,11 +7,6 @@ namespace Nop.Services.Shipping
     public partial class ShippingOption
     {
         /// <summary>
-        /// Gets or sets the system name of shipping rate computation method
-        /// </summary>
-        public string ShippingRateComputationMethodSystemName { get; set; }
-
-        /// <summary>
         /// Gets or sets a shipping rate (without discounts, additional shipping charges, etc)
         /// </summary>
         public decimal Rate { get; set; }

@@ -29,7 +29,7 @@ namespace Nop.Web.Framework
         }
 
         /// <summary>
-        /// Gets or sets the current customer: the first active administrator
+        /// Gets the current customer: the first active administrator
         /// </summary>
         public virtual Customer CurrentCustomer
         {
@@ -43,7 +43,6 @@ namespace Nop.Web.Framework
 
                 return _cachedCustomer;
             }
-            set => _cachedCustomer = value;
         }
 
         /// <summary>

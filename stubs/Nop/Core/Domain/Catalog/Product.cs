@@ -1,6 +1,4 @@
 // Stand-in for the host (Nop.*): a product (table Product).
-using System.Collections.Generic;
-
 namespace Nop.Core.Domain.Catalog
 {
     /// <summary>
@@ -8,9 +6,6 @@ namespace Nop.Core.Domain.Catalog
     /// </summary>
     public partial class Product : BaseEntity
     {
-        private ICollection<ProductCategory> _productCategories;
-        private ICollection<ProductManufacturer> _productManufacturers;
-
         public string Name { get; set; }
 
         public string Sku { get; set; }
@@ -29,17 +24,5 @@ namespace Nop.Core.Domain.Catalog
         public bool Published { get; set; }
 
         public bool Deleted { get; set; }
-
-        public virtual ICollection<ProductCategory> ProductCategories
-        {
-            get => _productCategories ?? (_productCategories = new List<ProductCategory>());
-            protected set => _productCategories = value;
-        }
-
-        public virtual ICollection<ProductManufacturer> ProductManufacturers
-        {
-            get => _productManufacturers ?? (_productManufacturers = new List<ProductManufacturer>());
-            protected set => _productManufacturers = value;
-        }
     }
 }

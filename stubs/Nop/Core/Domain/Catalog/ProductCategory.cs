@@ -10,8 +10,6 @@ namespace Nop.Core.Domain.Catalog
 
         public int CategoryId { get; set; }
 
-        public int DisplayOrder { get; set; }
-
         public virtual Category Category { get; set; }
 
         public virtual Product Product { get; set; }

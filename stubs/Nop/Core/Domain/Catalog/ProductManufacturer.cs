@@ -10,8 +10,6 @@ namespace Nop.Core.Domain.Catalog
 
         public int ManufacturerId { get; set; }
 
-        public int DisplayOrder { get; set; }
-
         public virtual Manufacturer Manufacturer { get; set; }
 
         public virtual Product Product { get; set; }

@@ -12,8 +12,6 @@ namespace Nop.Core.Domain.Common
 
         public string City { get; set; }
 
-        public string Address1 { get; set; }
-
         public string ZipPostalCode { get; set; }
     }
 }

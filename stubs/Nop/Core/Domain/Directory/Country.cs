@@ -1,6 +1,4 @@
 // Stand-in for the host (Nop.*): a country (table Country).
-using System.Collections.Generic;
-
 namespace Nop.Core.Domain.Directory
 {
     /// <summary>
@@ -8,8 +6,6 @@ namespace Nop.Core.Domain.Directory
     /// </summary>
     public partial class Country : BaseEntity
     {
-        private ICollection<StateProvince> _stateProvinces;
-
         public string Name { get; set; }
 
         public bool AllowsShipping { get; set; }
@@ -23,11 +19,5 @@ namespace Nop.Core.Domain.Directory
         public bool Published { get; set; }
 
         public int DisplayOrder { get; set; }
-
-        public virtual ICollection<StateProvince> StateProvinces
-        {
-            get => _stateProvinces ?? (_stateProvinces = new List<StateProvince>());
-            protected set => _stateProvinces = value;
-        }
     }
 }

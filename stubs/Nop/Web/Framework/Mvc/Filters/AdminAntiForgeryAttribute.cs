@@ -14,14 +14,8 @@ namespace Nop.Web.Framework.Mvc.Filters
     {
         public AdminAntiForgeryAttribute(bool ignore = false) : base(typeof(AdminAntiForgeryFilter))
         {
-            IgnoreFilter = ignore;
             Arguments = new object[] { ignore };
         }
-
-        /// <summary>
-        /// Gets a value indicating whether to ignore the execution of filter actions
-        /// </summary>
-        public bool IgnoreFilter { get; }
 
         private class AdminAntiForgeryFilter : IAsyncAuthorizationFilter
         {

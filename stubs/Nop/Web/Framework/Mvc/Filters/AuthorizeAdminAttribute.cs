@@ -17,14 +17,8 @@ namespace Nop.Web.Framework.Mvc.Filters
 
         public AuthorizeAdminAttribute(bool ignore = false) : base(typeof(AuthorizeAdminFilter))
         {
-            IgnoreFilter = ignore;
             Arguments = new object[] { ignore };
         }
-
-        /// <summary>
-        /// Gets a value indicating whether to ignore the execution of filter actions
-        /// </summary>
-        public bool IgnoreFilter { get; }
 
         private class AuthorizeAdminFilter : IAuthorizationFilter
         {
