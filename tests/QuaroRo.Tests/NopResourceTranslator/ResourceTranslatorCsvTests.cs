@@ -39,6 +39,11 @@ namespace QuaroRo.Tests.NopResourceTranslator
             }
 
             var client = host.GetTestClient();
+            var sameLanguages = await client.PostAsync("/Admin/ResourceTranslator/GetResources", new StringContent(
+                "{\"SourceLanguageId\":1,\"DestinationLanguageId\":1,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10}", Encoding.UTF8, "application/json"));
+            using (var refused = JsonDocument.Parse(await sameLanguages.Content.ReadAsStringAsync()))
+                Assert.NotEqual(JsonValueKind.Null, refused.RootElement.GetProperty("errors").ValueKind);
+
             var search = await client.PostAsync("/Admin/ResourceTranslator/GetResources", new StringContent(
                 "{\"SourceLanguageId\":1,\"DestinationLanguageId\":2,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10," +
                 "\"filter\":{\"filters\":[{\"field\":\"resourceName\",\"operator\":\"startswith\",\"value\":\"Test.\"}]}}", Encoding.UTF8, "application/json"));
