@@ -13,7 +13,6 @@ namespace QuaroRo.Plugins.Core
     {
         private readonly IResourceService _resourceService;
         private List<LocaleStringResource> _resources;
-        private Dictionary<string, string> _editedResources;
 
         protected abstract void SetupResources();
 
@@ -33,7 +32,6 @@ namespace QuaroRo.Plugins.Core
             // A new list is created on every call, so repeated calls never accumulate duplicates,
             // and AddResource or AddHint used outside GetResources hits a null list.
             _resources = new List<LocaleStringResource>();
-            _editedResources = new Dictionary<string, string>();
             SetupResources();
 
             return _resources;
@@ -52,13 +50,12 @@ namespace QuaroRo.Plugins.Core
         }
 
         /// <summary>
-        /// Keeps an edited text of a resource in a dictionary by name, apart from the returned
-        /// list: the list gives each resource one text for every language, so an edit in another
-        /// language must not replace it.
+        /// An edited text of a resource is not added to the returned list: the list gives each
+        /// resource one text for every language, so an edit in another language must not replace
+        /// it.
         /// </summary>
         protected void ResourceEditedDictionary(string name, string value)
         {
-            _editedResources[name] = value;
         }
     }
 }

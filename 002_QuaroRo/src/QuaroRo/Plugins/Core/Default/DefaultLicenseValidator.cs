@@ -76,7 +76,7 @@ namespace QuaroRo.Plugins.Core.Default
             
             // The registration check runs before the domain list is looked at, so an unregistered
             // licence returns LicenseType6 even with no domains.
-            var activeDomain = _licenseService.ActiveDomainRegisterCheck(license);
+            var activeDomain = _licenseService.IsLicenseValid(license);
             
             if (!activeDomain)
                 return LicenseType.LicenseType6;

@@ -11,11 +11,6 @@ namespace QuaroRo.Plugins.Core.Models
 
         public string UniqueSeoCode { get; set; }
 
-        public void SetId(string id)
-        {
-            Id = new Identity(id);
-        }
-
         public void SetName(string name)
         {
             Name = name;

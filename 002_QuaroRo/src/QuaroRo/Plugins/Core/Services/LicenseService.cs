@@ -35,11 +35,6 @@ namespace QuaroRo.Plugins.Core.Services
             return ValidateLicense(productLicense);
         }
 
-        public bool ActiveDomainRegisterCheck(ProductLicense productLicense)
-        {
-            return ValidateLicense(productLicense);
-        }
-
         /// <summary>
         /// Valid when any generator accepts the license; a generator that throws is logged and the
         /// next one is tried.

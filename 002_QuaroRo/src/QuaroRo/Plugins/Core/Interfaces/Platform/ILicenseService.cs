@@ -10,11 +10,6 @@ namespace QuaroRo.Plugins.Core.Interfaces.Platform
         bool IsLicenseValid(ProductLicense productLicense);
 
         /// <summary>
-        /// Whether the licence is registered, i.e. accepted by a licence generator.
-        /// </summary>
-        bool ActiveDomainRegisterCheck(ProductLicense productLicense);
-
-        /// <summary>
         /// Combines product, licensed domain and client details into one ProductLicense.
         /// </summary>
         ProductLicense CreateLicense(
