@@ -51,10 +51,7 @@ namespace QuaroRo.Nop.Core.Services
             var entityId = _identityConvertor.FromIdentity(item.Id);
             var value = Convert.ToString(localeValue, CultureInfo.InvariantCulture);
 
-            var property = _localizedPropertyRepository.Table.FirstOrDefault(p => p.EntityId == entityId
-                && p.LanguageId == languageId
-                && p.LocaleKeyGroup == localeKeyGroup
-                && p.LocaleKey == localeKey);
+            var property = GetProperty(entityId, languageId, localeKeyGroup, localeKey);
 
             if (property != null)
             {
@@ -97,13 +94,7 @@ namespace QuaroRo.Nop.Core.Services
                 var localeKey = GetLocaleKey(keySelector);
                 var entityId = _identityConvertor.FromIdentity(item.Id);
 
-                resultStr = _localizedPropertyRepository.Table
-                    .Where(p => p.EntityId == entityId
-                        && p.LanguageId == languageId
-                        && p.LocaleKeyGroup == localeKeyGroup
-                        && p.LocaleKey == localeKey)
-                    .Select(p => p.LocaleValue)
-                    .FirstOrDefault();
+                resultStr = GetProperty(entityId, languageId, localeKeyGroup, localeKey)?.LocaleValue;
 
                 if (!string.IsNullOrEmpty(resultStr))
                 {
@@ -132,6 +123,14 @@ namespace QuaroRo.Nop.Core.Services
             _localizedPropertyRepository.Delete(_localizedPropertyRepository.Table
                 .Where(p => p.EntityId == entityId && p.LocaleKeyGroup == localeKeyGroup)
                 .ToList());
+        }
+
+        private LocalizedProperty GetProperty(int entityId, int languageId, string localeKeyGroup, string localeKey)
+        {
+            return _localizedPropertyRepository.Table.FirstOrDefault(p => p.EntityId == entityId
+                && p.LanguageId == languageId
+                && p.LocaleKeyGroup == localeKeyGroup
+                && p.LocaleKey == localeKey);
         }
 
         private string GetLocaleKeyGroup<T>()

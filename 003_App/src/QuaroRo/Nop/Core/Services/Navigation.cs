@@ -11,15 +11,11 @@ namespace QuaroRo.Nop.Core.Services
     {
         private readonly IPluginPagesService _pluginPages;
         private readonly QuaroRoPluginPermissions _pluginPermissions;
-        private readonly ILogger _logger;
-        private readonly ILoggerCodes _loggerCodes;
 
         public Navigation(IPluginPagesService pluginPages, QuaroRoPluginPermissions pluginPermissions, ILogger logger, ILoggerCodes loggerCodes)
         {
             _pluginPages = pluginPages;
             _pluginPermissions = pluginPermissions;
-            _logger = logger;
-            _loggerCodes = loggerCodes;
         }
 
         public IPluginPagesService PluginPages => _pluginPages;
