@@ -141,6 +141,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             }
 
             var regionService = ServiceFactory.CreateRegionService();
+            // All provinces are read in one call and grouped by country, not once per country.
+            var provincesByCountry = regionService.GetAllProvinces().ToLookup(p => p.CountryId);
             foreach (var country in regionService.GetAllCountries())
             {
                 var countryRegions = zoneRegions.Content.Where(r => r.CountryId == country.Id).ToList();
@@ -148,7 +150,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     continue;
 
                 var countryViewModel = new ZoneCountryViewModel { Id = IdentityConvertor.FromIdentity(country.Id), Name = country.Name };
-                foreach (var province in regionService.GetProvinces(country.Id))
+                foreach (var province in provincesByCountry[country.Id])
                 {
                     if (countryRegions.Any(r => r.ProvinceId == province.Id))
                         continue;
