@@ -1,5 +1,6 @@
 using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Nop.Core.Models;
+using QuaroRo.Nop.Plugins.PropertyTranslator.Installation;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using System.Collections.Generic;
 
@@ -31,9 +32,9 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Results
         /// </summary>
         protected override string[] WriteHeaders()
         {
-            var name = _localizationService.GetResource("Admin.Platform.Localization.CSV.Name");
-            var firstLanguage = _localizationService.GetResource("Admin.Platform.Localization.CSV.FirstLanguage");
-            var secondLanguage = _localizationService.GetResource("Admin.Platform.Localization.CSV.SecondLanguage");
+            var name = _localizationService.GetResource(PropertyTranslatorStringResources.CsvName);
+            var firstLanguage = _localizationService.GetResource(PropertyTranslatorStringResources.CsvFirstLanguage);
+            var secondLanguage = _localizationService.GetResource(PropertyTranslatorStringResources.CsvSecondLanguage);
             var headers = new string[]
             {
                 name,
