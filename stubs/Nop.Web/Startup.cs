@@ -87,7 +87,7 @@ namespace Nop.Web
                         foreach (var part in ApplicationPartFactory.GetApplicationPartFactory(assembly).GetApplicationParts(assembly))
                             manager.ApplicationParts.Add(part);
                 });
-            services.AddDbContext<NopObjectContext>(options => options.UseSqlServerWithLazyLoading(services));
+            services.AddDbContext<NopObjectContext>(options => options.UseSqlServerWithLazyLoading(services), ServiceLifetime.Scoped, ServiceLifetime.Singleton);
 
             _startups = PluginLoader.CreateInstances<INopStartup>(_pluginsInfo, _typeFinder, startup => startup.Order);
             foreach (var startup in _startups)

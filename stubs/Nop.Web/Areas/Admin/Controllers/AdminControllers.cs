@@ -188,7 +188,8 @@ namespace Nop.Web.Areas.Admin.Controllers
 
             var countries = _countryService.GetAllCountries();
             model.AvailableCountries = countries.Select(country => new SelectListItem(country.Name, country.Id.ToString(), country.Id == model.CountryId)).ToList();
-            model.AvailableStates = countries.SelectMany(country => _stateProvinceService.GetStateProvincesByCountryId(country.Id)
+            var states = _stateProvinceService.GetStateProvinces();
+            model.AvailableStates = countries.SelectMany(country => states.Where(state => state.CountryId == country.Id)
                 .Select(state => new SelectListItem($"{country.Name}: {state.Name}", state.Id.ToString(), state.Id == model.StateProvinceId))).ToList();
 
             return model;
