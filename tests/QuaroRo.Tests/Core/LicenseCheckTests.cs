@@ -19,7 +19,7 @@ namespace QuaroRo.Tests.Core
             return new TestPlugin(validator, logger, domain, new TestDescriptor { ProductKey = productKey });
         }
 
-        private static LicensedCustomerDomainProduct Cached(string domain, string productKey)
+        internal static LicensedCustomerDomainProduct Cached(string domain, string productKey)
         {
             var key = new CustomerDomainProduct();
             key.SetCustomerDomainFromCurrentDomain(domain);

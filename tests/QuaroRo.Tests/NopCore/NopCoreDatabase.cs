@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Autofac;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Data.Sqlite;
@@ -69,6 +70,11 @@ namespace QuaroRo.Tests.NopCore
 
         public IRepository<T> Repository<T>() where T : BaseEntity => new EfRepository<T>(_context);
 
+        /// <summary>
+        /// A context of its own, to read what the others saved.
+        /// </summary>
+        public NopObjectContext CreateContext() => _database.CreateContext();
+
         public void Dispose()
         {
             _context.Dispose();
@@ -90,15 +96,22 @@ namespace QuaroRo.Tests.NopCore
         public NopObjectContext CreateContext() => new NopObjectContext(new DbContextOptionsBuilder<NopObjectContext>().UseSqlite(ConnectionString).Options);
 
         /// <summary>
-        /// The host program on the test server, with the folder as content root and its database in App_Data.
+        /// The host program on the test server, with the folder as content root and its database in App_Data;
+        /// the test's registrations, if any, come after the host's and the plugins' own.
         /// </summary>
-        public IHost BuildHost() => global::Nop.Web.Program.CreateHostBuilder(new[]
-            {
-                "--contentRoot", Folder,
-                "--Nop:DataConnectionString", "Data Source=" + Path.Combine(Folder, "App_Data", "Nop.db")
-            })
-            .ConfigureWebHost(webBuilder => webBuilder.UseTestServer())
-            .Build();
+        public IHost BuildHost(Action<ContainerBuilder> configureContainer = null)
+        {
+            var hostBuilder = global::Nop.Web.Program.CreateHostBuilder(new[]
+                {
+                    "--contentRoot", Folder,
+                    "--Nop:DataConnectionString", "Data Source=" + Path.Combine(Folder, "App_Data", "Nop.db")
+                })
+                .ConfigureWebHost(webBuilder => webBuilder.UseTestServer());
+            // The host's start-up adds its container set-up while the services are configured; added then too, the test's comes after it.
+            if (configureContainer != null)
+                hostBuilder.ConfigureServices(services => hostBuilder.ConfigureContainer(configureContainer));
+            return hostBuilder.Build();
+        }
 
         public void Dispose()
         {

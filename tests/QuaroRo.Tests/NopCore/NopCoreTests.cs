@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using App;
 using Microsoft.AspNetCore.Http;
 using Nop.Core.Domain.Customers;
 using Nop.Core.Domain.Localization;
@@ -15,6 +14,7 @@ using QuaroRo.Nop.Core.Services;
 using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Licensing.Models;
+using QuaroRo.Tests.Core;
 using Xunit;
 using Identity = QuaroRo.Plugins.Core.Models.Identity;
 using LocaleStringResource = QuaroRo.Plugins.Core.Models.LocaleStringResource;
@@ -120,11 +120,8 @@ namespace QuaroRo.Tests.NopCore
 
             Assert.False(plugin.IsLicenseActive());
 
-            var key = new CustomerDomainProduct();
-            key.SetCustomerDomainFromCurrentDomain("127.0.0.1");
-            key.SetProductFromProduct(descriptor.ProductKey);
             // No licence file in the plugin folder: refused at the loading stage.
-            Assert.Equal(LicenseType.LicenseType5, new CustomerLicenseCache().GetCustomerDomainLicense(key).LicenseType);
+            Assert.Equal(LicenseType.LicenseType5, LicenseCheckTests.Cached("127.0.0.1", descriptor.ProductKey).LicenseType);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Nop.Core.Domain.Localization;
-using Nop.Data;
 using QuaroRo.Nop.Core.Services;
 using QuaroRo.Nop.Plugins.PropertyTranslator;
 using QuaroRo.Nop.Plugins.PropertyTranslator.Implementation;
@@ -11,7 +10,6 @@ using QuaroRo.Plugins.PropertyTranslator.Models;
 using QuaroRo.Tests.NopCore;
 using Xunit;
 using Language = QuaroRo.Plugins.Core.Models.Language;
-using NopLanguage = Nop.Core.Domain.Localization.Language;
 
 namespace QuaroRo.Tests.NopPropertyTranslator
 {
@@ -20,28 +18,24 @@ namespace QuaroRo.Tests.NopPropertyTranslator
     /// </summary>
     public sealed class PropertyTranslatorRepositoryTests : IDisposable
     {
-        private readonly TemporaryDatabase _database = new TemporaryDatabase("property-translator-");
-        private readonly NopObjectContext _context;
+        private readonly NopCoreDatabase _database = new NopCoreDatabase();
         private readonly PropertyTranslatorRepository _repository;
 
         public PropertyTranslatorRepositoryTests()
         {
-            _context = _database.CreateContext();
-            _context.Database.EnsureCreated();
-            _context.Set<NopLanguage>().AddRange(new NopLanguage { Id = 1, Name = "English" }, new NopLanguage { Id = 2, Name = "Deutsch" });
-            _context.Set<LocalizedProperty>().AddRange(
+            _database.Repository<LocalizedProperty>().Insert(new[]
+            {
                 Property(1, "Product", 1, "Name", "Chair"), Property(2, "Product", 1, "Name", "Stuhl"),
                 Property(1, "Product", 2, "Name", "Table"),
                 Property(2, "Product", 3, "Name", "Lampe"),
                 Property(1, "Category", 1, "Name", "Furniture"), Property(2, "Category", 1, "Name", "Furniture"),
-                Property(1, "Product", 1, "ShortDescription", "Comfortable chair"), Property(2, "Product", 1, "ShortDescription", ""));
-            _context.SaveChanges();
-            _repository = new PropertyTranslatorRepository(new EfRepository<LocalizedProperty>(_context), new IdentityConvertor());
+                Property(1, "Product", 1, "ShortDescription", "Comfortable chair"), Property(2, "Product", 1, "ShortDescription", "")
+            });
+            _repository = new PropertyTranslatorRepository(_database.Repository<LocalizedProperty>(), new IdentityConvertor());
         }
 
         public void Dispose()
         {
-            _context.Dispose();
             _database.Dispose();
         }
 

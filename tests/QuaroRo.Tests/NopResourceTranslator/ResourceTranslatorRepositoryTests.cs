@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nop.Core.Domain.Localization;
-using Nop.Data;
 using QuaroRo.Nop.Core.Services;
 using QuaroRo.Nop.Plugins.ResourceTranslator;
 using QuaroRo.Nop.Plugins.ResourceTranslator.Implementation;
@@ -19,19 +18,13 @@ namespace QuaroRo.Tests.NopResourceTranslator
     /// </summary>
     public sealed class ResourceTranslatorRepositoryTests : IDisposable
     {
-        private readonly TemporaryDatabase _database = new TemporaryDatabase("translator-");
-        private readonly NopObjectContext _context;
+        private readonly NopCoreDatabase _database = new NopCoreDatabase();
         private readonly ResourceTranslatorRepository _repository;
         private readonly IdentityConvertor _convertor = new IdentityConvertor();
 
         public ResourceTranslatorRepositoryTests()
         {
-            _context = _database.CreateContext();
-            _context.Database.EnsureCreated();
-            var languages = new EfRepository<Language>(_context);
-            languages.Insert(new[] { new Language { Name = "English", UniqueSeoCode = "en" }, new Language { Name = "Deutsch", UniqueSeoCode = "de" } });
-
-            var resources = new EfRepository<LocaleStringResource>(_context);
+            var resources = _database.Repository<LocaleStringResource>();
             foreach (var (language, name, value) in new[]
             {
                 (1, "App.Name", "Shop"), (1, "App.Title", "Title"), (1, "App.Same", "OK"), (1, "Menu.Open", "Open"), (1, "En.Only", "English only"), (1, "App.EmptyDe", "Value"),
@@ -101,7 +94,6 @@ namespace QuaroRo.Tests.NopResourceTranslator
 
         public void Dispose()
         {
-            _context.Dispose();
             _database.Dispose();
         }
     }

@@ -32,7 +32,7 @@ namespace QuaroRo.Tests.NopZonableShipping
             controller.AddDeliveryDates(new DeliveryDatesViewModel { Name = "Tomorrow" });
             var zoneAdded = (RedirectToActionResult)controller.AddProviderZone(new ZoneViewModel { ShippingProviderId = provider, Name = "Home", DeliveryDateId = 1 });
             var zone = (int)zoneAdded.RouteValues["zoneId"];
-            Assert.IsType<JsonResult>(controller.AddZoneRegion(new ZoneRegionViewModel { ZoneId = zone, CountryId = 1 }));
+            Assert.IsType<JsonResult>(controller.AddZoneRegion(new ZoneRegionViewModel { ZoneId = zone, CountryId = 2 }));
             Assert.Null(((SimpleJsonResult)controller.AddProviderWeight(new WeightViewModel { ShippingProviderId = provider, WeightUpTo = 5 }).Value).Error);
             var weight = Data<WeightViewModel>(controller.GetProviderWeights(provider)).Single().Id;
 
@@ -48,7 +48,7 @@ namespace QuaroRo.Tests.NopZonableShipping
             using var host = new ZonableShippingHost();
             Configure(host);
             var plugin = host.NewScope().Resolve<ZonableShippingNopPlugin>();
-            var request = new GetShippingOptionRequest { ShippingAddress = new Address { CountryId = 1, StateProvinceId = 1 } };
+            var request = new GetShippingOptionRequest { ShippingAddress = new Address { CountryId = 2, StateProvinceId = 4 } };
             request.Items.Add(new GetShippingOptionRequest.PackageItem(new ShoppingCartItem { Quantity = 2, Product = new Product { Price = 10, Weight = 2, IsShipEnabled = true } }));
 
             var response = plugin.GetShippingOptions(request);
@@ -57,7 +57,7 @@ namespace QuaroRo.Tests.NopZonableShipping
             var option = Assert.Single(response.ShippingOptions);
             Assert.Equal(("Post", "Tomorrow", 7.5m), (option.Name, option.Description, option.Rate));
 
-            var empty = plugin.GetShippingOptions(new GetShippingOptionRequest { ShippingAddress = new Address { CountryId = 1 } });
+            var empty = plugin.GetShippingOptions(new GetShippingOptionRequest { ShippingAddress = new Address { CountryId = 2 } });
             Assert.Equal(new[] { "No shipment items" }, empty.Errors);
             Assert.Empty(empty.ShippingOptions);
         }
