@@ -340,12 +340,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
                 return response;
             }
 
+            // The delivery dates are named in the working language, else by their default name.
+            var localizationItemService = _serviceFactory.CreateLocalizationItemService();
+            var languageId = _workContext.WorkingLanguage.Id;
             foreach (var deliveryOption in deliveryOptions.Content)
             {
                 response.ShippingOptions.Add(new global::Nop.Services.Shipping.ShippingOption
                 {
                     Name = deliveryOption.ShippingProviderName,
-                    Description = deliveryOption.DeliveryDates?.Name,
+                    Description = deliveryOption.DeliveryDates == null ? null : localizationItemService.GetLocalized(deliveryOption.DeliveryDates, x => x.Name, languageId),
                     Rate = deliveryOption.Price
                 });
             }

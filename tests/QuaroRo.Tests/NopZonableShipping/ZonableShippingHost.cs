@@ -34,7 +34,7 @@ namespace QuaroRo.Tests.NopZonableShipping
 {
     /// <summary>
     /// The host program's own start-up over a temporary SQLite file (its seeded administrator, store,
-    /// languages, countries with states - Germany is country 2, its first state 4 - currencies and weight
+    /// languages, countries with states - German is language 2, Germany is country 2, its first state 4 - currencies and weight
     /// units), with the plugin installed through its setup service. The factory is the test's licensed one.
     /// </summary>
     internal sealed class ZonableShippingHost : IDisposable

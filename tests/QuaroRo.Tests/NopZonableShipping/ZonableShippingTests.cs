@@ -4,9 +4,11 @@ using System.Linq;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Primitives;
+using Nop.Core;
 using Nop.Core.Domain.Catalog;
 using Nop.Core.Domain.Common;
 using Nop.Core.Domain.Orders;
+using Nop.Services.Localization;
 using Nop.Services.Shipping;
 using QuaroRo.Nop.Plugins.ZonableShipping;
 using QuaroRo.Nop.Plugins.ZonableShipping.Controllers;
@@ -56,6 +58,11 @@ namespace QuaroRo.Tests.NopZonableShipping
             Assert.Empty(response.Errors);
             var option = Assert.Single(response.ShippingOptions);
             Assert.Equal(("Post", "Tomorrow", 7.5m), (option.Name, option.Description, option.Rate));
+
+            host.Controller().EditDeliveryDates(new DeliveryDatesViewModel { Id = 1, Name = "Tomorrow", Locales = { new DeliveryDatesLocalizedViewModel { LanguageId = 2, Name = "Morgen" } } });
+            host.Scope.Resolve<IWorkContext>().WorkingLanguage = host.Scope.Resolve<ILanguageService>().GetLanguageById(2);
+            plugin = host.NewScope().Resolve<ZonableShippingNopPlugin>();
+            Assert.Equal("Morgen", Assert.Single(plugin.GetShippingOptions(request).ShippingOptions).Description);
 
             var empty = plugin.GetShippingOptions(new GetShippingOptionRequest { ShippingAddress = new Address { CountryId = 2 } });
             Assert.Equal(new[] { "No shipment items" }, empty.Errors);
