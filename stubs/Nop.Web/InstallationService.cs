@@ -37,7 +37,14 @@ namespace Nop.Web
             new[] { "Admin.Configuration.Plugins.Uninstalled", "The plugin has been uninstalled", "Das Plugin wurde deinstalliert" },
             new[] { "Admin.Shipping.Estimate", "Shipping estimate", "Versandkostenschätzung" },
             new[] { "Admin.Shipping.Estimate.Calculate", "Estimate shipping", "Versandkosten schätzen" },
-            new[] { "Admin.Common.Language", "Language", "Sprache" }
+            new[] { "Admin.Common.Language", "Language", "Sprache" },
+            new[] { "Admin.Common.Cancel", "Cancel", "Abbrechen" },
+            new[] { "Admin.Common.Delete", "Delete", "Löschen" },
+            new[] { "Admin.Common.Edit", "Edit", "Bearbeiten" },
+            new[] { "Admin.Common.Save", "Save", "Speichern" },
+            new[] { "Admin.Common.Update", "Update", "Aktualisieren" },
+            new[] { "Admin.Common.DataSuccessfullyUpdated", "The data has been updated successfully.", "Die Daten wurden erfolgreich aktualisiert." },
+            new[] { "Admin.Catalog.DeliveryDates.Updated", "The delivery date has been updated successfully.", "Das Lieferdatum wurde erfolgreich aktualisiert." }
         };
 
         public static void InstallData(IServiceProvider serviceProvider)
