@@ -25,13 +25,16 @@ namespace QuaroRo.Tests.NopCore
     {
         private sealed class TestCsv : CsvResult
         {
-            public TestCsv(IBlobService blobService, ILogger logger) : base(blobService, logger, new CsvSettings { Delimiter = ",", FileName = "export.csv" })
+            private readonly string[][] _lines;
+
+            public TestCsv(IBlobService blobService, ILogger logger, params string[][] lines) : base(blobService, logger, new CsvSettings { Delimiter = ",", FileName = "export.csv" })
             {
+                _lines = lines;
             }
 
             protected override string[] WriteHeaders() => new[] { "Name", "Value" };
 
-            protected override IEnumerable<string[]> GetLineValues() => new[] { new[] { "a", "b c" }, new[] { "x,y", "q\"z" } };
+            protected override IEnumerable<string[]> GetLineValues() => _lines;
         }
 
         private static ILogger CreateLogger(NopCoreDatabase db) =>
@@ -99,7 +102,8 @@ namespace QuaroRo.Tests.NopCore
             var logger = CreateLogger(db);
             var filePath = Path.Combine(db.PluginFolder, "export.csv");
 
-            using (var stream = new TestCsv(new FileService(new TestNopDescriptor(), db.PluginService, logger), logger).WriteFile())
+            var blobs = new FileService(new TestNopDescriptor(), db.PluginService, logger);
+            using (var stream = new TestCsv(blobs, logger, new[] { "a", "b c" }, new[] { "x,y", "q\"z" }).WriteFile())
             {
                 Assert.True(File.Exists(filePath));
                 var lines = new StreamReader(stream).ReadToEnd().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
@@ -107,6 +111,9 @@ namespace QuaroRo.Tests.NopCore
             }
 
             Assert.False(File.Exists(filePath));
+
+            // A line that cannot be written fails the export; no stream over a partial file is returned.
+            Assert.Throws<ArgumentNullException>(() => new TestCsv(blobs, logger, new[] { "a", "b" }, null).WriteFile());
         }
 
         [Fact]

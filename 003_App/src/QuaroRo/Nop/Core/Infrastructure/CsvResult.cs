@@ -80,8 +80,8 @@ namespace QuaroRo.Nop.Core.Infrastructure
             }
 
             string path = _settings.FileName;
-            // Any failure is logged and swallowed, so the caller still receives a stream over
-            // whatever was written to the blob, possibly only part of the file.
+            // Any failure is logged and rethrown, so the caller never receives a stream over a
+            // partly written file.
             try
             {
                 // Create the file.
@@ -105,6 +105,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             {
                 _logger.Error("An exception occurred while creating the CSV file during cart salesOutbound: ",
                     ex);
+                throw;
             }
 
             // The blob is reopened by path after writing, so the returned stream reads the

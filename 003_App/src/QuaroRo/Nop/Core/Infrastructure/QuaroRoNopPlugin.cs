@@ -78,7 +78,13 @@ namespace QuaroRo.Nop.Core.Infrastructure
 				return menu;
 			}
 
-			SiteMapNode subMenu = CreateSubMenu();
+			SiteMapNode subMenu = FindMenuInned(rootNode, subMenuTitle);
+			if(subMenu != null)
+			{
+				return subMenu;
+			}
+
+			subMenu = CreateSubMenu();
 			rootNode.ChildNodes.Add(subMenu);
 
 			return subMenu;
