@@ -41,27 +41,23 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 // current region has *
                 if(criteria == "*")
                 {
-                    if(criteria.Equals(deliveryZip))
-                    {
-                        return true;
-                    }
-                } else if(criteria == "*-*" || criteria == "-")
+                    return true;
+                } else if(criteria.Contains("-"))
                 { // region has from and to zipcode
 
                     string[] zipcodeRange = criteria.Split(new char[] { '*', '-' });
                     int zipFrom = int.Parse(zipcodeRange[0]);
                     int zipTo = int.Parse(zipcodeRange[1]);
-                    int zipToCheck = int.Parse(deliveryZip);
                     
-                    if(zipFrom <= zipToCheck && zipToCheck <= zipTo)
+                    if(int.TryParse(deliveryZip, out int zipToCheck) && zipFrom <= zipToCheck && zipToCheck <= zipTo)
                     {
                         return true;
                     }
                 } else if(criteria.EndsWith("*"))
                 { // region has zip prefix followed by *
-                    // Only the first two characters are compared. For example, "12*" matches codes
+                    // Everything before the * is compared. For example, "12*" matches codes
                     // starting with "12".
-                    string zipCode = criteria.Substring(0, 2);
+                    string zipCode = criteria.Substring(0, criteria.Length - 1);
 
                     if (deliveryZip.StartsWith(zipCode))
                     {
@@ -69,9 +65,9 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     }
                 } else if(criteria.StartsWith("*"))
                 { // region has * followed by zip suffix
-                    // Only the last two characters are compared. For example, "*45" matches codes
+                    // Everything after the * is compared. For example, "*45" matches codes
                     // ending in "45".
-                    string zipCode = criteria.Substring(criteria.Length - 2, 2);
+                    string zipCode = criteria.Substring(1);
 
                     if (deliveryZip.EndsWith(zipCode))
                     {

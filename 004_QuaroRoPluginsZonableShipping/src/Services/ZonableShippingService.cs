@@ -69,7 +69,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -289,7 +289,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -444,7 +444,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -718,7 +718,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
@@ -778,7 +778,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed<ZoneRegion>();
             }
             catch (Exception e)
@@ -831,7 +831,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
             catch (UnlicensedProductRestrictionException e)
             {
-                Logger.Error(string.Format(_tableName, CoreStringResources.ProductIsNotLicensedVisitUs), e);
+                Logger.Error(string.Format(CoreStringResources.ProductIsNotLicensedVisitUs, _tableName), e);
                 return this.OperationFailedBecauseNotLicensed();
             }
             catch (Exception e)
