@@ -153,10 +153,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var dbDeliveryDates = new DeliveryDates
             {
+                Id = IdentityConvertor.ToIdentity(viewModel.Id),
                 Name = viewModel.Name,
             };
 
-            var result = zonableShippingService.AddDeliveryDate(dbDeliveryDates);
+            // A form opened for an existing entry (deliveryDateId above) posts its Id back and
+            // updates that entry.
+            var result = viewModel.Id == 0 ? zonableShippingService.AddDeliveryDate(dbDeliveryDates) : zonableShippingService.UpdateDeliveryDate(dbDeliveryDates);
 
             if (result.IsSuccessful)
             {

@@ -214,6 +214,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             if (!ModelState.IsValid)
             {
+                AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
                 return View(zone);
             }
 

@@ -33,19 +33,19 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             ViewData[EmbeddedStrings.ReadString(5266)] = Url.Action(EmbeddedStrings.ReadString(5562), EmbeddedStrings.ReadString(1065), new { area = EmbeddedStrings.ReadString(1054), zoneId = zoneId });
 
-            // The result's Content is used below even when the lookup fails. The error message is
+            // A zone that is missing or could not be read gives an empty form. The error message is
             // only queued as a notification and does not stop the view from rendering.
             var operation = zonableShippingService.GetZone(IdentityConvertor.ToIdentity(zoneId));
-            ZoneViewModel model = ToZoneViewModel(operation.Content);
+            ZoneViewModel model = operation.Content == null ? new ZoneViewModel() : ToZoneViewModel(operation.Content);
 
             if (!operation.IsSuccessful)
                 notificationService.ErrorNotification(operation.ErrorMessage, false);
             if (isRedirect)
                 ViewData[EmbeddedStrings.ReadString(5013)] = true;
 
-            // The delivery-date list is built from the loaded zone's ProviderId, so it always
-            // needs operation.Content to be set.
-            AddDeliveryDates2(model.DeliveryDates, operation.Content.ShippingProviderId);
+            // The delivery-date list is built from the loaded zone's ProviderId, if a zone was
+            // loaded.
+            AddDeliveryDates2(model.DeliveryDates, operation.Content?.ShippingProviderId);
             model.Currency = GetPrimaryCurrencySymbol();
 
             return View(model);

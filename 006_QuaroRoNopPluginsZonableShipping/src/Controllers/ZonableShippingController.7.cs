@@ -116,7 +116,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     var str = Request.Form[GetLocalizedText(zone.Id)].ToString();
                     var dec = decimal.MinusOne;
                     // If parsing fails, TryParse sets dec to 0, so an unparsable or empty field is
-                    // stored as a zero price rather than -1.
+                    // sent as a zero price rather than -1; neither is stored (only positive prices
+                    // are).
                     decimal.TryParse(str, out dec);
                     // Any negative input is raised to -1, so -1 is the lowest price ever sent to
                     // Edit. For example, "-5" becomes -1 and "-0.5" stays -0.5.
@@ -128,6 +129,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     });
                 }
                 var result = zonableShippingService.UpdateZoneWeightPrices(providerIdentity, requestIdentity, zonePrices);
+                if (!result.IsSuccessful)
+                    return Json(CreateStringValue(result.ErrorMessage));
             }
             return Json(new object());
         }

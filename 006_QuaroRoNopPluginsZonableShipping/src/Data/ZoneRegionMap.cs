@@ -27,15 +27,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Data
             builder.Property(zoneRegion => zoneRegion.ProvinceId);
             builder.Property(zoneRegion => zoneRegion.AllowedZipCodes);
 
-            // Cascade delete: removing a shipping provider also removes its zone regions, so no
-            // region is left pointing at a missing provider.
+            // Restrict, as in ProviderMap: a provider's regions are deleted before it. A cascade here
+            // would give SQL Server a second cascade path (provider, zone, region) and it refuses
+            // the key.
             builder.HasOne(zoneRegion => zoneRegion.ShippingProvider)
                 .WithMany(provider => provider.ZoneRegions)
                 .HasForeignKey(zoneRegion => zoneRegion.ShippingProviderId)
-                .OnDelete(DeleteBehavior.Cascade);
+                .OnDelete(DeleteBehavior.Restrict);
 
-            // Removing a zone likewise deletes its regions; a region is removed together with
-            // either parent.
+            // Removing a zone deletes its regions.
             builder.HasOne(zoneRegion => zoneRegion.Zone)
                 .WithMany(zone => zone.ZoneRegions)
                 .HasForeignKey(zoneRegion => zoneRegion.ZoneId)

@@ -23,13 +23,14 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Data
                 .IsRequired()
                 .OnDelete(Microsoft.EntityFrameworkCore.DeleteBehavior.Cascade);
 
-            // Deleting a shipping provider also deletes its price rows, so a price row never
-            // outlives either parent and cannot point at a missing provider.
+            // Restrict, as in ProviderMap: a provider's price rows are deleted before it. A cascade
+            // here would give SQL Server a second cascade path (provider, zone, price) and it
+            // refuses the key.
             builder.HasOne(zwp => zwp.ShippingProvider)
                 .WithMany(sp => sp.Prices)
                 .HasForeignKey(zwp => zwp.ShippingProviderId)
                 .IsRequired()
-                .OnDelete(Microsoft.EntityFrameworkCore.DeleteBehavior.Cascade);
+                .OnDelete(Microsoft.EntityFrameworkCore.DeleteBehavior.Restrict);
         }
     }
 }

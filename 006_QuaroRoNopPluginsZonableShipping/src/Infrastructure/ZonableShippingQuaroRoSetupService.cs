@@ -80,7 +80,8 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
             foreach (var item in providers)
             {
                 _localizationItemService.DeleteItemLocalizations<ShippingProvider>(item.Id);
-                // Called for each provider so its store limits are written again during uninstall.
+                // A provider read from the repository carries no stores, so saving its limits
+                // removes all of its store mappings.
                 _storeService.SaveLimits(item);
             }            
         }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Primitives;
@@ -80,6 +81,21 @@ namespace QuaroRo.Tests.NopZonableShipping
             Assert.Equal(new[] { "", "Validated", $"zone_{zone}" }, grid.Columns.Select(c => c.Header));
             Assert.Equal(("5 kg", weight, "7.5"), (grid.Rows.Single().Title, grid.Rows.Single().ClassValue, grid.Rows.Single().Cells.Single().Text));
             Assert.Equal("Germany", Data<ZoneShortViewModel>(controller.GetProviderZones(provider)).Single().Regions);
+
+            // Prices for a weight band that does not exist are not stored, and the grid is told so.
+            controller.Request.Form = new FormCollection(new Dictionary<string, StringValues> { ["weightId"] = "99", [$"zone_{zone}"] = "3" });
+            Assert.StartsWith("{\"Errors\":", JsonSerializer.Serialize(controller.EditProviderPrices(provider).Value));
+            host.NewScope();
+            controller = host.Controller();
+
+            // A zone form that fails validation is shown again with its delivery dates to choose from.
+            controller.ModelState.AddModelError(nameof(ZoneViewModel.Name), "required");
+            Assert.NotEmpty(((ZoneViewModel)((ViewResult)controller.AddProviderZone(new ZoneViewModel { ShippingProviderId = provider })).Model).DeliveryDates);
+            controller = host.Controller();
+
+            // The delivery dates form opened for an existing entry saves that entry again.
+            controller.AddDeliveryDates(new DeliveryDatesViewModel { Id = 1, Name = "Next day" });
+            Assert.Equal("Next day", Data<DeliveryDatesViewModel>(controller.GetDeliveryDates()).Single().Name);
 
             Assert.IsType<RedirectToActionResult>(controller.EditShippingProvider(new ShippingProviderViewModel { Id = provider, Name = "Parcel", IsActive = false }));
             Assert.Null(((SimpleJsonResult)controller.EditProviderWeight(new WeightViewModel { Id = weight, ShippingProviderId = provider, WeightUpTo = 10 }).Value).Error);
