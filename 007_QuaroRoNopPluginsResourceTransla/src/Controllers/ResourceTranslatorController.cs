@@ -80,7 +80,11 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
 
         #endregion
 
-        private static readonly string cacheKey = "3D19067C-80DF-46DF-9504-1CCEEB292870";
+        /// <summary>
+        /// One cache entry per customer, so each administrator's export reads the query of that
+        /// administrator's own last search.
+        /// </summary>
+        private string cacheKey => $"3D19067C-80DF-46DF-9504-1CCEEB292870.{_workContext.CurrentCustomer.Id}";
 
 
         #region Methods
@@ -280,8 +284,8 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             StringFilters(query, filters.Filter);
             SetOrderParameters(query, filters.Sort);
 
-            // The key is a fixed constant, so GetAsCsv reads back whichever query the most recent
-            // GetResources call stored here, kept for 30 minutes.
+            // GetAsCsv reads back the query that this customer's most recent GetResources call
+            // stored here, kept for 30 minutes.
             _cacheService.Set(cacheKey, query, 30);
 
             var result = _resourceTranslatorService.SearchResources(query);
@@ -372,9 +376,8 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 Logger.Warning("CacheKey,3D19067C-80DF-46DF-9504-1CCEEB292870, query not found.");
                 throw new ResourceTranslatorException(_localizationService.GetResource("Error,cacheKey"));
             }
-            // Filters, languages and paging are copied into a fresh query, so the paging changes
-            // below affect only the copy. Order is not carried over, so the export does not reuse
-            // the grid's sort.
+            // Filters, languages, paging and order are copied into a fresh query, so the paging
+            // changes below affect only the copy, and the export keeps the grid's sort.
             query = new ResourceSearchQuery
             {
                 Count = query.Count,
@@ -384,7 +387,8 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 ResourceNameFilter = query.ResourceNameFilter,
                 SourceFilter = query.SourceFilter,
                 SourceLanguage = query.SourceLanguage,
-                StartAt = query.StartAt
+                StartAt = query.StartAt,
+                ResultOrder = { OrderBy = query.ResultOrder.OrderBy, OrderDirection = query.ResultOrder.OrderDirection }
             };
             Language firstLanguage = null;
             Language sevondLanguage = null;
@@ -425,7 +429,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             }
             // The file name joins both language names and the current local time down to
             // milliseconds.
-            var fileName = $"{firstLanguage.Name}_{sevondLanguage.Name}_{DateTime.Now.ToString("yyyyMdd_HHmmssfff")}.csv";
+            var fileName = $"{firstLanguage.Name}_{sevondLanguage.Name}_{DateTime.Now.ToString("yyyyMMdd_HHmmssfff")}.csv";
             var settings = new CsvResourcesSettings()
             {
                 FirstLanguage = firstLanguage,

@@ -45,18 +45,19 @@ namespace QuaroRo.Tests.NopResourceTranslator
                 Assert.NotEqual(JsonValueKind.Null, refused.RootElement.GetProperty("errors").ValueKind);
 
             var search = await client.PostAsync("/Admin/ResourceTranslator/GetResources", new StringContent(
-                "{\"SourceLanguageId\":1,\"DestinationLanguageId\":2,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10," +
+                "{\"SourceLanguageId\":1,\"DestinationLanguageId\":2,\"ShowMatchCondition\":\"All\",\"skip\":0,\"pageSize\":10,\"sort\":[{\"field\":\"firstResource\",\"dir\":\"asc\"}]," +
                 "\"filter\":{\"filters\":[{\"field\":\"resourceName\",\"operator\":\"startswith\",\"value\":\"Test.\"}]}}", Encoding.UTF8, "application/json"));
             using (var found = JsonDocument.Parse(await search.Content.ReadAsStringAsync()))
                 Assert.Equal(3, found.RootElement.GetProperty("total").GetInt32());
 
+            // The export keeps the grid's sort (English value, ascending).
             var csv = await client.GetByteArrayAsync("/Admin/ResourceTranslator/GetAsCsv?delimiter=2&onlyCurrentPage=false");
             Assert.Equal(new[]
             {
                 "ResourceName;Deutsch;English",
-                "Test.Quote;\"Sag \"\"hallo\"\"\";\"Say \"\"hi\"\"; now\"",
+                "Test.Plain;Nur;",
                 "Test.OnlyEn;;\"English only\"",
-                "Test.Plain;Nur;"
+                "Test.Quote;\"Sag \"\"hallo\"\"\";\"Say \"\"hi\"\"; now\""
             }, Encoding.UTF8.GetString(csv).TrimStart('\uFEFF').Split('\n').Select(line => line.TrimEnd('\r')).Where(line => line.Length > 0));
 
             var import = await client.PostAsync("/Admin/ResourceTranslator/ImportResources", new MultipartFormDataContent
