@@ -18,8 +18,8 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator {
         public StringPropertyResource2(StringPropertyResource resource) {
             // Throws on a null or non-numeric Id, since int.Parse gets no fallback.
             this.Id  = int.Parse(resource.Id.GetId());
-            // A null EntityId becomes 1, not 0.
-            this.EntityId = int.Parse(resource.EntityId?.ToString() ?? "1");
+            // A null EntityId becomes 0, which is no entity.
+            this.EntityId = int.Parse(resource.EntityId?.ToString() ?? "0");
             this.Group = resource.Group;
             this.PropertyName = resource.PropertyName;
             this.Value = resource.Value;

@@ -77,11 +77,10 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         }
 
         /// <summary>
-        /// One constant key, so every search overwrites the same cache entry. The CSV export and
-        /// the editor read whatever query GetResources stored last, not a query tied to the current
-        /// user.
+        /// One cache entry per customer. The CSV export and the editor read the query that the
+        /// current customer's GetResources stored last.
         /// </summary>
-        static readonly string SearchQueryCacheKey = $"property-translator-search-query";
+        string SearchQueryCacheKey => $"property-translator-search-query.{_workContext.CurrentCustomer.Id}";
 
         /// <summary>
         /// Minutes the last search query stays cached.

@@ -12,9 +12,10 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Infrastructure
         /// <param name="routes">Routes</param>
         public void RegisterRoutes(RouteCollection routes)
         {
-            // Defaults send a bare "Plugins/" request to ResourceTranslator.Configure.
+            // Only this plugin's controller is matched; a bare "Plugins/ResourceTranslator" request
+            // goes to ResourceTranslator.Configure.
             var route = routes.MapRoute(PluginInfo.RouteName,
-                 "Plugins/{controller}/{action}",
+                 "Plugins/ResourceTranslator/{action}",
                  new { controller = "ResourceTranslator", action = "Configure", area = PluginsConstants.BasePathForControllers, id = UrlParameter.Optional },
                  new { area = PluginsConstants.BasePathForControllers },
                  new[] { "QuaroRo.Nop.Plugins.ResourceTranslator.Controllers" }
