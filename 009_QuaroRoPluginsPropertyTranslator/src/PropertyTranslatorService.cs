@@ -183,7 +183,7 @@ namespace QuaroRo.Plugins.PropertyTranslator
                 _customerActivityService.InsertActivity(
                     PropertyTranslatorCustomerActivityTypes.SystemNameUpdatedResourceConst,
                     PluginStringResources.CustomerActivityUpdateResourceMessageHasBeenChanged,
-                    entityProperties.Group, entityProperties.Name, Translation.LanguageId.ToString());
+                    entityProperties.Group, entityProperties.Name, entityProperties.EntityId.ToString());
             }
             catch (Exception ex)
             {
