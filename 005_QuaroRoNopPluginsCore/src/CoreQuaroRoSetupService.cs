@@ -66,7 +66,8 @@ namespace QuaroRo.Nop.Plugins.Core
         {
             var baseCorePlugin = _pluginFinder.GetPluginDescriptorBySystemName<global::Nop.Services.Plugins.IPlugin>(Resources.GetString(nameof(Resource.SystemPluginName)), LoadPluginsMode.All);
 
-            var plugins = _pluginFinder.GetPluginDescriptors<global::Nop.Services.Plugins.IPlugin>(LoadPluginsMode.All).ToList();
+            // Only installed plugins count, as the message below asks for them to be uninstalled first.
+            var plugins = _pluginFinder.GetPluginDescriptors<global::Nop.Services.Plugins.IPlugin>(LoadPluginsMode.InstalledOnly).ToList();
 
             var depends = false;
             foreach (var pluginDescriptor in plugins)
