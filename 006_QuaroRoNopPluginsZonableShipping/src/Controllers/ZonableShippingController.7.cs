@@ -177,14 +177,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
         {
             var data = new ReadableZoneRegionViewModel();
             data.Id = IdentityConvertor.FromIdentity(region.Id);
-            // The country must be present in the dictionary, or the indexer throws
-            // KeyNotFoundException.
-            data.CountryName = countriesIdentities[region.CountryId].Name;
+            // The dictionaries hold only published countries and provinces; one unpublished
+            // after the region was added is shown by its id.
+            data.CountryName = countriesIdentities.TryGetValue(region.CountryId, out var country) ? country.Name : region.CountryId.ToString();
             data.ZipPostalCode = region.AllowedZipCodes;
-            // The province is looked up only when the region has one, and then it must be present
-            // in the dictionary too.
+            // The province is looked up only when the region has one.
             if (region.ProvinceId != null)
-                data.ProvinceName = provincesIdentities[region.ProvinceId].Name;
+                data.ProvinceName = provincesIdentities.TryGetValue(region.ProvinceId, out var province) ? province.Name : region.ProvinceId.ToString();
             return data;
         }
 

@@ -7,7 +7,9 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Primitives;
 using Nop.Core;
 using Nop.Core.Domain.Catalog;
+using Nop.Core.Data;
 using Nop.Core.Domain.Common;
+using Nop.Core.Domain.Directory;
 using Nop.Core.Domain.Orders;
 using Nop.Services.Localization;
 using Nop.Services.Shipping;
@@ -81,6 +83,15 @@ namespace QuaroRo.Tests.NopZonableShipping
             Assert.Equal(new[] { "", "Validated", $"zone_{zone}" }, grid.Columns.Select(c => c.Header));
             Assert.Equal(("5 kg", weight, "7.5"), (grid.Rows.Single().Title, grid.Rows.Single().ClassValue, grid.Rows.Single().Cells.Single().Text));
             Assert.Equal("Germany", Data<ZoneShortViewModel>(controller.GetProviderZones(provider)).Single().Regions);
+
+            // A country unpublished after its region was added is shown by its id.
+            var countries = host.Scope.Resolve<IRepository<Country>>();
+            var germany = countries.GetById(2);
+            germany.Published = false;
+            countries.Update(germany);
+            Assert.Equal("2", Data<ZoneShortViewModel>(controller.GetProviderZones(provider)).Single().Regions);
+            germany.Published = true;
+            countries.Update(germany);
 
             // Prices for a weight band that does not exist are not stored, and the grid is told so.
             controller.Request.Form = new FormCollection(new Dictionary<string, StringValues> { ["weightId"] = "99", [$"zone_{zone}"] = "3" });
