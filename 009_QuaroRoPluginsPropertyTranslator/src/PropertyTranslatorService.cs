@@ -330,11 +330,11 @@ namespace QuaroRo.Plugins.PropertyTranslator
             filter.IsLicensed = IsLicensed;
 
             RepositorySearchFilter repositoryFilter = filter;
-            // With a compare language id set, the compare language's value filter is
-            // ValueSearchFilterHolder.Filter, which matches any value.
+            // With a compare language id set, the compare language's value filter takes the
+            // query's DestinationFilter; without one it matches any value.
             if (repositoryFilter.DestinationLanguage?.Id != null)
             {
-                repositoryFilter.DestinationFilter = ValueSearchFilterHolder.Filter;
+                repositoryFilter.DestinationFilter = new ValueSearchFilter { Filter = query.DestinationFilter };
             }
 
             try
