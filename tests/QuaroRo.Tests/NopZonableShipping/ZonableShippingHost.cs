@@ -74,6 +74,8 @@ namespace QuaroRo.Tests.NopZonableShipping
             return Scope = _container.BeginLifetimeScope();
         }
 
+        public System.Net.Http.HttpClient Client() => Microsoft.AspNetCore.TestHost.HostBuilderTestServerExtensions.GetTestClient(_host);
+
         public ZonableShippingController Controller()
         {
             var controller = Scope.Resolve<ZonableShippingController>();

@@ -63,6 +63,7 @@ namespace QuaroRo.Tests.NopZonableShipping
             Assert.Equal(("Post", "Tomorrow", 7.5m), (option.Name, option.Description, option.Rate));
 
             host.Controller().EditDeliveryDates(new DeliveryDatesViewModel { Id = 1, Name = "Tomorrow", Locales = { new DeliveryDatesLocalizedViewModel { LanguageId = 2, Name = "Morgen" } } });
+            Assert.Contains("Morgen", ((DeliveryDatesViewModel)((ViewResult)host.Controller().EditDeliveryDates(1)).Model).Locales.Select(l => l.Name));
             host.Scope.Resolve<IWorkContext>().WorkingLanguage = host.Scope.Resolve<ILanguageService>().GetLanguageById(2);
             plugin = host.NewScope().Resolve<ZonableShippingNopPlugin>();
             Assert.Equal("Morgen", Assert.Single(plugin.GetShippingOptions(request).ShippingOptions).Description);
@@ -83,6 +84,8 @@ namespace QuaroRo.Tests.NopZonableShipping
             Assert.Equal(new[] { "", "Validated", $"zone_{zone}" }, grid.Columns.Select(c => c.Header));
             Assert.Equal(("5 kg", weight, "7.5"), (grid.Rows.Single().Title, grid.Rows.Single().ClassValue, grid.Rows.Single().Cells.Single().Text));
             Assert.Equal("Germany", Data<ZoneShortViewModel>(controller.GetProviderZones(provider)).Single().Regions);
+            using (var editor = JsonDocument.Parse(host.Client().GetStringAsync($"/Admin/ZonableShipping/GetUiValuesZone?zoneId={zone}").Result))
+                Assert.Equal(("Country", $"/Admin/ZonableShipping/GetZoneRegions?zoneId={zone}"), (editor.RootElement.GetProperty("labelCountry").GetString(), editor.RootElement.GetProperty("getZoneRegions").GetString()));
 
             // A country unpublished after its region was added is shown by its id.
             var countries = host.Scope.Resolve<IRepository<Country>>();
