@@ -210,11 +210,13 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
 
+            // As in EditProviderZone, the options are rebuilt before validation, so every
+            // re-rendered form keeps its delivery dates.
             zone.Currency = GetPrimaryCurrencySymbol();
+            AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
 
             if (!ModelState.IsValid)
             {
-                AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
                 return View(zone);
             }
 
@@ -224,7 +226,6 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             if (!addZoneOp.IsSuccessful)
             {
                 notificationService.ErrorNotification(addZoneOp.ErrorMessage, false);
-                AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
                 return View(zone);
             }
             else

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using Autofac;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Nop.Core;
@@ -74,7 +76,7 @@ namespace QuaroRo.Tests.NopZonableShipping
             return Scope = _container.BeginLifetimeScope();
         }
 
-        public System.Net.Http.HttpClient Client() => Microsoft.AspNetCore.TestHost.HostBuilderTestServerExtensions.GetTestClient(_host);
+        public HttpClient Client() => _host.GetTestClient();
 
         public ZonableShippingController Controller()
         {
