@@ -324,23 +324,22 @@ namespace QuaroRo.Plugins.PropertyTranslator
             // Only Value sorts by value and any non-zero direction sorts descending, so unknown
             // enum values fall back to these rather than failing.
             order.OrderBy = query.ResultOrder.OrderBy == OrderBy.Value ? OrderBy.Value : OrderBy.Name;
-            order.OrderDirection = (int)query.ResultOrder.OrderDirection != 0 ? OrderDirection.Desc : OrderDirection.Asc;
+            order.OrderDirection = query.ResultOrder.OrderDirection != OrderDirection.Asc ? OrderDirection.Desc : OrderDirection.Asc;
             filter.Order = order;
 
             filter.IsLicensed = IsLicensed;
 
-            RepositorySearchFilter repositoryFilter = filter;
             // With a compare language id set, the compare language's value filter takes the
             // query's DestinationFilter; without one it matches any value.
-            if (repositoryFilter.DestinationLanguage?.Id != null)
+            if (filter.DestinationLanguage?.Id != null)
             {
-                repositoryFilter.DestinationFilter = new ValueSearchFilter { Filter = query.DestinationFilter };
+                filter.DestinationFilter = new ValueSearchFilter { Filter = query.DestinationFilter };
             }
 
             try
             {
                 LogBeginMethod();
-                SearchResult<T> result = _resourceRepository.Search(repositoryFilter);
+                SearchResult<T> result = _resourceRepository.Search(filter);
                 // A null search result is reported as a failure, while an empty result is returned
                 // as success.
                 if (result == null)

@@ -39,7 +39,7 @@ namespace QuaroRo.Plugins.PropertyTranslator.Installation
             });
 
             // The list always holds exactly one entry.
-            return rez; ;
+            return rez;
         }
 
         /// <summary>
