@@ -163,15 +163,15 @@ namespace QuaroRo.Plugins.PropertyTranslator
         }
 
         /// <summary>
-        /// Changes an existing translation in place; Translation must be the stored row matched by
+        /// Changes an existing translation in place; translation must be the stored row matched by
         /// language id in UpdateResource.
         /// </summary>
-        private OperationResult Update(EntityProperties entityProperties, LocaleResource localeResource, T Translation)
+        private OperationResult Update(EntityProperties entityProperties, LocaleResource localeResource, T translation)
         {
             try
             {
                 LogBeginMethod();
-                _resourceRepository.UpdateResource(entityProperties, localeResource, Translation);
+                _resourceRepository.UpdateResource(entityProperties, localeResource, translation);
             }
             catch (Exception ex)
             {
@@ -196,15 +196,15 @@ namespace QuaroRo.Plugins.PropertyTranslator
         /// Removes the stored translation for one language; called only when the new value is null
         /// or empty.
         /// </summary>
-        private OperationResult Delete(EntityProperties entityProperties, LocaleResource localeResource, T Translation)
+        private OperationResult Delete(EntityProperties entityProperties, LocaleResource localeResource, T translation)
         {
             try
             {
-                _resourceRepository.DeleteResource(entityProperties, localeResource, Translation);
+                _resourceRepository.DeleteResource(entityProperties, localeResource, translation);
             }
             catch (Exception ex)
             {
-                LogError(MethodName(), string.Format(Code("Deleted entry failed. Id = {0}. Language = {1}"), Translation.Id, Translation.LanguageId.ToString()), ex);
+                LogError(MethodName(), string.Format(Code("Deleted entry failed. Id = {0}. Language = {1}"), translation.Id, translation.LanguageId.ToString()), ex);
                 return OperationFailed();
             }
             try
@@ -218,7 +218,7 @@ namespace QuaroRo.Plugins.PropertyTranslator
             }
             catch (Exception ex)
             {
-                LogError(MethodName(), string.Format(Code("Deleted entry failed. Id = {0}. Language = {1}"), Translation.Id, Translation.LanguageId.ToString()), ex);
+                LogError(MethodName(), string.Format(Code("Deleted entry failed. Id = {0}. Language = {1}"), translation.Id, translation.LanguageId.ToString()), ex);
             }
             return OperationSucceed();
         }
