@@ -7,30 +7,30 @@ namespace App
         /// </summary>
         string Combine(params string[] parts);
     }
-    internal sealed class BufferStore045
+    internal sealed class SharedBufferStore
     {
         internal static System.IO.MemoryStream Value;
     }
-    internal sealed class IdentityStore054
+    internal sealed class SharedIdentityStore
     {
         /// <summary>
         /// Null until some code assigns it, then one value shared by every caller.
         /// </summary>
         internal static QuaroRo.Plugins.Core.Models.Identity Value;
     }
-    internal sealed class ObjectStore093
+    internal sealed class SharedObjectStore
     {
         internal static object Value;
     }
-    internal sealed class XmlValidatorStore129
+    internal sealed class SharedXmlValidatorStore
     {
         internal static QuaroRo.Plugins.Core.Interfaces.Platform.Security.IXmlValidator Value;
     }
-    internal sealed class LicenseStore134
+    internal sealed class SharedLicenseStore
     {
         internal static QuaroRo.Plugins.Core.Licensing.Models.ProductLicense Value;
     }
-    internal sealed class ByteStore141
+    internal sealed class SharedByteStore
     {
         internal static byte[] Value;
     }

@@ -33,7 +33,7 @@ namespace QuaroRo.Plugins.Core
         protected BaseService(
             ILogger logger,
             IPlugin pluginService,
-            ILocalizationService localizationService) : this(logger, pluginService, localizationService, XmlValidatorStore129.Value)
+            ILocalizationService localizationService) : this(logger, pluginService, localizationService, SharedXmlValidatorStore.Value)
         {           
         }
 
