@@ -162,7 +162,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 Logger.Verbose("Pulling out license info");
                 // Licences are filled from the store service after loading, so a provider returned
                 // here carries its store availability.
-                provider.Licenses(_storeService.LoadStoresAvialbleTo(provider).ToList());
+                provider.Licenses(_storeService.LoadStoresAvailableTo(provider).ToList());
 
                 return this.SuccessfulOperationContentResult(provider);
             }
@@ -188,7 +188,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 Logger.Verbose("Pulling out license info for each provider"); 
                 foreach (var provider in providers)
                 {
-                    provider.Licenses(_storeService.LoadStoresAvialbleTo(provider).ToList());
+                    provider.Licenses(_storeService.LoadStoresAvailableTo(provider).ToList());
                 }
 
                 return this.SuccessfulOperationContentResult(providers);
@@ -210,7 +210,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                 Logger.Verbose("Pulling out license info for each provider");
                 foreach (var provider in providers)
                 {
-                    provider.Licenses(_storeService.LoadStoresAvialbleTo(provider).ToList());
+                    provider.Licenses(_storeService.LoadStoresAvailableTo(provider).ToList());
                 }
 
                 return this.SuccessfulOperationContentResult(providers);

@@ -42,7 +42,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 model.IsActive = providerOp.Content.IsActive;
 
                 var allowedIdentities = storeService
-                    .LoadStoresAvialbleTo(providerOp.Content)
+                    .LoadStoresAvailableTo(providerOp.Content)
                     .Select(s => s.Id);
 
                 model.SelectedStoreIds = allowedIdentities

@@ -30,7 +30,7 @@ namespace QuaroRo.Tests.Core
         public string PluginName => "Test";
         public string PluginTwoLetterCode => "TT";
         public ICurrentContext CurrentContext => null;
-        public DateTime OccuredLogTime { get; set; }
+        public DateTime OccurredLogTime { get; set; }
         public UserMachine UserMachine { get; set; } = new UserMachine { MachineName = "box", MemorySizeFormatted = "1 MB" };
     }
 

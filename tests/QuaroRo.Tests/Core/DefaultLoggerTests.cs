@@ -10,11 +10,11 @@ namespace QuaroRo.Tests.Core
         public void Message_carries_operation_time_machine_and_memory()
         {
             var sink = new RecordingLogger();
-            var context = new TestOperationContext { OccuredLogTime = new DateTime(2020, 1, 2) };
+            var context = new TestOperationContext { OccurredLogTime = new DateTime(2020, 1, 2) };
 
             new DefaultLogger(sink, context).Info("hello");
 
-            Assert.Equal($"[7] Message: hello, time: {context.OccuredLogTime}, machineName: box, memory: 1 MB", sink.Entries[0]);
+            Assert.Equal($"[7] Message: hello, time: {context.OccurredLogTime}, machineName: box, memory: 1 MB", sink.Entries[0]);
         }
 
         [Fact]

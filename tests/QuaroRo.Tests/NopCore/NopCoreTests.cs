@@ -67,13 +67,13 @@ namespace QuaroRo.Tests.NopCore
 
             stores.SaveLimits(item);
 
-            Assert.Equal(new[] { "Second" }, stores.LoadStoresAvialbleTo(item).Select(s => s.Name));
-            Assert.Equal(new[] { "Main", "Second" }, stores.LoadStoresAvialbleTo(new NamedItem { Id = new Identity("6") }).Select(s => s.Name));
+            Assert.Equal(new[] { "Second" }, stores.LoadStoresAvailableTo(item).Select(s => s.Name));
+            Assert.Equal(new[] { "Main", "Second" }, stores.LoadStoresAvailableTo(new NamedItem { Id = new Identity("6") }).Select(s => s.Name));
 
             item.AvailableToStores.Clear();
             stores.SaveLimits(item);
 
-            Assert.Equal(2, stores.LoadStoresAvialbleTo(item).Count);
+            Assert.Equal(2, stores.LoadStoresAvailableTo(item).Count);
         }
 
         [Fact]

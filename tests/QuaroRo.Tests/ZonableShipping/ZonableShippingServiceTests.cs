@@ -270,7 +270,7 @@ namespace QuaroRo.Tests.ZonableShipping
             private readonly Dictionary<Identity, List<Store>> _limits = new();
             public IList<Store> GetAllStores() => throw new NotImplementedException();
             public void SaveLimits<TItem>(TItem item) where TItem : Item, IStoreMapped => _limits[item.Id] = item.AvailableToStores.ToList();
-            public IList<Store> LoadStoresAvialbleTo<TItem>(TItem item) where TItem : Item => _limits.TryGetValue(item.Id, out var stores) ? stores : new List<Store>();
+            public IList<Store> LoadStoresAvailableTo<TItem>(TItem item) where TItem : Item => _limits.TryGetValue(item.Id, out var stores) ? stores : new List<Store>();
         }
     }
 }

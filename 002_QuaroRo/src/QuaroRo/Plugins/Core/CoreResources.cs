@@ -12,7 +12,7 @@ namespace QuaroRo.Plugins.Core
         {
             // Keys come from CoreStringResources; changing a key string there orphans any text
             // already stored under the old key.
-            AddResource(CoreStringResources.UninstallDependenPlugin, "Cannot uninstall, some dependent plugins need to be uninstalled first.");
+            AddResource(CoreStringResources.UninstallDependentPlugin, "Cannot uninstall, some dependent plugins need to be uninstalled first.");
             AddResource(CoreStringResources.InstallCoreMissing, "The core plugin is not installed.");
             AddResource(CoreStringResources.LabelMenuQuaroRoPlugins, "QuaroRo Plugins");
             AddResource(CoreStringResources.LabelHelp, "Help");
@@ -43,7 +43,7 @@ namespace QuaroRo.Plugins.Core
         /// them requires those callers to be rebuilt; the static readonly keys below are read at
         /// run time.
         /// </summary>
-        public const string UninstallDependenPlugin = "QuaroRo.Core.ErrorMessage.DependentPlugin";
+        public const string UninstallDependentPlugin = "QuaroRo.Core.ErrorMessage.DependentPlugin";
 
         public const string InstallCoreMissing = "QuaroRo.Core.ErrorMessage.CorePluginMissing";
 

@@ -114,7 +114,7 @@ namespace QuaroRo.Plugins.Core
         /// any plain-message log.
         /// </summary>
         private string FormatMessage(string message) =>
-            $"[{_operationContext.OperationId}] Message: {message}, time: {_operationContext.OccuredLogTime}, machineName: {_operationContext.UserMachine.MachineName}, memory: {_operationContext.UserMachine.MemorySizeFormatted}";
+            $"[{_operationContext.OperationId}] Message: {message}, time: {_operationContext.OccurredLogTime}, machineName: {_operationContext.UserMachine.MachineName}, memory: {_operationContext.UserMachine.MemorySizeFormatted}";
 
         /// <summary>
         /// A null exception adds nothing, so the code line is logged alone.
@@ -123,17 +123,17 @@ namespace QuaroRo.Plugins.Core
         {
             if (exp == null)
                 return "";
-            return $" Exception: {exp.Message} {FormatInnnerException(exp.InnerException)}";
+            return $" Exception: {exp.Message} {FormatInnerException(exp.InnerException)}";
         }
 
         /// <summary>
         /// Recurses down the inner-exception chain until it reaches null.
         /// </summary>
-        private string FormatInnnerException(Exception exp)
+        private string FormatInnerException(Exception exp)
         {
             if (exp == null)
                 return "";
-            return $" InnerException: {exp.Message} {FormatInnnerException(exp.InnerException)}";
+            return $" InnerException: {exp.Message} {FormatInnerException(exp.InnerException)}";
         }
     }
 }

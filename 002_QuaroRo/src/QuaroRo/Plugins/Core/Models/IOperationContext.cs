@@ -15,7 +15,7 @@ namespace QuaroRo.Plugins.Core.Models
 
         ICurrentContext CurrentContext { get; }
 
-        DateTime OccuredLogTime { get; }
+        DateTime OccurredLogTime { get; }
 
         UserMachine UserMachine { get; }
     }

@@ -3,7 +3,7 @@ namespace QuaroRo.Plugins.Core.Models
     /// <summary>
     /// A named, translated text; Id is the stored entry's id, empty when the entry is not stored.
     /// </summary>
-    public class LocaleStringResource : ILocalazedItem
+    public class LocaleStringResource : ILocalizedItem
     {
         public LocaleStringResource()
         {

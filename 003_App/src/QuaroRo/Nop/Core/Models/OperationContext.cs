@@ -50,7 +50,7 @@ namespace QuaroRo.Nop.Core.Models
         /// <summary>
         /// Gets the time of the log entry being written
         /// </summary>
-        public DateTime OccuredLogTime => DateTime.Now;
+        public DateTime OccurredLogTime => DateTime.Now;
 
         /// <summary>
         /// Gets the machine and the memory the process uses, when the log entry is written

@@ -61,7 +61,7 @@ namespace QuaroRo.Nop.Core.Services
                 .ToList());
         }
 
-        public IList<Store> LoadStoresAvialbleTo<TItem>(TItem item) where TItem : Item
+        public IList<Store> LoadStoresAvailableTo<TItem>(TItem item) where TItem : Item
         {
             var storeIds = GetMappings(GetEntityName<TItem>(), _identityConvertor.FromIdentity(item.Id)).Select(m => m.StoreId).ToList();
             var stores = GetAllStores();

@@ -16,6 +16,6 @@ namespace QuaroRo.Plugins.Core.Interfaces.Platform
         /// </summary>
         void SaveLimits<TItem>(TItem item) where TItem : Item, IStoreMapped;
 
-        IList<Store> LoadStoresAvialbleTo<TItem>(TItem item) where TItem : Item;
+        IList<Store> LoadStoresAvailableTo<TItem>(TItem item) where TItem : Item;
     }
 }

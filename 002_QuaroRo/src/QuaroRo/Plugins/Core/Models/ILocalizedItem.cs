@@ -3,7 +3,7 @@ namespace QuaroRo.Plugins.Core.Models
     /// <summary>
     /// Localisable item with a string Id.
     /// </summary>
-    public interface ILocalazedItem
+    public interface ILocalizedItem
     {
         string Id { get; set; }
     }
