@@ -9,11 +9,11 @@ namespace QuaroRo.Nop.Plugins.Core
 {
     public class CoreNopPlugin : QuaroRoNopPlugin
     {
-        private readonly ILocalizationService _localizationServices;
+        private readonly ILocalizationService _platformLocalizationService;
 
         public CoreNopPlugin(ICorePluginServiceFactory coreServiceFactory) : base(coreServiceFactory)
         {
-            _localizationServices = coreServiceFactory.CreateLocalizationService();
+            _platformLocalizationService = coreServiceFactory.CreateLocalizationService();
         }
 
         public override SiteMapNode GetPluginMenu() => null;
