@@ -569,20 +569,20 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             {
                 if (string.Equals(item.Field, "resourceName"))
                 {
-                    query.ResourceNameFilter = ConvertoToSearchFilter(item);
+                    query.ResourceNameFilter = ConvertToSearchFilter(item);
                 }
                 else if (string.Equals(item.Field, "firstResource"))
                 {
-                    query.SourceFilter = ConvertoToSearchFilter(item);
+                    query.SourceFilter = ConvertToSearchFilter(item);
                 }
                 else if (string.Equals(item.Field, "secondResource"))
                 {
-                    query.DestinationFilter = ConvertoToSearchFilter(item);
+                    query.DestinationFilter = ConvertToSearchFilter(item);
                 }
             }
         }
         
-        private SearchFilter ConvertoToSearchFilter(Filter filter)
+        private SearchFilter ConvertToSearchFilter(Filter filter)
         {
             // The value is trimmed, so "  abc " is searched as "abc".
             var filters = new SearchFilter
