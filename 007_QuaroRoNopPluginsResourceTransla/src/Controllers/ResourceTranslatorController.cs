@@ -391,7 +391,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 ResultOrder = { OrderBy = query.ResultOrder.OrderBy, OrderDirection = query.ResultOrder.OrderDirection }
             };
             Language firstLanguage = null;
-            Language sevondLanguage = null;
+            Language secondLanguage = null;
             try
             {
                 var allLanguages = _languageService.GetAllLanguages();
@@ -399,7 +399,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 // file name and CSV. A language missing from that list causes one of the
                 // exceptions below.
                 firstLanguage = allLanguages.FirstOrDefault(l => l.Id == query.SourceLanguage.Id);
-                sevondLanguage = allLanguages.FirstOrDefault(l => l.Id == query.DestinationLanguage.Id);
+                secondLanguage = allLanguages.FirstOrDefault(l => l.Id == query.DestinationLanguage.Id);
             }
             catch (Exception exception)
             {
@@ -409,7 +409,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             {
                 throw new ResourceTranslatorException(_localizationService.GetResource("Error,language.first.notfound"));
             }
-            if (sevondLanguage == null)
+            if (secondLanguage == null)
             {
                 throw new ResourceTranslatorException(_localizationService.GetResource("Error,language.second.notfound"));
             }
@@ -429,11 +429,11 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             }
             // The file name joins both language names and the current local time down to
             // milliseconds.
-            var fileName = $"{firstLanguage.Name}_{sevondLanguage.Name}_{DateTime.Now.ToString("yyyyMMdd_HHmmssfff")}.csv";
+            var fileName = $"{firstLanguage.Name}_{secondLanguage.Name}_{DateTime.Now.ToString("yyyyMMdd_HHmmssfff")}.csv";
             var settings = new CsvResourcesSettings()
             {
                 FirstLanguage = firstLanguage,
-                SecondLanguage = sevondLanguage,
+                SecondLanguage = secondLanguage,
 	            Result = searchResult.Content
             };
             var csvSettings = new CsvSettings
