@@ -281,7 +281,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
                 StartAt = filters.Skip,
                 Count = filters.PageSize
             };
-            StringFilters(query, filters.Filter);
+            SetStringFilters(query, filters.Filter);
             SetOrderParameters(query, filters.Sort);
 
             // GetAsCsv reads back the query that this customer's most recent GetResources call
@@ -557,7 +557,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Controllers
             return Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
         }
         
-        private void StringFilters(ResourceSearchQuery query, Filter filter)
+        private void SetStringFilters(ResourceSearchQuery query, Filter filter)
         {
             // A missing filter or filter list leaves the query without string filters.
             if (filter?.Filters == null)
