@@ -7,15 +7,15 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator {
     /// Same record with int identifiers; built from the Identity form, where every Id must parse as
     /// an integer.
     /// </summary>
-    public class StringPropertyResource2 {
-        public StringPropertyResource2() {
+    public class IntIdStringPropertyResource {
+        public IntIdStringPropertyResource() {
         }
 
-        internal StringPropertyResource2(LocalizedProperty sourceLocalizedProperty) {
+        internal IntIdStringPropertyResource(LocalizedProperty sourceLocalizedProperty) {
             NopSourceLocalizedProperty = sourceLocalizedProperty;
         }
 
-        public StringPropertyResource2(StringPropertyResource resource) {
+        public IntIdStringPropertyResource(StringPropertyResource resource) {
             // Throws on a null or non-numeric Id, since int.Parse gets no fallback.
             this.Id  = int.Parse(resource.Id.GetId());
             // A null EntityId becomes 0, which is no entity.
