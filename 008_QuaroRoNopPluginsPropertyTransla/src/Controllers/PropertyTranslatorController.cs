@@ -108,27 +108,27 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             model.DefaultDelimiter = Delimiters.CurrentCulture;
             var primaryFilters= model.PrimaryFilters;
             var filterOptions = new List<SelectListItem>();
-            var start = new SelectListItem();
-            start.Value = ((int)ShowMatchCondition.All).ToString();
-            start.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsAllResources);
-            start.Selected = true;
-            filterOptions.Add(start);
-            var end = new SelectListItem();
-            end.Value = ((int)ShowMatchCondition.SecondResourceNotTranslated).ToString();
-            end.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSecondResourceNotTranslated);
-            filterOptions.Add(end);
-            var contains = new SelectListItem();
-            contains.Value = ((int)ShowMatchCondition.Same).ToString();
-            contains.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSameResources);
-            filterOptions.Add(contains);
+            var allOption = new SelectListItem();
+            allOption.Value = ((int)ShowMatchCondition.All).ToString();
+            allOption.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsAllResources);
+            allOption.Selected = true;
+            filterOptions.Add(allOption);
+            var notTranslatedOption = new SelectListItem();
+            notTranslatedOption.Value = ((int)ShowMatchCondition.SecondResourceNotTranslated).ToString();
+            notTranslatedOption.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSecondResourceNotTranslated);
+            filterOptions.Add(notTranslatedOption);
+            var sameOption = new SelectListItem();
+            sameOption.Value = ((int)ShowMatchCondition.Same).ToString();
+            sameOption.Text = _localizationService.GetResource(PluginStringResources.ShowSettingsSameResources);
+            filterOptions.Add(sameOption);
             primaryFilters.AddRange(filterOptions);
 
             var delimiters = model.DelimiterOptions;
             var delimitersOptions = new List<SelectListItem>();
-            var cr = new SelectListItem();
-            cr.Value = ((int)Delimiters.CurrentCulture).ToString();
-            cr.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterOptionDefault);
-            delimitersOptions.Add(cr);
+            var currentCulture = new SelectListItem();
+            currentCulture.Value = ((int)Delimiters.CurrentCulture).ToString();
+            currentCulture.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterOptionDefault);
+            delimitersOptions.Add(currentCulture);
             var comma = new SelectListItem();
             comma.Value = ((int)Delimiters.Comma).ToString();
             comma.Text = _localizationService.GetResource(PluginStringResources.LabelDelimiterComma);
@@ -401,7 +401,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             searchQuery.ResultOrder.OrderDirection = cachedQuery.ResultOrder.OrderDirection;
 
             Language defaultLanguage = null;
-            Language asLanguage = null;
+            Language anyLanguage = null;
 
             // A failure while loading languages is logged and not rethrown. It then surfaces as
             // one of the not-found exceptions below.
@@ -411,7 +411,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                 defaultLanguage = languages
                     .FirstOrDefault(x => x.Id == searchQuery.SourceLanguage.Id);
 
-                asLanguage = languages
+                anyLanguage = languages
                     .FirstOrDefault(x => x.Id == searchQuery.DestinationLanguage.Id);
             }
             catch (Exception e)
@@ -426,7 +426,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
                     PluginStringResources.ErrorSourceLanguageNotFound));
             }
 
-            if (asLanguage == null)
+            if (anyLanguage == null)
             {
                 throw new Exception(_localizationService.GetResource(
                     PluginStringResources.ErrorDestinationLanguageNotFound));
@@ -456,11 +456,11 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             // 14-digit UTC stamp in yyyyMMddHHmmss format. It is escaped, so a space in a language
             // name becomes %20.
             var csvFileName = Uri.EscapeDataString(string.Concat(
-                new[] {defaultLanguage.Name, "_", asLanguage.Name, "_", DateTime.UtcNow.ToString("yyyyMMddHHmmss"), ".csv"}));
+                new[] {defaultLanguage.Name, "_", anyLanguage.Name, "_", DateTime.UtcNow.ToString("yyyyMMddHHmmss"), ".csv"}));
 
             var csvSettings = new CsvResourcesSettings();
             csvSettings.FirstLanguage = defaultLanguage;
-            csvSettings.SecondLanguage = asLanguage;
+            csvSettings.SecondLanguage = anyLanguage;
             csvSettings.Result = searchResult.Content;
 
             var s = new CsvSettings();
@@ -544,12 +544,12 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
 
                     // A language with no stored translation still gets a row, with a null value,
                     // so it can be filled in.
-                    var anyResource = response.Content.Resources
+                    var storedResource = response.Content.Resources
                         .FirstOrDefault(x => x.LanguageId == language.Id);
 
-                    if (anyResource != null)
+                    if (storedResource != null)
                     {
-                        localizedModel.Value = anyResource.Value;
+                        localizedModel.Value = storedResource.Value;
                     }
 
                     viewModel.Locales.Add(localizedModel);
