@@ -618,22 +618,20 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             var updateLocales = new UpdateLocales();
             updateLocales.Locales = new List<LocaleResource>();
             updateLocales.EntityProperties = new EntityProperties();
-            var properties = updateLocales.EntityProperties;
             // Ids arrive in their UI form and are converted back to platform identities before the
             // update.
-            properties.EntityId = IdentityConvertor.ToIdentity(model.Id);
+            updateLocales.EntityProperties.EntityId = IdentityConvertor.ToIdentity(model.Id);
             updateLocales.EntityProperties.Group = model.ResourceName;
             updateLocales.EntityProperties.Name = model.ResourceFieldName;
 
             foreach (var locale in model.Locales)
             {
-                var resources = updateLocales.Locales;
                 var resource = new LocaleResource();
                 // Every posted locale is sent, including empty values. What the service does with
                 // an empty value is up to UpdateResource.
                 resource.LanguageId = IdentityConvertor.ToIdentity(locale.Id);
                 resource.Text = locale.Value;
-                resources.Add(resource);
+                updateLocales.Locales.Add(resource);
             }
 
             var either = this._propertyTranslatorService.UpdateResource(updateLocales);
