@@ -463,14 +463,14 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
             csvSettings.SecondLanguage = anyLanguage;
             csvSettings.Result = searchResult.Content;
 
-            var s = new CsvSettings();
+            var fileSettings = new CsvSettings();
             // Only the numeric value of Delimiters is received here. See DelimiterFrom for how
             // each value becomes a character.
-            s.Delimiter = DelimiterFrom(delimiter);
-            s.FileName = csvFileName;
+            fileSettings.Delimiter = DelimiterFrom(delimiter);
+            fileSettings.FileName = csvFileName;
 
             var csvResult = new CsvResourcesResult(_localizationService, ServiceFactory.CreateBlobService(),
-                Logger, csvSettings, s);
+                Logger, csvSettings, fileSettings);
 
             try
             {
