@@ -364,7 +364,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Controllers
         }
 
         [HttpGet]
-        public IActionResult GetAsCsv([FromQuery]int delimiter = 0,
+        public IActionResult GetAsCsv([FromQuery]int delimiter = (int)Delimiters.CurrentCulture,
             [FromQuery]bool onlyCurrentPage = true)
         {
             if (!_permissionService.Authorize(PropertyTranslatorPluginPermissions
