@@ -8,7 +8,7 @@ using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.Core;
 using Stl.Extentions;
 using QuaroRo.Plugins.ZonableShipping.Models;
-using QuaroRo.Plugins.ZonableShipping.Instalation;
+using QuaroRo.Plugins.ZonableShipping.Installation;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Exceptions;

@@ -1,5 +1,5 @@
 // Kept out of the build (see the csproj): 004 defines this class under the same name, plainly.
-namespace QuaroRo.Plugins.ZonableShipping.Instalation
+namespace QuaroRo.Plugins.ZonableShipping.Installation
 {
     public class ZonableShippingCustomerActivityTypes : global::QuaroRo.Plugins.Core.Interfaces.Plugin.ICustomerActivityTypes
     {

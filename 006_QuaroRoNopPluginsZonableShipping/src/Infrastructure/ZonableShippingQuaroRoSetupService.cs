@@ -2,7 +2,7 @@ using QuaroRo.Nop.Core.Infrastructure;
 using QuaroRo.Nop.Plugins.ZonableShipping.Data;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
-using QuaroRo.Plugins.ZonableShipping.Instalation;
+using QuaroRo.Plugins.ZonableShipping.Installation;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Repositories;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using Nop.Services.Security;

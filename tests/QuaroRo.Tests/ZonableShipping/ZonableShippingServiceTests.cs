@@ -6,7 +6,7 @@ using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.ZonableShipping;
-using QuaroRo.Plugins.ZonableShipping.Instalation;
+using QuaroRo.Plugins.ZonableShipping.Installation;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using QuaroRo.Plugins.ZonableShipping.Services;
 using QuaroRo.Tests.Core;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using QuaroRo.Plugins.Core.Interfaces.Plugin;
 using QuaroRo.Plugins.Core.Models;
 
-namespace QuaroRo.Plugins.ZonableShipping.Instalation
+namespace QuaroRo.Plugins.ZonableShipping.Installation
 {
     public class ZonableShippingCustomerActivityTypes : ICustomerActivityTypes
     {
