@@ -6,7 +6,7 @@ using System.Text;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Repositories;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.Core;
-using Stl.Extentions;
+using Stl.Extensions;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using QuaroRo.Plugins.ZonableShipping.Installation;
 using QuaroRo.Plugins.Core.Models;

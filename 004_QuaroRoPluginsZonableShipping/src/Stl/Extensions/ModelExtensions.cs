@@ -3,13 +3,13 @@ using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using QuaroRo.Plugins.ZonableShipping.Services;
 
-namespace Stl.Extentions
+namespace Stl.Extensions
 {
     /// <summary>
     /// Reads and writes the shipping models through the names the service uses; each method maps
     /// to the model member it names in its summary.
     /// </summary>
-    internal static class ModelExtentions
+    internal static class ModelExtensions
     {
         /// <summary>Item.Id</summary>
         public static Identity Identity(this Item item) => item.Id;

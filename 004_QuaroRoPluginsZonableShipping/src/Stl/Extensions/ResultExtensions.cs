@@ -1,12 +1,12 @@
 using QuaroRo.Plugins.Core;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 
-namespace Stl.Extentions
+namespace Stl.Extensions
 {
     /// <summary>
     /// Operation results and logging under the names the service uses.
     /// </summary>
-    internal static class ResultExtentions
+    internal static class ResultExtensions
     {
         public static bool WasSuccessful(this OperationResult result) => result.IsSuccessful;
 

@@ -1,11 +1,11 @@
 using QuaroRo.Plugins.Core.Models;
 
-namespace Stl.Extentions
+namespace Stl.Extensions
 {
     /// <summary>
     /// Comparisons and checks on strings, identities and decimals, as the service writes them.
     /// </summary>
-    internal static class ValueExtentions
+    internal static class ValueExtensions
     {
         public static bool IsWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);
 
