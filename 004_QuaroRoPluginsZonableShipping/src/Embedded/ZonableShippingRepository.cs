@@ -254,9 +254,9 @@ namespace Embedded
             _zonableShippingRepository.UpdateShippingProvider(shippingProvider);
         }
 
-        public void UpdateWieght(Weight weight)
+        public void UpdateWeight(Weight weight)
         {
-            _zonableShippingRepository.UpdateWieght(weight);
+            _zonableShippingRepository.UpdateWeight(weight);
         }
 
         public void UpdateZone(Zone zone)

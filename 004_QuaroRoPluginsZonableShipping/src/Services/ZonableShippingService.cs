@@ -853,7 +853,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             return this.OperationSucceed();
         }
 
-        public OperationResult UpdateWieghts(Weight weight)
+        public OperationResult UpdateWeights(Weight weight)
         {
             if (weight.StartingWeight().IsLessThan(0))
             {
@@ -890,7 +890,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             try
             {
                 Logger.Verbose("Attempting to update weight.");
-                _repository.UpdateWieght(weight);
+                _repository.UpdateWeight(weight);
             }
             catch (Exception e)
             {
@@ -975,7 +975,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
         #endregion
 
-        #region Zone Wieght Price
+        #region Zone Weight Price
 
         public OperationResult UpdateZoneWeightPrices(Identity shippingProviderId, Identity weightId, List<UpdateZonePrice> prices)
         {
@@ -1042,7 +1042,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         /// none. An empty successful list means providers exist but none matched the weight,
         /// address, price or minimum subtotal.
         /// </summary>
-        public OperationContentResult<List<DeliveryResponse>> GetDeliveryOpetions(DeliveryRequest request)
+        public OperationContentResult<List<DeliveryResponse>> GetDeliveryOptions(DeliveryRequest request)
         {
             try
             {

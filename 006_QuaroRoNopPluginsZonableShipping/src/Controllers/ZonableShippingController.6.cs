@@ -141,7 +141,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     Error = localizationService.GetResource(CoreStringResources.ExceptionCommonOperationFailed)
                 });
             }
-            var operation = zonableShippingService.UpdateWieghts(ToWeight(viewModel));
+            var operation = zonableShippingService.UpdateWeights(ToWeight(viewModel));
             if (!operation.IsSuccessful)
             {
                 return Json(new SimpleJsonResult()

@@ -333,7 +333,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
                 OrderSubTotal = System.Linq.Enumerable.Sum(getShippingOptionRequest.Items, item => _priceCalculationService.GetSubTotal(item.ShoppingCartItem))
             };
 
-            var deliveryOptions = _serviceFactory.CreateZonableShippingService().GetDeliveryOpetions(deliveryRequest);
+            var deliveryOptions = _serviceFactory.CreateZonableShippingService().GetDeliveryOptions(deliveryRequest);
             if (!deliveryOptions.IsSuccessful)
             {
                 response.AddError(deliveryOptions.ErrorMessage);

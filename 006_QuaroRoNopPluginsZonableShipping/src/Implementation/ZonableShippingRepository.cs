@@ -232,7 +232,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Implementation
         /// <summary>
         /// Only the upper limit can change. The bracket keeps the provider it was added with.
         /// </summary>
-        public void UpdateWieght(Weight weight)
+        public void UpdateWeight(Weight weight)
         {
             var weightEntity = _repositoryWeight.GetById(_identityConverter.FromIdentity(weight.Id));
             weightEntity.To = weight.To;

@@ -63,7 +63,7 @@ namespace QuaroRo.Tests.ZonableShipping
         public Weight GetWeight(Identity shippingProviderId) => Find(_weights, shippingProviderId);
         public Weight GetWeightByUpperLimit(Identity shippingProviderId, decimal to) => GetWeights(shippingProviderId).FirstOrDefault(x => x.To == to);
         public void AddWeight(Weight weight) => Add(_weights, weight);
-        public void UpdateWieght(Weight weight) => Update(_weights, weight);
+        public void UpdateWeight(Weight weight) => Update(_weights, weight);
         public void DeleteWeight(Identity weightId) => Delete(_weights, weightId);
 
         public List<ZoneWeightPrice> GetZoneWeightPrices(Identity shippingProviderId) => _prices.Where(x => x.ShippingProviderId == shippingProviderId).ToList();

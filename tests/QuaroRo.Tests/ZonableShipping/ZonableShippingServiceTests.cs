@@ -60,7 +60,7 @@ namespace QuaroRo.Tests.ZonableShipping
 
         private List<DeliveryResponse> Quote(string country, string province, string zip, decimal weight, decimal subTotal)
         {
-            var result = _service.GetDeliveryOpetions(new DeliveryRequest { CountryId = Id(country), ProvinceId = Id(province), ZipCode = zip, Weight = weight, OrderSubTotal = subTotal });
+            var result = _service.GetDeliveryOptions(new DeliveryRequest { CountryId = Id(country), ProvinceId = Id(province), ZipCode = zip, Weight = weight, OrderSubTotal = subTotal });
             Assert.True(result.IsSuccessful);
             return result.Content;
         }
@@ -150,8 +150,8 @@ namespace QuaroRo.Tests.ZonableShipping
             var heavy = AddWeight(provider, 10);
             Assert.Equal(ZonableStringResources.ErrorMessageWeightIsAdded, _service.AddWeights(new Weight { ShippingProviderId = provider.Id, To = 5 }).ErrorMessage);
 
-            Assert.Equal(ZonableStringResources.ErrorMessageWeightIsAdded, _service.UpdateWieghts(new Weight { Id = heavy.Id, ShippingProviderId = provider.Id, To = 5 }).ErrorMessage);
-            Assert.True(_service.UpdateWieghts(new Weight { Id = heavy.Id, ShippingProviderId = provider.Id, To = 10 }).IsSuccessful);
+            Assert.Equal(ZonableStringResources.ErrorMessageWeightIsAdded, _service.UpdateWeights(new Weight { Id = heavy.Id, ShippingProviderId = provider.Id, To = 5 }).ErrorMessage);
+            Assert.True(_service.UpdateWeights(new Weight { Id = heavy.Id, ShippingProviderId = provider.Id, To = 10 }).IsSuccessful);
             Assert.True(_service.DeleteWeight(light.Id).IsSuccessful);
             Assert.Equal(new[] { heavy.Id }, _service.GetWeights(provider.Id).Content.Select(w => w.Id));
             Assert.Equal($"User 'admin' deleted Zonable Shipping provider '{provider.Id}' weight '{light.Id}' (5)", _activities.Entries.Last());

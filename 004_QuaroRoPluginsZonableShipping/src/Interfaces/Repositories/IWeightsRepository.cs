@@ -17,7 +17,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Interfaces.Repositories
         /// </summary>
         Weight GetWeightByUpperLimit(Identity shippingProviderId, decimal to);
         void AddWeight(Weight weight);
-        void UpdateWieght(Weight weight);
+        void UpdateWeight(Weight weight);
         void DeleteWeight(Identity weightId);
     }
 }

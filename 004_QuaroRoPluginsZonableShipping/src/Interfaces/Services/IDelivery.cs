@@ -6,9 +6,8 @@ namespace QuaroRo.Plugins.ZonableShipping.Interfaces.Services
     public interface IDelivery
     {
         /// <summary>
-        /// Results are wrapped so a failed lookup can be reported without throwing; the method name
-        /// is spelled as it stands.
+        /// Results are wrapped so a failed lookup can be reported without throwing.
         /// </summary>
-        OperationContentResult<List<DeliveryResponse>> GetDeliveryOpetions(DeliveryRequest request);
+        OperationContentResult<List<DeliveryResponse>> GetDeliveryOptions(DeliveryRequest request);
     }
 }

@@ -12,10 +12,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Interfaces.Services
         OperationContentResult<List<Weight>> GetWeights(Identity shippingProviderId);
         OperationContentResult<Weight> GetWeight(Identity weightId);
         OperationResult AddWeights(Weight weight);
-        /// <summary>
-        /// The method name is spelled as it stands; implementers must keep this spelling.
-        /// </summary>
-        OperationResult UpdateWieghts(Weight weight);
+        OperationResult UpdateWeights(Weight weight);
         OperationResult DeleteWeight(Identity weightId);
     }
 }
