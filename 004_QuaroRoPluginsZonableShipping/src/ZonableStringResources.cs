@@ -27,9 +27,9 @@ namespace QuaroRo.Plugins.ZonableShipping
         /// The four CombinationNotAllowed keys cover country with province and zip, country with
         /// province, country with zip, and country alone.
         /// </summary>
-        public const string ErrorMessageCombinationNotAllowedCountryProviceZip = "QuaroRo.ZonableShipping.ErrorMessage.CountryProvinceZip";
+        public const string ErrorMessageCombinationNotAllowedCountryProvinceZip = "QuaroRo.ZonableShipping.ErrorMessage.CountryProvinceZip";
 
-        public const string ErrorMessageCombinationNotAllowedCountryProvice = "QuaroRo.ZonableShipping.ErrorMessage.CountryProvince";
+        public const string ErrorMessageCombinationNotAllowedCountryProvince = "QuaroRo.ZonableShipping.ErrorMessage.CountryProvince";
 
         public const string ErrorMessageCombinationNotAllowedCountryZip = "QuaroRo.ZonableShipping.ErrorMessage.CountryZip";
 
@@ -97,10 +97,7 @@ namespace QuaroRo.Plugins.ZonableShipping
 
         public const string LabelFreeDelivery = "QuaroRo.ZonableShipping.Label.FreeDelivery";
 
-        /// <summary>
-        /// The member name is used as it stands; its value ends in Regions.
-        /// </summary>
-        public const string LabelRegoins = "QuaroRo.ZonableShipping.Label.Regions";
+        public const string LabelRegions = "QuaroRo.ZonableShipping.Label.Regions";
 
         public const string LabelMinAmount = "QuaroRo.ZonableShipping.Label.MinAmount";
 

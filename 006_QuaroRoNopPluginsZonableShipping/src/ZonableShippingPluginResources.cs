@@ -37,7 +37,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
             AddResource(ZonableStringResources.LabelMinAmount, "Minimum order subtotal");
             AddResource(ZonableStringResources.LabelPercentageOfItemTotal, "Percent of items total");
             AddResource(ZonableStringResources.LabelPrice, "Price");
-            AddResource(ZonableStringResources.LabelRegoins, "Regions");
+            AddResource(ZonableStringResources.LabelRegions, "Regions");
             AddResource(ZonableStringResources.TitleWeights, "Weights");
             AddResource(ZonableStringResources.TitleCountry, "Country");
             AddResource(ZonableStringResources.TitleProvinceOrState, "State / province");

@@ -25,7 +25,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         private readonly Core.Models.ICurrentContext _currentContext;
         private readonly ILicenseService _licenseService;
 
-        private readonly IRegionFilteringService _rgionFilteringService;
+        private readonly IRegionFilteringService _regionFilteringService;
 
         private readonly string _tableName = "ZonableShipping";
 
@@ -39,7 +39,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             _storeService = storeService;
             _currentContext = currentContext;
             _licenseService = licenseService;
-            _rgionFilteringService = new RegionFilteringService();
+            _regionFilteringService = new RegionFilteringService();
 
             // When the plugin is not licensed, the supplied repository is wrapped in a
             // ZonableShippingRepository, so every repository call below goes through that wrapper.
@@ -697,7 +697,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             {
                 if (countriesIncludedInZone.FirstOrDefault(c => c.Zone() == zoneCountry.Zone() && c.Country() == zoneCountry.Country() && c.RegionRestrictions() == zoneCountry.RegionRestrictions()) != null)
                 {
-                    return this.OperationFailed(zoneCountryIsAllCountries ? ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProviceZip : ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvice);
+                    return this.OperationFailed(zoneCountryIsAllCountries ? ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvinceZip : ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvince);
                 }
             }
 
@@ -1102,7 +1102,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     // against the request address.
                     if (providerWeights.FirstOrDefault(p => p.Provider.Identity() == zoneRegions.Key) != null)
                     {
-                        validAddresses.AddRange(_rgionFilteringService.SearchRegion(zoneRegions.ToList(), request));
+                        validAddresses.AddRange(_regionFilteringService.SearchRegion(zoneRegions.ToList(), request));
                     }
                 }
 

@@ -140,7 +140,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             viewModel.LabelFreeDeliveryThreshold = string.Format("{0} ({1})", localizationService.GetResource(ZonableStringResources.LabelFreeDelivery), primaryCurrencySymbol);
             viewModel.LabelPrice = string.Format("{0} ({1})", localizationService.GetResource(ZonableStringResources.LabelPrice), primaryCurrencySymbol);
             viewModel.LabelPercentOfItemsTotal = localizationService.GetResource(ZonableStringResources.LabelPercentageOfItemTotal);
-            viewModel.LabelRegions = localizationService.GetResource(ZonableStringResources.LabelRegoins);
+            viewModel.LabelRegions = localizationService.GetResource(ZonableStringResources.LabelRegions);
             viewModel.LabelDeliveryDates = localizationService.GetResource(ZonableStringResources.TitleDeliveryDate);
             viewModel.LabelWeight = localizationService.GetResource(ZonableStringResources.TitleWeights);
             viewModel.LabelWeightUpTo = localizationService.GetResource(ZonableStringResources.LabelWeightUpTo);

@@ -128,8 +128,8 @@ namespace QuaroRo.Tests.ZonableShipping
             Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountry, AddRegion(south, "1").ErrorMessage);
 
             Assert.True(AddRegion(south, "1", "11").IsSuccessful);
-            Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvice, AddRegion(south, "1", "11").ErrorMessage);
-            Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProviceZip, AddRegion(south, "1", "11", "9*").ErrorMessage);
+            Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvince, AddRegion(south, "1", "11").ErrorMessage);
+            Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryProvinceZip, AddRegion(south, "1", "11", "9*").ErrorMessage);
             Assert.Equal(ZonableStringResources.ErrorMessageCombinationNotAllowedCountryZip, AddRegion(north, "1", null, "9*").ErrorMessage);
             Assert.Equal(ZonableStringResources.ErrorMessageZipCodeIsNotValid, AddRegion(south, "1", null, "9*,1*2").ErrorMessage);
             Assert.True(AddRegion(south, "1", null, "9*, *5, 100-200, 12345").IsSuccessful);
