@@ -1094,7 +1094,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
                 var regionsByProvider = allRegions.Content.GroupBy(z => z.Provider());
 
-                List<PrioritizedZoneRegion> validAddresses = new List<PrioritizedZoneRegion>();
+                List<PrioritizedZoneRegion> matchingRegions = new List<PrioritizedZoneRegion>();
 
                 foreach (var zoneRegions in regionsByProvider)
                 {
@@ -1102,7 +1102,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
                     // against the request address.
                     if (providerWeights.FirstOrDefault(p => p.Provider.Identity() == zoneRegions.Key) != null)
                     {
-                        validAddresses.AddRange(_regionFilteringService.SearchRegion(zoneRegions.ToList(), request));
+                        matchingRegions.AddRange(_regionFilteringService.SearchRegion(zoneRegions.ToList(), request));
                     }
                 }
 
@@ -1110,25 +1110,25 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
 
                 // Builds at most one delivery option per provider, from that provider's
                 // best-matching region.
-                foreach (IGrouping<Identity, PrioritizedZoneRegion> item in validAddresses.GroupBy(v => v.Region().Provider()))
+                foreach (IGrouping<Identity, PrioritizedZoneRegion> item in matchingRegions.GroupBy(v => v.Region().Provider()))
                 {
                     // The lowest Priority value wins; ties keep the first item the filter
                     // returned.
                     var prioritizedRegion = item.OrderBy(p => p.Priority).FirstOrDefault();
                     if (prioritizedRegion != null)
                     {
-                        // First() cannot miss here, because validAddresses only holds regions from
+                        // First() cannot miss here, because matchingRegions only holds regions from
                         // providers already in providerWeights.
                         var provider = providerWeights.First(p => p.Provider.Identity() == prioritizedRegion.Region().Provider());
                         var zone = _repository.GetZone(prioritizedRegion.Region().Zone());
-                        var priceAttempts = _repository.GetZoneWeightPrices(prioritizedRegion.Region().Provider());
+                        var providerPrices = _repository.GetZoneWeightPrices(prioritizedRegion.Region().Provider());
 
                         // Logs every price row for the provider at verbose level before matching.
-                        WriteError(priceAttempts);
+                        WriteDetails(providerPrices);
                         // A price must match both the chosen weight tier and the zone of the
                         // winning region. With no such row, the provider is only logged and adds
                         // no option.
-                        var price = priceAttempts.FirstOrDefault(z => z.Weight() == provider.Weight.Identity()
+                        var price = providerPrices.FirstOrDefault(z => z.Weight() == provider.Weight.Identity()
                                 && z.Zone() == zone.Identity());
                         
                         if (price != null)
@@ -1185,7 +1185,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             }
         }
 
-        private void WriteError(List<ZoneWeightPrice> prices)
+        private void WriteDetails(List<ZoneWeightPrice> prices)
         {
             Logger.Verbose("Priceees, ------------ ");
             StringBuilder builder = new StringBuilder();
@@ -1200,7 +1200,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
             Logger.Verbose(builder.ToString());
         }
 
-        private void WriteError(List<PrioritizedZoneRegion> regions)
+        private void WriteDetails(List<PrioritizedZoneRegion> regions)
         {
             StringBuilder builder = new StringBuilder();
             foreach (var item in regions)
@@ -1219,7 +1219,7 @@ namespace QuaroRo.Plugins.ZonableShipping.Services
         }
 
 
-        private void WriteError(List<ZoneRegion> regions)
+        private void WriteDetails(List<ZoneRegion> regions)
         {
             StringBuilder builder = new StringBuilder();
             foreach (var item in regions)
