@@ -244,41 +244,41 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         public override global::Nop.Web.Framework.Menu.SiteMapNode GetPluginMenu() {
             // The localization service is resolved once and used for all three titles, so they
             // share the current language.
-            var localizationService = DelegateBinding.InstanceHolder067.InvokeOn(DelegateBinding.InstanceHolder061.Invoke(this));
+            var localizationService = DelegateBinding.LocalizationServiceCreator.InvokeOn(DelegateBinding.PluginServiceFactoryReader.Invoke(this));
 
-            var item = DelegateBinding.InstanceHolder79.Invoke();
-            DelegateBinding.SingletonHolder87.InvokeOn(item, DelegateBinding.EmbeddedStrings.ReadString(789));
-            DelegateBinding.InstanceHolder007.InvokeOn(item, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(822)));
+            var item = DelegateBinding.SiteMapNodeCreator.Invoke();
+            DelegateBinding.SiteMapNodeSystemNameSetter.InvokeOn(item, DelegateBinding.EmbeddedStrings.ReadString(789));
+            DelegateBinding.SiteMapNodeTitleSetter.InvokeOn(item, DelegateBinding.LocalizedResourceLookup.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(822)));
             // Visibility comes from embedded data rather than a constant, so each of the three
             // nodes can differ.
-            DelegateBinding.SingletonHolder88.InvokeOn(item, DelegateBinding.EmbeddedData.ReadInt32(236) != 0);
-            var routeValues = DelegateBinding.InstanceHolder025.Invoke();
+            DelegateBinding.SiteMapNodeVisibilitySetter.InvokeOn(item, DelegateBinding.EmbeddedData.ReadInt32(236) != 0);
+            var routeValues = DelegateBinding.RouteValuesCreator.Invoke();
             // Both route dictionaries use the same key; only the values differ.
-            DelegateBinding.InstanceHolder0462.InvokeOn(routeValues, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.ObjectHolder121.Value);
-            DelegateBinding.InstanceHolder076.InvokeOn(item, routeValues);
-            DelegateBinding.InstanceHolder1112.InvokeOn(item, DelegateBinding.TextHolder.Text);
+            DelegateBinding.RouteValueAdder.InvokeOn(routeValues, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.RootMenuNodeRouteValue.Value);
+            DelegateBinding.SiteMapNodeRouteValuesSetter.InvokeOn(item, routeValues);
+            DelegateBinding.SiteMapNodeUrlSetter.InvokeOn(item, DelegateBinding.RootMenuNodeUrl.Text);
 
-            var item2 = DelegateBinding.InstanceHolder79.Invoke();
-            DelegateBinding.SingletonHolder87.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(914));
-            DelegateBinding.InstanceHolder007.InvokeOn(item2, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(967)));
-            DelegateBinding.SingletonHolder88.InvokeOn(item2, DelegateBinding.EmbeddedData.ReadInt32(240) != 0);
-            var routeValues2 = DelegateBinding.InstanceHolder025.Invoke();
-            DelegateBinding.InstanceHolder0462.InvokeOn(routeValues2, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.EmbeddedStrings.ReadString(1054));
-            DelegateBinding.InstanceHolder076.InvokeOn(item2, routeValues2);
-            DelegateBinding.InstanceHolder106.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1065));
-            DelegateBinding.InstanceHolder82.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1096));
+            var item2 = DelegateBinding.SiteMapNodeCreator.Invoke();
+            DelegateBinding.SiteMapNodeSystemNameSetter.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(914));
+            DelegateBinding.SiteMapNodeTitleSetter.InvokeOn(item2, DelegateBinding.LocalizedResourceLookup.InvokeOn(localizationService, DelegateBinding.EmbeddedStrings.ReadString(967)));
+            DelegateBinding.SiteMapNodeVisibilitySetter.InvokeOn(item2, DelegateBinding.EmbeddedData.ReadInt32(240) != 0);
+            var routeValues2 = DelegateBinding.RouteValuesCreator.Invoke();
+            DelegateBinding.RouteValueAdder.InvokeOn(routeValues2, DelegateBinding.EmbeddedStrings.ReadString(905), DelegateBinding.EmbeddedStrings.ReadString(1054));
+            DelegateBinding.SiteMapNodeRouteValuesSetter.InvokeOn(item2, routeValues2);
+            DelegateBinding.SiteMapNodeControllerSetter.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1065));
+            DelegateBinding.SiteMapNodeActionSetter.InvokeOn(item2, DelegateBinding.EmbeddedStrings.ReadString(1096));
 
             // The help node gets a URL but no route values.
-            var item3 = DelegateBinding.InstanceHolder79.Invoke();
-            DelegateBinding.InstanceHolder1112.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1107));
-            DelegateBinding.SingletonHolder87.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1241));
-            DelegateBinding.InstanceHolder007.InvokeOn(item3, DelegateBinding.SingletonHolder045.InvokeOn(localizationService, global::QuaroRo.Plugins.Core.CoreStringResources.LabelHelp));
-            DelegateBinding.SingletonHolder88.InvokeOn(item3, DelegateBinding.EmbeddedData.ReadInt32(244) != 0);
+            var item3 = DelegateBinding.SiteMapNodeCreator.Invoke();
+            DelegateBinding.SiteMapNodeUrlSetter.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1107));
+            DelegateBinding.SiteMapNodeSystemNameSetter.InvokeOn(item3, DelegateBinding.EmbeddedStrings.ReadString(1241));
+            DelegateBinding.SiteMapNodeTitleSetter.InvokeOn(item3, DelegateBinding.LocalizedResourceLookup.InvokeOn(localizationService, global::QuaroRo.Plugins.Core.CoreStringResources.LabelHelp));
+            DelegateBinding.SiteMapNodeVisibilitySetter.InvokeOn(item3, DelegateBinding.EmbeddedData.ReadInt32(244) != 0);
 
             // Children are fetched from the root on each call; item2 must be added before item3 to
             // keep menu order.
-            DelegateBinding.SingletonHolder1092.InvokeOn(DelegateBinding.InstanceHolder001.InvokeOn(item), item2);
-            DelegateBinding.SingletonHolder1092.InvokeOn(DelegateBinding.InstanceHolder001.InvokeOn(item), item3);
+            DelegateBinding.SiteMapNodeListAdder.InvokeOn(DelegateBinding.SiteMapNodeChildren.InvokeOn(item), item2);
+            DelegateBinding.SiteMapNodeListAdder.InvokeOn(DelegateBinding.SiteMapNodeChildren.InvokeOn(item), item3);
             return item;
         }
 
@@ -295,7 +295,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         public global::Nop.Services.Shipping.Tracking.IShipmentTracker ShipmentTracker
         {
             // Every access throws, so hosts must not rely on a tracker from this method.
-            get { throw DelegateBinding.SharedHolder053.Invoke(); }
+            get { throw DelegateBinding.NotImplementedExceptionCreator.Invoke(); }
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
             // store location that the settings path is joined to.
             bool? useSsl = default(System.Nullable<bool>);
             DelegateBinding.NullableBoolResetter.Reset(ref useSsl);
-            return DelegateBinding.InstanceHolder059.Invoke(DelegateBinding.SingletonHolder054.InvokeOn(webHelper, useSsl), DelegateBinding.EmbeddedStrings.ReadString(1387));
+            return DelegateBinding.TextConcatenator.Invoke(DelegateBinding.StoreLocationReader.InvokeOn(webHelper, useSsl), DelegateBinding.EmbeddedStrings.ReadString(1387));
         }
 
         /// <summary>
@@ -388,12 +388,12 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         /// </summary>
         private static string AddPrefix(string value)
         {
-            return DelegateBinding.InstanceHolder059.Invoke(DelegateBinding.EmbeddedStrings.ReadString(1442), value);
+            return DelegateBinding.TextConcatenator.Invoke(DelegateBinding.EmbeddedStrings.ReadString(1442), value);
         }
 
         private static string RemovePrefix(string value)
         {
-            return DelegateBinding.SingletonHolder019.InvokeOn(value, DelegateBinding.EmbeddedStrings.ReadString(1442), "");
+            return DelegateBinding.TextReplacer.InvokeOn(value, DelegateBinding.EmbeddedStrings.ReadString(1442), "");
         }
     }
 }

@@ -1,11 +1,11 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder87
+    internal sealed class SiteMapNodeUrlSetter
     {
         /// <summary>
-        /// Sets the node's system name.
+        /// Sets the node's URL.
         /// </summary>
         internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
-            => node.SystemName = value;
+            => node.Url = value;
     }
 }

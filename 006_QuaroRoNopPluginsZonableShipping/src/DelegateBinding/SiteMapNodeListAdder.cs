@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder1092
+    internal sealed class SiteMapNodeListAdder
     {
         /// <summary>
         /// Adds a node to a list of nodes.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder054
+    internal sealed class StoreLocationReader
     {
         /// <summary>
         /// The store location the web helper gives.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SharedHolder053
+    internal sealed class NotImplementedExceptionCreator
     {
         /// <summary>
         /// The exception thrown where the method offers no shipment tracker.

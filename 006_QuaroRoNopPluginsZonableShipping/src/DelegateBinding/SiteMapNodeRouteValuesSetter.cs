@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder076
+    internal sealed class SiteMapNodeRouteValuesSetter
     {
         /// <summary>
         /// Sets the node's route values.

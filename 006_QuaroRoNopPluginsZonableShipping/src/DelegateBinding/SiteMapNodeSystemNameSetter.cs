@@ -1,11 +1,11 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder007
+    internal sealed class SiteMapNodeSystemNameSetter
     {
         /// <summary>
-        /// Sets the node's title.
+        /// Sets the node's system name.
         /// </summary>
         internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
-            => node.Title = value;
+            => node.SystemName = value;
     }
 }

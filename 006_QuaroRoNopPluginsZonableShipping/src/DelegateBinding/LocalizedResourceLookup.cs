@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder045
+    internal sealed class LocalizedResourceLookup
     {
         /// <summary>
         /// The text of a resource in the working language.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder025
+    internal sealed class RouteValuesCreator
     {
         /// <summary>
         /// A new, empty route value dictionary.

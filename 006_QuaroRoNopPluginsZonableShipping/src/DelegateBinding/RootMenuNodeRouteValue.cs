@@ -1,10 +1,10 @@
 namespace DelegateBinding
 {
-    internal sealed class TextHolder
+    internal sealed class RootMenuNodeRouteValue
     {
         /// <summary>
         /// Never assigned here, so the field stays null unless set elsewhere.
         /// </summary>
-        internal static readonly string Text;
+        internal static readonly object Value;
     }
 }

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder067
+    internal sealed class LocalizationServiceCreator
     {
         /// <summary>
         /// A new localization service from the factory.

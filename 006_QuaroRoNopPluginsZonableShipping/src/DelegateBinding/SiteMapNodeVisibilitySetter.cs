@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder88
+    internal sealed class SiteMapNodeVisibilitySetter
     {
         /// <summary>
         /// Sets whether the node is shown.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder79
+    internal sealed class SiteMapNodeCreator
     {
         /// <summary>
         /// A new, empty menu node.

@@ -1,11 +1,11 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder1112
+    internal sealed class SiteMapNodeActionSetter
     {
         /// <summary>
-        /// Sets the node's URL.
+        /// Sets the node's action name.
         /// </summary>
         internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
-            => node.Url = value;
+            => node.ActionName = value;
     }
 }

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder061
+    internal sealed class PluginServiceFactoryReader
     {
         /// <summary>
         /// The service factory the plugin was built with (a protected member of its base, hence the

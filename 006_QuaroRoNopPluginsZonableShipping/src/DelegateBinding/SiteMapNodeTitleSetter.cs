@@ -1,11 +1,11 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder82
+    internal sealed class SiteMapNodeTitleSetter
     {
         /// <summary>
-        /// Sets the node's action name.
+        /// Sets the node's title.
         /// </summary>
         internal static void InvokeOn(global::Nop.Web.Framework.Menu.SiteMapNode node, string value)
-            => node.ActionName = value;
+            => node.Title = value;
     }
 }

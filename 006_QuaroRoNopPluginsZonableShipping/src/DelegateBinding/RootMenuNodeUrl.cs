@@ -1,10 +1,10 @@
 namespace DelegateBinding
 {
-    internal sealed class ObjectHolder121
+    internal sealed class RootMenuNodeUrl
     {
         /// <summary>
         /// Never assigned here, so the field stays null unless set elsewhere.
         /// </summary>
-        internal static readonly object Value;
+        internal static readonly string Text;
     }
 }

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder059
+    internal sealed class TextConcatenator
     {
         /// <summary>
         /// Plain concatenation of two strings.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder001
+    internal sealed class SiteMapNodeChildren
     {
         /// <summary>
         /// The node's child nodes.

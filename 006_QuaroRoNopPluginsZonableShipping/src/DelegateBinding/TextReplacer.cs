@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class SingletonHolder019
+    internal sealed class TextReplacer
     {
         /// <summary>
         /// Replaces every occurrence of a text in a string.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder0462
+    internal sealed class RouteValueAdder
     {
         /// <summary>
         /// Adds a route value.

@@ -1,6 +1,6 @@
 namespace DelegateBinding
 {
-    internal sealed class InstanceHolder106
+    internal sealed class SiteMapNodeControllerSetter
     {
         /// <summary>
         /// Sets the node's controller name.
