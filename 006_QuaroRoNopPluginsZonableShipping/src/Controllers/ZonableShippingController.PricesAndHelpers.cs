@@ -8,7 +8,7 @@ using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.Core.Models;
 using QuaroRo.Nop.Plugins.ZonableShipping.ViewModels;
-using QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces;
+using QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces;
 using Nop.Web.Framework.Mvc.Filters;
 using QuaroRo.Plugins.ZonableShipping.Models;
 using QuaroRo.Nop.Core.Controllers;

@@ -1,5 +1,5 @@
 using System;
-using QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces;
+using QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces;
 using Microsoft.AspNetCore.Mvc;
 using QuaroRo.Plugins.Core.Base;
 using QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure.Interfaces;
@@ -33,7 +33,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
         private readonly INotificationService notificationService;
         private readonly QuaroRo.Plugins.Core.Interfaces.Platform.ILocalizationService localizationService;
         private readonly ILocalizationItemService localizationItemService;
-        private readonly QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces.IMeasureService measureService;
+        private readonly QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces.IMeasureService measureService;
 
         /// <summary>
         /// Platform services are injected directly. The settings service, the factory and the id

@@ -90,9 +90,9 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         /// Wraps the platform measure service and settings in the plugin's own measure service,
         /// which the shipping service uses for weights.
         /// </summary>
-        public Searvices.Interfaces.IMeasureService CreateMeasureService()
+        public Services.Interfaces.IMeasureService CreateMeasureService()
         {
-            return new Searvices.MeasureService(_measureService, _measureSettings);
+            return new Services.MeasureService(_measureService, _measureSettings);
         }
 
         public override QuaroRo.Nop.Core.Interfaces.IPluginPagesService CreatePluginPages()

@@ -1,5 +1,5 @@
 using QuaroRo.Nop.Core.Interfaces;
-using QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces;
+using QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces;
 using QuaroRo.Plugins.Core.Interfaces.Platform;
 using QuaroRo.Plugins.ZonableShipping.Interfaces.Services;
 

@@ -1,7 +1,7 @@
-using QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces;
+using QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces;
 using Nop.Core.Domain.Directory;
 
-namespace QuaroRo.Nop.Plugins.ZonableShipping.Searvices
+namespace QuaroRo.Nop.Plugins.ZonableShipping.Services
 {
     public class MeasureService : IMeasureService
     {

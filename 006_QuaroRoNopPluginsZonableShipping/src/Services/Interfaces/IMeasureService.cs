@@ -1,4 +1,4 @@
-namespace QuaroRo.Nop.Plugins.ZonableShipping.Searvices.Interfaces
+namespace QuaroRo.Nop.Plugins.ZonableShipping.Services.Interfaces
 {
     public interface IMeasureService
     {
