@@ -114,7 +114,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return Json(new { });
             }
             
-            return Json(CreateStringValue(operationResult.ErrorMessage));
+            return Json(CreateErrorsValue(operationResult.ErrorMessage));
         }
 
         public IActionResult GetShippingProviders()

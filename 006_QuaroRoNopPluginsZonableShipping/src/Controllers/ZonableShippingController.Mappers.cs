@@ -54,7 +54,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 			Zone zone = new Zone();
 
 			// Form ids are ints while stored entities use Identity; every id passes through
-			// IdentityService in both directions.
+			// IdentityConvertor in both directions.
 			zone.Id = IdentityConvertor.ToIdentity(viewModel.Id);
 			zone.Name = viewModel.Name;
 			zone.FreeShippingTreshhold = viewModel.FreeDeliveryThreshold;
@@ -110,7 +110,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 				.ToList();
 		}
 
-		private void AddDeliveryDates2(List<SelectListItem> selectList, Identity selectedId)
+		private void AddDeliveryDateOptions(List<SelectListItem> selectList, Identity selectedId)
 		{
 			OperationContentResult<List<DeliveryDates>> maybeDeliveryDates = zonableShippingService.GetDeliveryDates();
 
@@ -129,7 +129,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 				}
 		}
 
-		private DeliveryDatesViewModel ToDeliveryDatesViewModel(DeliveryDates deliveryDates) => ToDeliveryDatesViewModel2(deliveryDates);
+		private DeliveryDatesViewModel ToDeliveryDatesViewModel(DeliveryDates deliveryDates) => CreateDeliveryDatesViewModel(deliveryDates);
 
 		private ShippingProviderShortViewModel ConvertShippingProvider(ShippingProvider shippingProvider) => ToShippingProviderShortViewModel(shippingProvider);
 

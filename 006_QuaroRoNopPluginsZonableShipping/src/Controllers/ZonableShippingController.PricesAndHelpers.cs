@@ -49,7 +49,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 {
                     columns = model.Columns;
                     header = new Column();
-                    header.Header = GetLocalizedText(zone.Id);
+                    header.Header = FormatZoneHeader(zone.Id);
                     header.Value = zone.Name;
                     columns.Add(header);
                 }
@@ -69,7 +69,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     row.ClassValue = IdentityConvertor.FromIdentity(weight.Id);
                     // The label drops trailing zeros. For example, 2.50 with "kg" gives "2.5 kg",
                     // and 2.00 gives "2 kg".
-                    row.Title = FormatPriceLabel(weight.To, stringWeightMeasure);
+                    row.Title = FormatWeightLabel(weight.To, stringWeightMeasure);
 
                     // Each cell is tagged with its zone header text in Value. The client can then
                     // match a cell to its column by zone rather than by position.
@@ -77,7 +77,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     foreach (var o in data)
                     {
                         var cell = new Cell();
-                        cell.Value = GetLocalizedText(o.ZoneId);
+                        cell.Value = FormatZoneHeader(o.ZoneId);
                         var price = o.Price;
                         cell.Text = price.ToString();
                         row.Cells.Add(cell);
@@ -113,7 +113,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     // Each zone's price is read from the form field named with the same format as
                     // the grid's column header, so posted names line up with the columns built in
                     // GetProviderPrices.
-                    var str = Request.Form[GetLocalizedText(zone.Id)].ToString();
+                    var str = Request.Form[FormatZoneHeader(zone.Id)].ToString();
                     var dec = decimal.MinusOne;
                     // If parsing fails, TryParse sets dec to 0, so an unparsable or empty field is
                     // sent as a zero price rather than -1; neither is stored (only positive prices
@@ -130,7 +130,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 }
                 var result = zonableShippingService.UpdateZoneWeightPrices(providerIdentity, requestIdentity, zonePrices);
                 if (!result.IsSuccessful)
-                    return Json(CreateStringValue(result.ErrorMessage));
+                    return Json(CreateErrorsValue(result.ErrorMessage));
             }
             return Json(new object());
         }
@@ -144,7 +144,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             return currencyService.GetCurrencyById(currencySettings.PrimaryStoreCurrencyId, true).CurrencyCode;
         }
 
-        private object CreateStringValue(string arg)
+        private object CreateErrorsValue(string arg)
         {
             return new { Errors = arg };
         }
@@ -156,19 +156,19 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             return arg.ToString("0.00");
         }
 
-        private string FormatPriceLabel(decimal arg, string ds)
+        private string FormatWeightLabel(decimal arg, string ds)
         {
             return string.Concat(arg.ToString("0.##"), " ", ds);
         }
 
-        private string GetLocalizedText(int arg)
+        private string FormatZoneHeader(int arg)
         {
             // The int is boxed as object so it binds to the single-argument Format overload and
             // fills the header format with the number.
             return string.Format(Columns.HeaderZoneFormat, (object)arg);
         }
 
-        private string GetLocalizedText(Identity arg)
+        private string FormatZoneHeader(Identity arg)
         {
             return string.Format(Columns.HeaderZoneFormat, arg);
         }
@@ -187,7 +187,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             return data;
         }
 
-        private DeliveryDatesViewModel ToDeliveryDatesViewModel2(DeliveryDates source)
+        private DeliveryDatesViewModel CreateDeliveryDatesViewModel(DeliveryDates source)
         {
             var data = new DeliveryDatesViewModel();
             data.Id = IdentityConvertor.FromIdentity(source.Id);

@@ -114,15 +114,15 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                 return AccessDeniedView();
             }
 
-            var removeProvideOp = zonableShippingService.DeleteShippingProvider(IdentityConvertor.ToIdentity(shippingProviderViewModel.Id));
+            var deleteProviderOp = zonableShippingService.DeleteShippingProvider(IdentityConvertor.ToIdentity(shippingProviderViewModel.Id));
 
-            if (removeProvideOp.IsSuccessful)
+            if (deleteProviderOp.IsSuccessful)
             {
                 return Ok();
             }
             else
             {
-                return Json(CreateStringValue(removeProvideOp.ErrorMessage));
+                return Json(CreateErrorsValue(deleteProviderOp.ErrorMessage));
             }
 
         }
@@ -194,7 +194,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             var model = new ZoneViewModel { ShippingProviderId = shippingProviderId };
 
-            AddDeliveryDates2(model.DeliveryDates, Identity.Empty);
+            AddDeliveryDateOptions(model.DeliveryDates, Identity.Empty);
 
             model.Currency = GetPrimaryCurrencySymbol();
 
@@ -213,7 +213,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             // As in EditProviderZone, the options are rebuilt before validation, so every
             // re-rendered form keeps its delivery dates.
             zone.Currency = GetPrimaryCurrencySymbol();
-            AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
+            AddDeliveryDateOptions(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
 
             if (!ModelState.IsValid)
             {

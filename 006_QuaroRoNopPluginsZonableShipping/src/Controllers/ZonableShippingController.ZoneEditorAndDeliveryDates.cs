@@ -193,7 +193,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             }
             else
             {
-                viewModel = ToDeliveryDatesViewModel2(dataResult.Content);
+                viewModel = CreateDeliveryDatesViewModel(dataResult.Content);
                 AddLocales(languageService, viewModel.Locales, (locale, languageId) =>
                 {
                     locale.Name = localizationItemService.GetLocalized(dataResult.Content, x => x.Name, languageId);

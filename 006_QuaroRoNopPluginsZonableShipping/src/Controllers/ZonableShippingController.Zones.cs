@@ -45,7 +45,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
 
             // The delivery-date list is built from the loaded zone's ProviderId, if a zone was
             // loaded.
-            AddDeliveryDates2(model.DeliveryDates, operation.Content?.ShippingProviderId);
+            AddDeliveryDateOptions(model.DeliveryDates, operation.Content?.ShippingProviderId);
             model.Currency = GetPrimaryCurrencySymbol();
 
             return View(model);
@@ -64,7 +64,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
             ViewData[EmbeddedStrings.ReadString(5266)] = Url.Action(EmbeddedStrings.ReadString(5562), EmbeddedStrings.ReadString(1065), new { area = EmbeddedStrings.ReadString(1054), zoneId = zone.Id });
 
             zone.Currency = GetPrimaryCurrencySymbol();
-            AddDeliveryDates2(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
+            AddDeliveryDateOptions(zone.DeliveryDates, IdentityConvertor.ToIdentity(zone.ShippingProviderId));
 
             if (!ModelState.IsValid)
                 return View(zone);
