@@ -78,8 +78,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
                     {
                         var cell = new Cell();
                         cell.Value = FormatZoneHeader(o.ZoneId);
-                        var price = o.Price;
-                        cell.Text = price.ToString();
+                        cell.Text = o.Price.ToString();
                         row.Cells.Add(cell);
                     }
 
@@ -165,7 +164,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Controllers
         {
             // The int is boxed as object so it binds to the single-argument Format overload and
             // fills the header format with the number.
-            return string.Format(Columns.HeaderZoneFormat, (object)arg);
+            return string.Format(Columns.HeaderZoneFormat, arg);
         }
 
         private string FormatZoneHeader(Identity arg)

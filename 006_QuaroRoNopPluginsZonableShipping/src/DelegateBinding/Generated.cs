@@ -375,12 +375,11 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping
         /// </summary>
         public override string GetConfigurationPageUrl()
         {
-            var webHelper = _webHelper;
             // The reset helper decides the SSL choice handed to the web helper, which yields the
             // store location that the settings path is joined to.
             bool? useSsl = default(System.Nullable<bool>);
             DelegateBinding.NullableBoolResetter.Reset(ref useSsl);
-            return DelegateBinding.TextConcatenator.Invoke(DelegateBinding.StoreLocationReader.InvokeOn(webHelper, useSsl), DelegateBinding.EmbeddedStrings.ReadString(1387));
+            return DelegateBinding.TextConcatenator.Invoke(DelegateBinding.StoreLocationReader.InvokeOn(_webHelper, useSsl), DelegateBinding.EmbeddedStrings.ReadString(1387));
         }
 
         /// <summary>
