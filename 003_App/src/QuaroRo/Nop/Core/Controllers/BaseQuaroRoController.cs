@@ -34,7 +34,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected BaseQuaroRoController(ISettingService settingService, ICoreServiceFactory serviceFactory, IIdentityConvertor<int> identityConvertor)
 {
-        BinNickel.Call(this, settingService);
+        SettingServiceAssigner.Call(this, settingService);
         _serviceFactory = serviceFactory;
         _identityConvertor = identityConvertor;
       }
@@ -57,7 +57,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       protected void CheckLicense()
 {
         // The status is read once and reused for both the dynamic call and the notice branch.
-        bool isLicensed = GoldenBoard.Invoke(LicenseStatusReader.Invoke(SilverRegistry.Call(this)));
+        bool isLicensed = GoldenBoard.Invoke(LicenseStatusReader.Invoke(ServiceFactoryReader.Call(this)));
         // Dynamic call sites are built once and cached statically, then shared across all
         // controller instances.
         if (CallSiteCache.LicenseCheckCallSite == null)
@@ -66,21 +66,21 @@ namespace QuaroRo.Nop.Core.Controllers {
           string memberName = StringPool.ReadString(1498);
           Type context = TypeFromHandleConverter.Call(ControllerTypeHandleProvider.GetBaseControllerHandle());
           CSharpArgumentInfo[] arguments = BinderArgumentArrayFactory.CreateBinderArgumentInfoArray(EmbeddedResourceReader.ReadInt32(408));
-          arguments[EmbeddedResourceReader.ReadInt32(412)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(416), SlotPepper.Text);
-          arguments[EmbeddedResourceReader.ReadInt32(420)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(424), SlotPepper.Text);
-          CallSiteCache.LicenseCheckCallSite = MistyCatalog.Call(IvoryRoster.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
+          arguments[EmbeddedResourceReader.ReadInt32(412)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(416), CallSiteArgumentName.Text);
+          arguments[EmbeddedResourceReader.ReadInt32(420)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(424), CallSiteArgumentName.Text);
+          CallSiteCache.LicenseCheckCallSite = BoolSetterCallSiteFactory.Call(SetMemberBinderFactory.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
         }
         // Passes the licence flag dynamically, so the member is resolved at runtime, not compile
         // time.
-        VaultBirch.Invoke(CallSiteCache.LicenseCheckCallSite.Target, CallSiteCache.LicenseCheckCallSite, PoolGarnet.Call(this), isLicensed);
+        BoolCallSiteInvoker.Invoke(CallSiteCache.LicenseCheckCallSite.Target, CallSiteCache.LicenseCheckCallSite, ViewBagReader.Call(this), isLicensed);
         // The notice and its URL call site are built only when the licence check fails.
         if (!isLicensed)
 {
-          string message = RapidRegistry.Invoke(LocalizationServiceResolver.Invoke(SilverRegistry.Call(this)), CoreStringResources.ProductIsNotLicensedVisitUs);
+          string message = LocalizedTextLookup.Invoke(LocalizationServiceResolver.Invoke(ServiceFactoryReader.Call(this)), CoreStringResources.ProductIsNotLicensedVisitUs);
           // Defaults to empty unless a subclass overrides GetProductUrl, so the link target may be
           // blank.
-          string productUrl = BrightArchive.Invoke(this);
-          message = GoldenBin.Call(message, MessageFormatter.Call(StringPool.ReadString(1519), productUrl, StringPool.ReadString(1540)));
+          string productUrl = ProductUrlReader.Invoke(this);
+          message = StringConcatenator.Call(message, MessageFormatter.Call(StringPool.ReadString(1519), productUrl, StringPool.ReadString(1540)));
           // Cached like the licence call site; the first unlicensed request creates it.
           if (CallSiteCache.UrlCallSite == null)
 {
@@ -88,11 +88,11 @@ namespace QuaroRo.Nop.Core.Controllers {
             string memberName = StringPool.ReadString(1607);
             Type context = TypeFromHandleConverter.Call(ControllerTypeHandleProvider.GetBaseControllerHandle());
             CSharpArgumentInfo[] arguments = BinderArgumentArrayFactory.CreateBinderArgumentInfoArray(EmbeddedResourceReader.ReadInt32(432));
-            arguments[EmbeddedResourceReader.ReadInt32(436)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(440), SlotPepper.Text);
-            arguments[EmbeddedResourceReader.ReadInt32(444)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(448), SlotPepper.Text);
-            CallSiteCache.UrlCallSite = BinKestrel.Call(IvoryRoster.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
+            arguments[EmbeddedResourceReader.ReadInt32(436)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(440), CallSiteArgumentName.Text);
+            arguments[EmbeddedResourceReader.ReadInt32(444)] = BinderArgumentInfoFactory.Call((CSharpArgumentInfoFlags)EmbeddedResourceReader.ReadInt32(448), CallSiteArgumentName.Text);
+            CallSiteCache.UrlCallSite = StringSetterCallSiteFactory.Call(SetMemberBinderFactory.Call((CSharpBinderFlags)binderFlags, memberName, context, arguments));
           }
-          SilverTable.Invoke(CallSiteCache.UrlCallSite.Target, CallSiteCache.UrlCallSite, PoolGarnet.Call(this), message);
+          StringCallSiteInvoker.Invoke(CallSiteCache.UrlCallSite.Target, CallSiteCache.UrlCallSite, ViewBagReader.Call(this), message);
         }
       }
 
@@ -121,7 +121,7 @@ namespace QuaroRo.Nop.Core.Controllers {
 {
           if (_logger == null)
 {
-            _logger = BinUlster.Invoke(SilverRegistry.Call(this));
+            _logger = LoggerResolver.Invoke(ServiceFactoryReader.Call(this));
           }
           return _logger;
         }
@@ -136,7 +136,7 @@ namespace QuaroRo.Nop.Core.Controllers {
 {
           if (_languageService == null)
 {
-            _languageService = ZestySheet.Invoke(SilverRegistry.Call(this));
+            _languageService = LanguageServiceResolver.Invoke(ServiceFactoryReader.Call(this));
           }
           return _languageService;
         }
@@ -155,13 +155,13 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       public ActionResult Settings()
 {
-        ConfigureRoute route = AncientSheet.Call();
-        RouteControllerSetter.Invoke(route, CachePepper.Invoke(VaultOnyx.Invoke(CacheAmber.Invoke(ControllerPluginResolver.Call(this)), StringPool.ReadString(1642))));
+        ConfigureRoute route = ConfigureRouteFactory.Call();
+        RouteControllerSetter.Invoke(route, ValueToStringConverter.Invoke(RouteValueByKeyReader.Invoke(RouteValuesReader.Invoke(ControllerPluginResolver.Call(this)), StringPool.ReadString(1642))));
         RouteTemplateSetter.Invoke(route, StringPool.ReadString(1663));
-        RouteValueDictionary routeValues = VividLedger.Call();
-        NobleBin.Invoke(routeValues, StringPool.ReadString(1682), ObjectPayloadHolder.Payload);
+        RouteValueDictionary routeValues = RouteValueDictionaryFactory.Call();
+        RouteValueAdder.Invoke(routeValues, StringPool.ReadString(1682), ObjectPayloadHolder.Payload);
         RouteValuesAssigner.Invoke(route, routeValues);
-        return YoungManifest.Invoke(this, route);
+        return ModelViewFactory.Invoke(this, route);
       }
 
       /// <summary>
@@ -169,7 +169,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected new ActionResult AccessDeniedView()
 {
-        return SlotQuill.Invoke(this, StringPool.ReadString(1691), StringPool.ReadString(1716), new PageReference<PathString>(PathStringResolver.Invoke(GoldenManifest.Call(this))));
+        return ActionRedirector.Invoke(this, StringPool.ReadString(1691), StringPool.ReadString(1716), new PageReference<PathString>(PathStringResolver.Invoke(RequestReader.Call(this))));
       }
 
       /// <summary>
@@ -185,8 +185,8 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected JsonResult AccessDeniedNotSufficientPermissionsJson()
 {
-        ILocalizationService localizationService = LocalizationServiceResolver.Invoke(SilverRegistry.Call(this));
-        return JsonResultFactory.Invoke(this, new ErrorReport<string>(RapidRegistry.Invoke(localizationService, CoreStringResources.ExceptionNotSufficientPermissions)));
+        ILocalizationService localizationService = LocalizationServiceResolver.Invoke(ServiceFactoryReader.Call(this));
+        return JsonResultFactory.Invoke(this, new ErrorReport<string>(LocalizedTextLookup.Invoke(localizationService, CoreStringResources.ExceptionNotSufficientPermissions)));
       }
 
       /// <summary>
@@ -203,15 +203,15 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected void AddLocales<TLocalizedModelLocal>(IList<TLocalizedModelLocal> locales, Action<TLocalizedModelLocal, int> configure) where TLocalizedModelLocal : ILocalizedEntityViewModel
 {
-        List<Language>.Enumerator enumerator = BrightCatalog.Invoke(HollowSheet.Invoke(LanguageListProvider.Call(this)));
+        List<Language>.Enumerator enumerator = LanguageEnumeratorFactory.Invoke(AllLanguagesReader.Invoke(LanguageListProvider.Call(this)));
         try
 {
-          while (EarlyIndex.Call(ref enumerator))
+          while (LanguageEnumeratorAdvancer.Call(ref enumerator))
 {
             Language language = EnumeratorCurrent.Call(ref enumerator);
             // Needs a public parameterless constructor, or creation throws at runtime.
             TLocalizedModelLocal locale = Activator.CreateInstance<TLocalizedModelLocal>();
-            int languageId = IdentityConversion.Invoke(VaultAmber.Call(this), LanguageIdExtractor.Invoke(language));
+            int languageId = IdentityConversion.Invoke(IdentityConvertorReader.Call(this), LanguageIdExtractor.Invoke(language));
             locale.LanguageId = languageId;
             // The callback runs after LanguageId is set, so it can rely on that value.
             if (configure != null)
@@ -230,7 +230,7 @@ namespace QuaroRo.Nop.Core.Controllers {
 
       protected ActionResult ViewCoreLayout(object model)
 {
-        return YoungLog.Invoke(this, StringPool.ReadString(1733), model);
+        return NamedViewFactory.Invoke(this, StringPool.ReadString(1733), model);
       }
 
       /// <summary>

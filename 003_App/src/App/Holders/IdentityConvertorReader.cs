@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class VaultAmber
+    internal sealed class IdentityConvertorReader
 {
       /// <summary>
       /// Reads the controller's identity convertor.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class BinUlster
+    internal sealed class LoggerResolver
 {
       /// <summary>
       /// Creates the factory's logger.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class NobleBin
+    internal sealed class RouteValueAdder
 {
       /// <summary>
       /// Adds one route value; an existing key throws.

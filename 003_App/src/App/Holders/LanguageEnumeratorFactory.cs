@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class BrightCatalog
+    internal sealed class LanguageEnumeratorFactory
 {
       /// <summary>
       /// Enumerator over a language list.

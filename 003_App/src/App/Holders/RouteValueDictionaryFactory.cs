@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class VividLedger
+    internal sealed class RouteValueDictionaryFactory
 {
       /// <summary>
       /// Creates empty route values.

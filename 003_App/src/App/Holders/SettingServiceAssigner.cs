@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class BinNickel
+    internal sealed class SettingServiceAssigner
 {
       /// <summary>
       /// Assigns the controller's setting service.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class AncientSheet
+    internal sealed class ConfigureRouteFactory
 {
       /// <summary>
       /// Creates an empty settings route.

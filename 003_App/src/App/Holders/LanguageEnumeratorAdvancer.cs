@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class EarlyIndex
+    internal sealed class LanguageEnumeratorAdvancer
 {
       /// <summary>
       /// Moves a language enumerator on; false at the end.

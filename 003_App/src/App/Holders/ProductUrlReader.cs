@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class BrightArchive
+    internal sealed class ProductUrlReader
 {
       /// <summary>
       /// Reads the controller's product page URL.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class SlotPepper
+    internal sealed class CallSiteArgumentName
 {
       /// <summary>
       /// Name given to the arguments of the controller's dynamic call sites. Never assigned here,

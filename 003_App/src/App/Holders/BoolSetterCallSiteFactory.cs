@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class MistyCatalog
+    internal sealed class BoolSetterCallSiteFactory
 {
       /// <summary>
       /// Call site that sets a bool member.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class GoldenManifest
+    internal sealed class RequestReader
 {
       /// <summary>
       /// Reads the controller's request.

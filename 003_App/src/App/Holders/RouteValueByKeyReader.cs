@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class VaultOnyx
+    internal sealed class RouteValueByKeyReader
 {
       /// <summary>
       /// Reads one route value by key.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class GoldenBin
+    internal sealed class StringConcatenator
 {
       /// <summary>
       /// Plain concatenation of two strings.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class YoungManifest
+    internal sealed class ModelViewFactory
 {
       /// <summary>
       /// The controller's default view with the model.

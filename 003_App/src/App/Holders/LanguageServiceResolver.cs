@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class ZestySheet
+    internal sealed class LanguageServiceResolver
 {
       /// <summary>
       /// Creates the factory's language service.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class SilverTable
+    internal sealed class StringCallSiteInvoker
 {
       /// <summary>
       /// Runs a call site target with a string value.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class RapidRegistry
+    internal sealed class LocalizedTextLookup
 {
       /// <summary>
       /// Reads a localized resource by name.

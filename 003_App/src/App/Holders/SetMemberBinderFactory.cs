@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class IvoryRoster
+    internal sealed class SetMemberBinderFactory
 {
       /// <summary>
       /// Binder that sets a member of a dynamic object.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class HollowSheet
+    internal sealed class AllLanguagesReader
 {
       /// <summary>
       /// Lists every language, hidden ones included.

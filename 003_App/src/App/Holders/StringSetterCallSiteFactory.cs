@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class BinKestrel
+    internal sealed class StringSetterCallSiteFactory
 {
       /// <summary>
       /// Call site that sets a string member.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class CacheAmber
+    internal sealed class RouteValuesReader
 {
       /// <summary>
       /// Reads the values of route data.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class SilverRegistry
+    internal sealed class ServiceFactoryReader
 {
       /// <summary>
       /// Reads the controller's service factory.

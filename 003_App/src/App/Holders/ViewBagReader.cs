@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class PoolGarnet
+    internal sealed class ViewBagReader
 {
       /// <summary>
       /// Reads the controller's ViewBag.

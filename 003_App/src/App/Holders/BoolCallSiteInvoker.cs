@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class VaultBirch
+    internal sealed class BoolCallSiteInvoker
 {
       /// <summary>
       /// Runs a call site target with a bool value.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class CachePepper
+    internal sealed class ValueToStringConverter
 {
       /// <summary>
       /// Text of a value; a null value throws.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class YoungLog
+    internal sealed class NamedViewFactory
 {
       /// <summary>
       /// A named view with the model.

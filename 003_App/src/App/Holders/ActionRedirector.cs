@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class SlotQuill
+    internal sealed class ActionRedirector
 {
       /// <summary>
       /// Redirects to an action of a controller.
