@@ -156,8 +156,8 @@ namespace QuaroRo.Nop.Core.Controllers {
       public ActionResult Settings()
 {
         ConfigureRoute route = ConfigureRouteFactory.Call();
-        RouteControllerSetter.Invoke(route, ValueToStringConverter.Invoke(RouteValueByKeyReader.Invoke(RouteValuesReader.Invoke(ControllerPluginResolver.Call(this)), StringPool.ReadString(1642))));
-        RouteTemplateSetter.Invoke(route, StringPool.ReadString(1663));
+        RouteControllerSetter.Invoke(route, ValueToStringConverter.Invoke(RouteValueByKeyReader.Invoke(RouteValuesReader.Invoke(RouteDataReader.Call(this)), StringPool.ReadString(1642))));
+        RouteActionSetter.Invoke(route, StringPool.ReadString(1663));
         RouteValueDictionary routeValues = RouteValueDictionaryFactory.Call();
         RouteValueAdder.Invoke(routeValues, StringPool.ReadString(1682), ObjectPayloadHolder.Payload);
         RouteValuesAssigner.Invoke(route, routeValues);
@@ -203,7 +203,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected void AddLocales<TLocalizedModelLocal>(IList<TLocalizedModelLocal> locales, Action<TLocalizedModelLocal, int> configure) where TLocalizedModelLocal : ILocalizedEntityViewModel
 {
-        List<Language>.Enumerator enumerator = LanguageEnumeratorFactory.Invoke(AllLanguagesReader.Invoke(LanguageListProvider.Call(this)));
+        List<Language>.Enumerator enumerator = LanguageEnumeratorFactory.Invoke(AllLanguagesReader.Invoke(LanguageServiceReader.Call(this)));
         try
 {
           while (LanguageEnumeratorAdvancer.Call(ref enumerator))

@@ -2,15 +2,15 @@ using Nop.Core.Domain.Customers;
 using QuaroRo.Plugins.Core.Models;
 using System.Linq;
 using System.Collections.Generic;
-using LanguageSettings = Nop.Services.Localization.ILanguageService;
+using INopLanguageService = Nop.Services.Localization.ILanguageService;
 
 namespace QuaroRo.Nop.Core.Services
 {
     public class LanguageService : QuaroRoNopService, Plugins.Core.Interfaces.Platform.ILanguageService
     {
-        private readonly LanguageSettings _languageService;
+        private readonly INopLanguageService _languageService;
 
-        public LanguageService(Plugins.Core.Base.IIdentityConvertor<int> identityConvertor, LanguageSettings languageService)
+        public LanguageService(Plugins.Core.Base.IIdentityConvertor<int> identityConvertor, INopLanguageService languageService)
             : base(identityConvertor)
         {
             this._languageService = languageService;

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class RouteTemplateSetter
+    internal sealed class RouteActionSetter
 {
       /// <summary>
       /// Sets the action of a settings route.

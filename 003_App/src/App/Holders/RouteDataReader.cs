@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class ControllerPluginResolver
+    internal sealed class RouteDataReader
 {
       /// <summary>
       /// Reads the controller's route data.

@@ -1,5 +1,5 @@
 namespace App.Holders {
-    internal sealed class LanguageListProvider
+    internal sealed class LanguageServiceReader
 {
       /// <summary>
       /// Reads the controller's language service.
