@@ -21,7 +21,7 @@ namespace QuaroRo.Nop.Plugins.Core.Infrastructure
             return page;
         }
 
-        public PageRoute GetDiplayWidgetPage()
+        public PageRoute GetDisplayWidgetPage()
         {
             throw new System.NotSupportedException();
         }

@@ -44,7 +44,7 @@ namespace QuaroRo.Nop.Plugins.ZonableShipping.Infrastructure
         /// <summary>
         /// This plugin has no display widget; callers get NotSupportedException.
         /// </summary>
-        public PageRoute GetDiplayWidgetPage()
+        public PageRoute GetDisplayWidgetPage()
         {
             throw new NotSupportedException();
         }

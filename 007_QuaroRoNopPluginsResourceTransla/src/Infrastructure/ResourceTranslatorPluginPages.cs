@@ -32,7 +32,7 @@ namespace QuaroRo.Nop.Plugins.ResourceTranslator.Infrastructure
         /// <summary>
         /// This plugin has no display widget; callers get NotSupportedException.
         /// </summary>
-        public PageRoute GetDiplayWidgetPage()
+        public PageRoute GetDisplayWidgetPage()
         {
             throw new NotSupportedException();
         }

@@ -31,7 +31,7 @@ namespace QuaroRo.Nop.Plugins.PropertyTranslator.Infrastructure
         /// <summary>
         /// This plugin has no display widget; callers get NotSupportedException.
         /// </summary>
-        public PageRoute GetDiplayWidgetPage()
+        public PageRoute GetDisplayWidgetPage()
         {
             throw new NotSupportedException();
         }

@@ -36,9 +36,9 @@ namespace QuaroRo.Nop.Core.Infrastructure
 
         /// <summary>
         /// Characters that force a value to be wrapped in quotes; the delimiter and a space are
-        /// checked separately in _Sanatize.
+        /// checked separately in Sanitize.
         /// </summary>
-        private static readonly char[] badSvcChars = new[]
+        private static readonly char[] badCsvChars = new[]
         {
             '\"', ',', '\n', '\r', '\t'
         };
@@ -118,7 +118,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             return string.Join(_settings.Delimiter, values.Select(EncodeCsvValue));
         }
 
-        private string _Sanatize(string val)
+        private string Sanitize(string val)
         {
             if (val == null)
             {
@@ -135,7 +135,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
             // If val contains delimiter then cover it in double quotes to encapsulate the value.
             // Example: users;fred;Hello, World
             // Becomes: users;fred;"Hello, World"
-            if (val.IndexOfAny(badSvcChars) > -1 ||
+            if (val.IndexOfAny(badCsvChars) > -1 ||
                 val.Contains(" ") ||
                 val.Contains(_settings.Delimiter))
             {
@@ -149,7 +149,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
 
         private string EncodeCsvValue(string val)
         {
-            return _Sanatize(val);
+            return Sanitize(val);
         }
 
         #endregion

@@ -62,11 +62,11 @@ namespace QuaroRo.Nop.Core.Infrastructure
 		public SiteMapNode GetParentSiteMapNode(SiteMapNode rootNode)
 		{
 			// If there is no Configuration node, the add-ons node is added at the root instead.
-			SiteMapNode pluginsMenuNode = FindMenuInned(rootNode, "Configuration");
+			SiteMapNode pluginsMenuNode = FindChildMenu(rootNode, "Configuration");
 
 			if(pluginsMenuNode != null)
 			{
-				SiteMapNode menu = FindMenuInned(pluginsMenuNode, subMenuTitle);
+				SiteMapNode menu = FindChildMenu(pluginsMenuNode, subMenuTitle);
 				if(menu != null)
 				{
 					return menu;
@@ -78,7 +78,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
 				return menu;
 			}
 
-			SiteMapNode subMenu = FindMenuInned(rootNode, subMenuTitle);
+			SiteMapNode subMenu = FindChildMenu(rootNode, subMenuTitle);
 			if(subMenu != null)
 			{
 				return subMenu;
@@ -89,7 +89,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
 
 			return subMenu;
 		}
-		private SiteMapNode FindMenuInned(SiteMapNode root, string menuTitle)
+		private SiteMapNode FindChildMenu(SiteMapNode root, string menuTitle)
 		{
 			// Case-sensitive match on SystemName; only the first match is used.
 			return root.ChildNodes.FirstOrDefault(c => string.Equals(c.SystemName, menuTitle));

@@ -31,7 +31,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
         /// </summary>
         public void GetDisplayWidgetRoute(string widgetZone, out string actionName, out string controllerName, out RouteValueDictionary routeValues)
         {
-            PageRoute displayRoute = ServiceFactory.CreatePluginPages().GetDiplayWidgetPage();
+            PageRoute displayRoute = ServiceFactory.CreatePluginPages().GetDisplayWidgetPage();
 
             actionName = displayRoute.ActionName;
             controllerName = displayRoute.ControllerName;

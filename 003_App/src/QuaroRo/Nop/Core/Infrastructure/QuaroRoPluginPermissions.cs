@@ -15,7 +15,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
         /// The record's display name is the shared admin-access label followed by the subtitle, and
         /// its category is that same label, so all such permissions group together.
         /// </summary>
-        protected static PermissionRecord CreateAdminAccesssPermission(string subTitle, string subSystemName)
+        protected static PermissionRecord CreateAdminAccessPermission(string subTitle, string subSystemName)
         {
             var permission = new PermissionRecord();
             permission.Name = $"{PluginResources.Grid__Permission__Admin_Access} - {subTitle}";

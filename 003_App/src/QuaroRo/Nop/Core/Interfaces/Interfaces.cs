@@ -94,6 +94,6 @@ namespace QuaroRo.Nop.Core.Interfaces
         /// <summary>
         /// Получение страницы рендеринга
         /// </summary>
-        PageRoute GetDiplayWidgetPage();
+        PageRoute GetDisplayWidgetPage();
     }
 }
