@@ -185,8 +185,7 @@ namespace QuaroRo.Nop.Core.Controllers {
       /// </summary>
       protected JsonResult AccessDeniedNotSufficientPermissionsJson()
 {
-        ILocalizationService localizationService = LocalizationServiceResolver.Invoke(ServiceFactoryReader.Call(this));
-        return JsonResultFactory.Invoke(this, new ErrorReport<string>(LocalizedTextLookup.Invoke(localizationService, CoreStringResources.ExceptionNotSufficientPermissions)));
+        return JsonResultFactory.Invoke(this, new ErrorReport<string>(LocalizedTextLookup.Invoke(LocalizationServiceResolver.Invoke(ServiceFactoryReader.Call(this)), CoreStringResources.ExceptionNotSufficientPermissions)));
       }
 
       /// <summary>
@@ -211,8 +210,7 @@ namespace QuaroRo.Nop.Core.Controllers {
             Language language = EnumeratorCurrent.Call(ref enumerator);
             // Needs a public parameterless constructor, or creation throws at runtime.
             TLocalizedModelLocal locale = Activator.CreateInstance<TLocalizedModelLocal>();
-            int languageId = IdentityConversion.Invoke(IdentityConvertorReader.Call(this), LanguageIdExtractor.Invoke(language));
-            locale.LanguageId = languageId;
+            locale.LanguageId = IdentityConversion.Invoke(IdentityConvertorReader.Call(this), LanguageIdExtractor.Invoke(language));
             // The callback runs after LanguageId is set, so it can rely on that value.
             if (configure != null)
 {

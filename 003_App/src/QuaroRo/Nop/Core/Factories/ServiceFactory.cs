@@ -231,9 +231,7 @@ namespace QuaroRo.Nop.Core.Factories
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.IResourceService CreateResourceService()
         {
-
-            var resourceService = new ResourceService();
-            return resourceService;
+            return new ResourceService();
         }
 
         public QuaroRo.Plugins.Core.Interfaces.Platform.IBlobService CreateBlobService()

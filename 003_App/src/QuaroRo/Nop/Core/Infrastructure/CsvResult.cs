@@ -96,8 +96,7 @@ namespace QuaroRo.Nop.Core.Infrastructure
                     // now write all the part data
                     foreach (var line in GetLineValues())
                     {
-                        var encoded = EncodeCsvValues(line);
-                        writer.WriteLine(encoded);
+                        writer.WriteLine(EncodeCsvValues(line));
                     }
                 }
             }

@@ -27,7 +27,7 @@ namespace QuaroRo.Nop.Core.Services
                 if (_cachedSettings != null)
                     return _cachedSettings;
 
-                var coreSettings = _settingService.LoadSetting<CoreSettings>();
+                _settingService.LoadSetting<CoreSettings>();
 
                 return _cachedSettings = new CachedSettings();
             }

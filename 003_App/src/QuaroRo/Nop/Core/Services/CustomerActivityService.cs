@@ -38,7 +38,7 @@ namespace QuaroRo.Nop.Core.Services
                 {
                     activityLogTypeName = string.Format(activityLogTypeName, commentParams);
                 }
-                var activityId = _nopCustomerActivityService.InsertActivity(_workContext.CurrentCustomer
+                _nopCustomerActivityService.InsertActivity(_workContext.CurrentCustomer
                     , systemKeyword 
                     , activityLogTypeName);
             }

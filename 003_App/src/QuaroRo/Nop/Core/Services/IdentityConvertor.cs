@@ -22,9 +22,7 @@ namespace QuaroRo.Nop.Core.Services
 
         public Identity GetDefaultValue()
         {
-            var value = DefaultInt;
-
-            return ToIdentity(value);
+            return ToIdentity(DefaultInt);
         }
 
         public bool IsValid(Identity identity)
