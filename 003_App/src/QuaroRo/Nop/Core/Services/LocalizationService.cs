@@ -55,9 +55,9 @@ namespace QuaroRo.Nop.Core.Services
         /// </summary>
         public LocaleStringResource GetResource(Language language, string resourceName)
         {
-            var nopLanguage = _nopLocalizationService.GetLocaleStringResourceByName(resourceName, GetLanguageId(language));
+            var nopStringResource = _nopLocalizationService.GetLocaleStringResourceByName(resourceName, GetLanguageId(language));
 
-            if (nopLanguage == null)
+            if (nopStringResource == null)
             {
                 return null;
             }
@@ -65,10 +65,10 @@ namespace QuaroRo.Nop.Core.Services
             var item = new PluginLocalization.LocaleStringResource();
             // Copied into a local because GetPluginId takes it by ref; note this converts the
             // resource record's id, not a language id.
-            int nopLanguageId = nopLanguage.Id;
-            item.Id = GetPluginId(ref nopLanguageId);
-            item.ResourceName = nopLanguage.ResourceName;
-            item.ResourceValue = nopLanguage.ResourceValue;
+            int nopResourceId = nopStringResource.Id;
+            item.Id = GetPluginId(ref nopResourceId);
+            item.ResourceName = nopStringResource.ResourceName;
+            item.ResourceValue = nopStringResource.ResourceValue;
 
             return item;
         }
